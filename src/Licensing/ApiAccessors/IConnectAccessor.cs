@@ -1,0 +1,9 @@
+namespace Talnelia.Licensing.ApiAccessors
+{
+    internal interface IConnectAccessor : IApiAccessor
+    {
+        string GetProductName(string productId);
+
+        bool TestServerConnection();
+    }
+}

@@ -1,0 +1,10 @@
+namespace Talnelia.Licensing.DTO
+{
+    /// <summary>
+    /// Holds usage data as a single string.
+    /// </summary>
+    interface IUsageDto
+    {
+        string UsageData { get; set; }
+    }
+}

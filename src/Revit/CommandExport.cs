@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Talnelia.Licensing.Client;
+using Autodesk.Revit.Attributes;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+
+namespace Talnelia.Revit;
+
+[Regeneration(RegenerationOption.Manual)]
+[Journaling(JournalingMode.NoCommandData)]
+[Transaction(TransactionMode.Manual)]
+public class CommandExport : CommandMgrBase, IExternalCommand
+{
+	/// <summary>
+	/// Shared by every CommandExport instance; holds the application from the most recent
+	/// successful Execute and stays null until then.
+	/// </summary>
+	private static Autodesk.Revit.ApplicationServices.Application m_TheApplication = null;
+
+	public static Autodesk.Revit.ApplicationServices.Application TheApp => m_TheApplication;
+
+	public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
+	{
+		string text = "";
+		CommandExportImport.m_LogFile = ShanghaiApp.LogFile;
+		Assembly executingAssembly = Assembly.GetExecutingAssembly();
+		CommandExportImport.m_LogFile.WriteLine("BimConnectTalnelia v" + executingAssembly.GetName().Version);
+		text = Path.GetDirectoryName(executingAssembly.Location);
+		// A failed licence check ends the command as Cancelled before any export work or
+		// application capture happens.
+		if (!CommandMgrBase.License.IsLicenseStatusOK(true, true))
+		{
+			return Result.Cancelled;
+		}
+		string customData = CommandMgrBase.License.CustomData;
+		m_TheApplication = commandData.Application.Application;
+		CommandExportImport commandExportImport = new CommandExportImport(bImport: false);
+		bool userCanceled = false;
+		// Export passes the licence custom data and asks for a target file name; usage is reported
+		// only when the user cancelled.
+		Result result = commandExportImport.DoWork(commandData, text, ref message, requestFilename: true, customData, ref userCanceled);
+		if (userCanceled)
+		{
+			CommandMgrBase.Usage("ExportToExcel");
+		}
+		return result;
+	}
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Threading;
+
+namespace Talnelia.Util {
+    /// <summary>
+    /// Helper methods may put in class Global or another class but created this class to encapsulate Console specific functions
+    /// </summary>
+    static class Console {
+        private delegate void InputFunction();
+
+        public static String TimedInput(int secondsToWait) {
+            bool result;
+
+            AutoResetEvent getInput = new AutoResetEvent(false);
+            AutoResetEvent receivedInput = new AutoResetEvent(false);
+            String inputValue = "";
+            // The reader loops forever, reading one line each time getInput is signalled.
+            InputFunction inputFunction = delegate() {
+                while(true) {
+                    getInput.WaitOne();
+                    inputValue = System.Console.ReadLine();
+                    receivedInput.Set();
+                }
+            };
+
+            Thread threadGetInput = new Thread(new ThreadStart(inputFunction));
+            // Background, so a reader still blocked in ReadLine after a timeout does not keep the
+            // process alive.
+            threadGetInput.IsBackground = true;
+            threadGetInput.Start();
+
+            result = getInput.Set();
+            // Waits secondsToWait * 1000 ms, so 5 gives 5000. A line typed after the timeout is
+            // never returned by this call.
+            if(receivedInput.WaitOne(secondsToWait * 1000))
+                return inputValue;
+            else {
+                throw new TimeoutException(String.Format("User did not provide input within the timelimit of {0} seconds.", secondsToWait.ToString()));
+            }
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System;
+using System.Threading;
+
+namespace Talnelia.Util
+{
+    internal static class ConsoleInput
+    {
+        //*******************************************************************************************
+        #region Private Delegates
+
+        private delegate void InputFunction();
+
+        #endregion
+
+        //*******************************************************************************************
+        #region Public Methods
+
+        public static string TimedInput(int secondsToWait)
+        {
+            // The reader thread waits on getInput, and receivedInput is raised once a line has
+            // been read.
+            var getInput = new AutoResetEvent(false);
+            var receivedInput = new AutoResetEvent(false);
+            var inputValue = "";
+
+            InputFunction inputFunction = new InputFunction(delegate
+            {
+                // The reader thread loops forever and waits for the next signal; as a background
+                // thread it never keeps the process alive.
+                while (true)
+                {
+                    getInput.WaitOne();
+                    inputValue = Console.ReadLine();
+                    receivedInput.Set();
+                }
+            });
+
+            //Thread to get user input, and block itself.
+            new Thread(() => inputFunction())
+            { IsBackground = true }.Start();
+
+            //Tell the 'getInput' thread to wake up.
+            getInput.Set();
+
+            //Wait 'secondsToWait' seconds.
+            if (receivedInput.WaitOne(secondsToWait * 1000))
+                return inputValue;
+
+            //Throw exception
+            throw new TimeoutException($"User did not provide input within the timelimit of {secondsToWait} seconds.");
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace Talnelia.Util
+{
+    class UserCanceledException: Exception
+    {
+        /// <summary>
+        /// Every instance carries the same string-table message; callers cannot pass custom text.
+        /// </summary>
+        public UserCanceledException() : base(DebugGuard.StringTable.GetString(105046))
+        {
+        }
+    }
+}
