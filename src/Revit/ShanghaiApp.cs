@@ -16,7 +16,6 @@ using System.Windows.Forms;
 using Autodesk.Revit.DB.Events;
 using Autodesk.Revit.ApplicationServices;
 using Talnelia.App.Logging;
-using Interfaces;
 
 namespace Talnelia.Revit
 {
@@ -310,9 +309,8 @@ namespace Talnelia.Revit
 
         private PushButtonData GetExportButton()
         {
-            // The last argument is the full command type name, resolved by the host at click time;
-            // both buttons name the same command class.
-            PushButtonData pushButtonData = new PushButtonData("btnExport", "Export" + "\r\n" + "to Excel", TheAssembly, "Talnelia.Revit.CommandExportImport");
+            // The last argument is the full command type name, resolved by the host at click time.
+            PushButtonData pushButtonData = new PushButtonData("btnExport", "Export" + "\r\n" + "to Excel", TheAssembly, "Talnelia.Revit.CommandExport");
 
             pushButtonData.LargeImage = GetEmbeddedImage("Talnelia.Revit.Resources.Large.importExcel.ico");
             // Availability types are given by full name string and resolved by the host, so
@@ -328,7 +326,7 @@ namespace Talnelia.Revit
 
         private PushButtonData GetImportButton()
         {
-            PushButtonData pushButtonData = new PushButtonData("btnImport", "Import" + "\r\n" + "from Excel", TheAssembly, "Talnelia.Revit.CommandExportImport");
+            PushButtonData pushButtonData = new PushButtonData("btnImport", "Import" + "\r\n" + "from Excel", TheAssembly, "Talnelia.Revit.CommandImport");
 
             pushButtonData.LargeImage = GetEmbeddedImage("Talnelia.Revit.Resources.Large.importExcel.ico");
             pushButtonData.AvailabilityClassName = "Talnelia.Revit.Availability";
