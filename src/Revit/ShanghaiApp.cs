@@ -128,7 +128,7 @@ namespace Talnelia.Revit
                 LogFile.WriteLine("Open document for command line automation: " + m_Doc1.PathName);
 
                 string retMessage = "";
-                CommandExportImport.DoAutomationFromCommandLine(m_Doc1, InstalledPath(), profile, exportDestination, ref retMessage);
+                CommandExportImport.DoAutomationFromCommandLine(m_Doc1, InstalledPath(), profile, exportDestination, ref retMessage, true, new TheLicensing().CustomData);
                 // The close is posted from a timer 100 ms later rather than from inside the
                 // DocumentOpened handler; PostMessage only queues the message.
                 m_Timer1 = new System.Timers.Timer(100);

@@ -17,4 +17,6 @@ public class TheLicensing : CommandMgrBase
 		}
 		return false;
 	}
+
+	public string CustomData => CommandMgrBase.License.CustomData;
 }
