@@ -7,9 +7,9 @@ namespace Talnelia.Revit
     public class NameAndView
     {
         private string m_Name;
-        private View m_View;
+        private Autodesk.Revit.DB.View m_View;
 
-        public NameAndView(string name1, View view1)
+        public NameAndView(string name1, Autodesk.Revit.DB.View view1)
         {
             this.m_Name = name1;
             this.m_View = view1;
@@ -18,7 +18,7 @@ namespace Talnelia.Revit
         {
             get { return this.m_Name; }
         }
-        public View RevitView
+        public Autodesk.Revit.DB.View RevitView
         {
             get { return this.m_View; }
         }

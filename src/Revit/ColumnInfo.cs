@@ -72,7 +72,7 @@ namespace Talnelia.Revit
             alwaysCombineFamilyNameInDisplay = alwaysCombineFamilyNameInDisplay0;
             defaultValue = defaultValue0;
             m_Required = required;
-            MyConstructor("BuiltInParameter." + Enum.GetName(typeof(BuiltInParameter), parameterId),
+            MyConstructor("ColN_BP_" + Enum.GetName(typeof(BuiltInParameter), parameterId),
                 parameterId, dataType, editableAtNew);
         }
 
@@ -87,7 +87,7 @@ namespace Talnelia.Revit
             }
             else
             {
-                m_columnId = "PropertyInfo." + propertyInfo1.Name;
+                m_columnId = "ColN_Net_" + propertyInfo1.Name;
                 m_name = OurResources.TestColumnName(m_columnId);
                 if (m_name == null) m_name = propertyInfo1.Name;
             }
@@ -411,8 +411,8 @@ namespace Talnelia.Revit
 
         private void SetDefaultRequired()
         {
-            if (m_columnId == "BuiltInParameter.ALL_MODEL_MARK" 
-                || m_columnId == "BuiltInParameter.SYMBOL_NAME_PARAM")
+            if (m_columnId == "ColN_BP_ALL_MODEL_MARK" 
+                || m_columnId == "ColN_BP_SYMBOL_NAME_PARAM")
             {
                 m_Required = true;
                 Hidden = false;

@@ -37,11 +37,11 @@ public class CommandExport : CommandMgrBase, IExternalCommand
 		}
 		string customData = CommandMgrBase.License.CustomData;
 		m_TheApplication = commandData.Application.Application;
-		CommandExportImport commandExportImport = new CommandExportImport(bImport: false);
+		CommandExportImport commandExportImport = new CommandExportImport(importOnly: false);
 		bool userCanceled = false;
 		// Export passes the licence custom data and asks for a target file name; usage is reported
 		// only when the user cancelled.
-		Result result = commandExportImport.DoWork(commandData, text, ref message, requestFilename: true, customData, ref userCanceled);
+		Result result = commandExportImport.DoWork(commandData, text, ref message, exporting: true, customData, ref userCanceled);
 		if (userCanceled)
 		{
 			CommandMgrBase.Usage("ExportToExcel");

@@ -14,7 +14,6 @@ using System.Threading;
 using System.Globalization;
 using Autodesk.Revit.DB.ExtensibleStorage;
 using System.Management;
-using BimConnect;
 
 namespace Talnelia.Revit
 {

@@ -32,9 +32,9 @@ public class CommandImport : CommandMgrBase, IExternalCommand
 			return Result.Cancelled;
 		}
 		m_TheApplication = commandData.Application.Application;
-		CommandExportImport commandExportImport = new CommandExportImport(bImport: true);
+		CommandExportImport commandExportImport = new CommandExportImport(importOnly: true);
 		bool userCanceled = false;
 		// Import asks for no file name, passes empty custom data and never reports usage.
-		return commandExportImport.DoWork(commandData, text, ref message, requestFilename: false, "", ref userCanceled);
+		return commandExportImport.DoWork(commandData, text, ref message, exporting: false, "", ref userCanceled);
 	}
 }

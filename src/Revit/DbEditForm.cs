@@ -10,13 +10,11 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Plumbing;
 using Autodesk.Revit.UI;
 using Autodesk.Revit.UI.Events;
-using ShanghaiPipeSchedule.Revit;
 using Talnelia.Revit.Automation;
 using Talnelia.Revit;
 using Talnelia.App.Controls;
 using System.Linq;
 using Talnelia.Revit.Properties;
-using BIMConnectTalnelia;
 namespace Talnelia.Revit {
     public class DbEditForm : System.Windows.Forms.Form {
         const int CurrentView = -10;
@@ -1518,8 +1516,8 @@ namespace Talnelia.Revit {
             int ct = 0;
             // The category table is loaded for reference so category names are there for
             // validation.
-            int ret = LoadData(m_tableInfoSet["Object^Category"],true);
-            List<IdNamePair> nameList = ValidationTables.GetIdNameList(m_tableInfoSet["Object^Category"], ref ct, false);
+            int ret = LoadData(m_tableInfoSet["CST_Categories"],true);
+            List<IdNamePair> nameList = ValidationTables.GetIdNameList(m_tableInfoSet["CST_Categories"], ref ct, false);
 
         }
 

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Architecture;
 using System.Data;
@@ -5,6 +8,359 @@ using System.Windows.Forms;
 
 namespace Talnelia.Revit
 {
+    /// <summary>
+    /// A list of model elements: each element is a row, each column a parameter or property of it.
+    /// </summary>
+    public abstract class ElementList : APIObjectList
+    {
+        public delegate object GetElementPropertyAsObjectMethod(Element element);
+        public delegate object GetElementIdPropertyMethod(ElementId elementId);
+
+        protected ElementList()
+        {
+        }
+
+        /// <summary>
+        /// A row per listed element, in the order they were sorted in. Elements the list skips
+        /// get no row.
+        /// </summary>
+        public override void Export(DataTable dataTable, bool separateProgressBar, bool forExporting)
+        {
+            if (dataTable == null)
+            {
+                return;
+            }
+            DataTable = dataTable;
+            int rowIndex = 0;
+            foreach (Element element in Elements)
+            {
+                DataRow row = dataTable.NewRow();
+                bool typeCompatible = true;
+                bool toSkip = false;
+                PopulateDbRow(element, ref row, rowIndex == 0, ref typeCompatible, rowIndex, ref toSkip, forExporting);
+                if (!toSkip)
+                {
+                    dataTable.Rows.Add(row);
+                    rowIndex++;
+                }
+            }
+            TheTableInfo.SetDataTablePopulated(true);
+        }
+
+        public override bool Append(Element element)
+        {
+            return element != null && Elements.Insert(element);
+        }
+
+        public override bool TryAppend(Element element)
+        {
+            return CanAppend(element) && Append(element);
+        }
+
+        /// <summary>
+        /// Whether the element belongs in this list when it is offered to every list.
+        /// </summary>
+        protected virtual bool CanAppend(Element element)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// Creates the element a new row stands for; lists that cannot create return null.
+        /// </summary>
+        protected virtual Element CreateNewElement(DataRow row, bool importing, int firstNewRowIndex)
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Fills each column of the row that the element has a value for: its id, the property of
+        /// a property column, else the parameter by built-in id or by name, read as the column
+        /// shows it (a foreign column shows the name of what it refers to).
+        /// </summary>
+        protected virtual void PopulateDbRow(Element element, ref DataRow row, bool isFirstRow, ref bool typeCompatible, int rowIndex, ref bool toSkip, bool forExporting)
+        {
+            foreach (ColumnInfo columnInfo in TheTableInfo)
+            {
+                if (columnInfo == null || !row.Table.Columns.Contains(columnInfo.Name))
+                {
+                    continue;
+                }
+                object value = null;
+                if (GetColumnValue(element, columnInfo, ref value))
+                {
+                    DataColumn column = row.Table.Columns[columnInfo.Name];
+                    if (value == null || value == DBNull.Value)
+                    {
+                        row[column] = DBNull.Value;
+                    }
+                    else
+                    {
+                        row[column] = column.DataType == typeof(string) ? value.ToString() : Convert.ChangeType(value, column.DataType);
+                    }
+                }
+            }
+        }
+
+        private bool GetColumnValue(Element element, ColumnInfo columnInfo, ref object value)
+        {
+            if (columnInfo.BuiltInParameter == BuiltInParameter.ID_PARAM)
+            {
+                value = element.Id.IntegerValue;
+                return true;
+            }
+            if (columnInfo.IsPropertyBased)
+            {
+                return GetPropertyValue(element, columnInfo.Property, columnInfo, ref value);
+            }
+            Parameter parameter = (columnInfo.BuiltInParameter != BuiltInParameter.INVALID)
+                ? element.get_Parameter(columnInfo.BuiltInParameter)
+                : GetParameterByDefinitionName(element, columnInfo.Name);
+            if (parameter != null)
+            {
+                value = GetParameterValue(parameter, columnInfo);
+                return true;
+            }
+            if (columnInfo.BuiltInParameter == BuiltInParameter.INVALID)
+            {
+                return GetPropertyValue(element, element.GetType().GetProperty(columnInfo.ColumnId), columnInfo, ref value);
+            }
+            return false;
+        }
+
+        private bool GetPropertyValue(Element element, PropertyInfo property, ColumnInfo columnInfo, ref object value)
+        {
+            if (property == null || !property.CanRead || property.GetIndexParameters().Length > 0
+                || !property.DeclaringType.IsInstanceOfType(element))
+            {
+                return false;
+            }
+            object propertyValue;
+            try
+            {
+                propertyValue = property.GetValue(element, null);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+            if (propertyValue is ElementId)
+            {
+                value = columnInfo.Foreign ? GetForeignName(((ElementId)propertyValue).IntegerValue, columnInfo, true) : ((ElementId)propertyValue).IntegerValue;
+            }
+            else if (propertyValue is Element)
+            {
+                value = ((Element)propertyValue).Name;
+            }
+            else if (propertyValue is bool)
+            {
+                value = BooleanText((bool)propertyValue);
+            }
+            else
+            {
+                value = propertyValue;
+            }
+            return true;
+        }
+
+        private object GetParameterValue(Parameter parameter, ColumnInfo columnInfo)
+        {
+            switch (parameter.StorageType)
+            {
+                case StorageType.String:
+                    return parameter.AsString();
+                case StorageType.Integer:
+                    if (columnInfo.IsBoolean)
+                    {
+                        return BooleanText(parameter.AsInteger() != 0);
+                    }
+                    return columnInfo.Foreign ? GetForeignName(parameter.AsInteger(), columnInfo, false) : parameter.AsInteger();
+                case StorageType.Double:
+                    return columnInfo.UseValueString ? parameter.AsValueString() : parameter.AsDouble().ToString();
+                case StorageType.ElementId:
+                    ElementId elementId = parameter.AsElementId();
+                    if (elementId == null || elementId == ElementId.InvalidElementId)
+                    {
+                        return null;
+                    }
+                    return columnInfo.Foreign ? GetForeignName(elementId.IntegerValue, columnInfo, true) : elementId.IntegerValue;
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// The boolean choices the grid offers.
+        /// </summary>
+        private static string BooleanText(bool value)
+        {
+            return value ? "NA_True" : "NA_False";
+        }
+
+        /// <summary>
+        /// The name a foreign column shows for an id: from the referred table's list, else from the
+        /// element itself (as "Family::Type" where the column combines them).
+        /// </summary>
+        private object GetForeignName(int id, ColumnInfo columnInfo, bool isElementId)
+        {
+            string name = ValidationTables.GetForeignNameById(id, columnInfo);
+            if (name != "" || !isElementId)
+            {
+                return name != "" ? name : id.ToString();
+            }
+            Element element = GetElement(new ElementId(id));
+            if (element == null)
+            {
+                return null;
+            }
+            ElementType elementType = element as ElementType;
+            if (columnInfo.CombineFamilyNameInDisplay && elementType != null)
+            {
+                return IdNamePair.FormatName(element.Name, elementType.FamilyName);
+            }
+            return element.Name;
+        }
+
+        public override List<DataRow> CollectGarbageRows()
+        {
+            List<DataRow> garbageRows = new List<DataRow>();
+            if (DataTable != null)
+            {
+                foreach (DataRow dataRow in DataTable.Rows)
+                {
+                    if (dataRow.RowState != DataRowState.Deleted && FindCorrespondingObject(dataRow) == null)
+                    {
+                        garbageRows.Add(dataRow);
+                    }
+                }
+            }
+            return garbageRows;
+        }
+
+        /// <summary>
+        /// The element whose id the row's first primary key column holds.
+        /// </summary>
+        public override object FindCorrespondingObject(DataRow dataRow)
+        {
+            if (TheTableInfo.PrimaryKeys.Count == 0)
+            {
+                return null;
+            }
+            int index = dataRow.SafeColumnIndex(ColumnRes(TheTableInfo.PrimaryKeys[0]));
+            int id;
+            if (index < 0 || !int.TryParse(dataRow[index].ToString(), out id))
+            {
+                return null;
+            }
+            return GetElement(new ElementId(id));
+        }
+
+        protected override object[] GetPrimaryKeyValues(object apiObject)
+        {
+            Element element = apiObject as Element;
+            return new object[] { element != null ? (object)element.Id.IntegerValue : DBNull.Value };
+        }
+
+        protected object GetIdDbValue(Element element)
+        {
+            return element == null ? DBNull.Value : (object)element.Id.IntegerValue;
+        }
+
+        protected object GetIdDbValue(ElementId elementId)
+        {
+            return (elementId == null || elementId == ElementId.InvalidElementId) ? DBNull.Value : (object)elementId.IntegerValue;
+        }
+
+        protected object GetNameDbValue(Element element)
+        {
+            return element == null ? DBNull.Value : (object)element.Name;
+        }
+
+        protected object GetNameDbValue(ElementId elementId)
+        {
+            return GetNameDbValue(GetElement(elementId));
+        }
+
+        protected object GetElementId(Element element)
+        {
+            return GetIdDbValue(element);
+        }
+
+        /// <summary>
+        /// The name of the element's type.
+        /// </summary>
+        protected object GetTypeName(Element element)
+        {
+            return GetNameDbValue(element.GetTypeId());
+        }
+
+        /// <summary>
+        /// Writes what the method gives for the element to the column of that id, if the table has
+        /// it. True when a value was written.
+        /// </summary>
+        protected bool AssignElementPropertyAsObjectToColumn(ref DataRow dataRow, string columnId, GetElementPropertyAsObjectMethod method, Element element)
+        {
+            string columnName = ColumnRes(columnId);
+            if (!ColumnExists(columnName))
+            {
+                return false;
+            }
+            object value = (element == null) ? DBNull.Value : (method(element) ?? DBNull.Value);
+            dataRow[columnName] = value;
+            return value != DBNull.Value;
+        }
+
+        protected bool AssignElementPropertyToColumn(ref DataRow dataRow, string columnId, GetElementPropertyAsObjectMethod method, Element element)
+        {
+            return AssignElementPropertyAsObjectToColumn(ref dataRow, columnId, method, element);
+        }
+
+        protected bool AssignElementPropertyToColumn(ref DataRow dataRow, string columnId, GetElementIdPropertyMethod method, ElementId elementId)
+        {
+            string columnName = ColumnRes(columnId);
+            if (!ColumnExists(columnName))
+            {
+                return false;
+            }
+            object value = method(elementId) ?? DBNull.Value;
+            dataRow[columnName] = value;
+            return value != DBNull.Value;
+        }
+
+        /// <summary>
+        /// The element's parameter of that name (shared and project parameters have no built-in
+        /// id), or null.
+        /// </summary>
+        public static Parameter GetParameterByDefinitionName(Element element, string name)
+        {
+            foreach (Parameter parameter in element.Parameters)
+            {
+                if (parameter.Definition != null && parameter.Definition.Name == name)
+                {
+                    return parameter;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The tables an element is sorted into: its category's type table for an element type,
+        /// its category's instance table otherwise. isModel tells whether the category is a model
+        /// category.
+        /// </summary>
+        public static List<string> GenerateResourceIdsForTableName(Element element, BuiltInCategory categoryId, ref bool isModel)
+        {
+            List<string> tableIds = new List<string>();
+            Category category = element.Category;
+            isModel = category != null && category.CategoryType == CategoryType.Model;
+            if (categoryId != BuiltInCategory.INVALID)
+            {
+                tableIds.Add(categoryId.ToString() + (element is ElementType ? InstanceVsSymbol.SYMBOL : InstanceVsSymbol.INSTANCE));
+            }
+            return tableIds;
+        }
+    }
+
     /// <summary>
     /// Couples an element type name with a property name.
     /// </summary>

@@ -6,7 +6,17 @@ namespace Talnelia.Revit
 {
     public static class OurNames
     {
+        public const string ProfileManagementFormName = "ProfileManagementFormName";
+
         static ResourceManager m_Resource;
+
+        /// <summary>
+        /// The add-in's version as shown to users: the assembly's major.minor.build.
+        /// </summary>
+        public static string PublicVersion
+        {
+            get { return Assembly.GetExecutingAssembly().GetName().Version.ToString(3); }
+        }
 
         static OurNames()
         {
@@ -41,6 +51,67 @@ namespace Talnelia.Revit
             string name = m_Resource.GetString(key);
             if (name == null) return key;
             return name;
+        }
+    }
+
+    /// <summary>
+    /// Table names, column names and messages of the export/import core, read from the
+    /// RDBLinkData resources by key; a key with no entry reads as itself.
+    /// </summary>
+    public static class OurResources
+    {
+        public const string Id = "ColN_CST_Id";
+        public const string Category = "ColN_CST_Name";
+        public const string Material = "ColN_CST_MaterialId";
+        public const string SharedParameterCreationFailed = "SharedParameterCreationFailed";
+
+        public static string InsertingSharedParameterFailedFormat
+        {
+            get { return GetString("InsertingSharedParameterFailedFormat"); }
+        }
+
+        public static string SharedParameterPathNotSet
+        {
+            get { return GetString("SharedParameterPathNotSet"); }
+        }
+
+        public static string GetString(string key)
+        {
+            return TestString(key) ?? key;
+        }
+
+        public static string GetColumnName(string columnId)
+        {
+            return GetString(columnId);
+        }
+
+        /// <summary>
+        /// The column name when the resources hold one, otherwise null.
+        /// </summary>
+        public static string TestColumnName(string columnId)
+        {
+            return TestString(columnId);
+        }
+
+        /// <summary>
+        /// Table ids are keyed "TabN_" + id in the resources.
+        /// </summary>
+        public static string GetTableName(string tableId)
+        {
+            return TestString("TabN_" + tableId) ?? tableId;
+        }
+
+        static string TestString(string key)
+        {
+            if (string.IsNullOrEmpty(key)) return null;
+            try
+            {
+                return Res.RDBLinkData.ResourceManager.GetString(key, Res.RDBLinkData.Culture);
+            }
+            catch (MissingManifestResourceException)
+            {
+                return null;
+            }
         }
     }
 }

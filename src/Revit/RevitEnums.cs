@@ -17,10 +17,13 @@ namespace Talnelia.Revit
         MSAccess,
     }
 
-    public enum InstanceVsSymbol
+    /// <summary>
+    /// Table id suffixes of a category's instance and type tables.
+    /// </summary>
+    public static class InstanceVsSymbol
     {
-        INSTANCE,
-        SYMBOL,
+        public const string INSTANCE = "_INSTANCE";
+        public const string SYMBOL = "_SYMBOL";
     }
 
     public enum UpdateResult
