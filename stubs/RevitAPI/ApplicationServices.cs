@@ -37,11 +37,24 @@ namespace Autodesk.Revit.ApplicationServices
         public string VersionNumber { get; }
         public string VersionBuild { get; }
         public string Username { get; }
+        public Creation.Application Create { get; } = new Creation.Application();
+
+        /// <summary>The shared parameter file (a text file, see DefinitionFile).</summary>
+        public string SharedParametersFilename { get; set; } = "";
 
         /// <summary>Opens a model file of the stand-in's format (see Document.Load).</summary>
         public Document OpenDocumentFile(string filePath)
         {
-            return Document.Load(filePath);
+            Document document = Document.Load(filePath);
+            document.Application = this;
+            return document;
+        }
+
+        /// <summary>The shared parameter file read anew; null where no file is set or it does not exist.</summary>
+        public DefinitionFile OpenSharedParameterFile()
+        {
+            if (string.IsNullOrEmpty(SharedParametersFilename) || !System.IO.File.Exists(SharedParametersFilename)) return null;
+            return new DefinitionFile(SharedParametersFilename);
         }
     }
 }

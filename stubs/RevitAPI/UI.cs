@@ -3,6 +3,7 @@
 // the active document for commands.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Autodesk.Revit.DB;
 
 namespace Autodesk.Revit.UI
@@ -194,6 +195,22 @@ namespace Autodesk.Revit.UI
 
         public Document Document { get; }
         public Selection.Selection Selection { get; } = new Selection.Selection();
+
+        public View ActiveView
+        {
+            get { return Document.ActiveView; }
+            set { Document.ActiveView = value ?? throw new ArgumentNullException(nameof(value)); }
+        }
+
+        /// <summary>Elements last shown (zoomed to) in the active view.</summary>
+        public ICollection<ElementId> ShownElementIds { get; private set; } = new List<ElementId>();
+
+        public void ShowElements(ICollection<ElementId> elementIds)
+        {
+            if (elementIds == null || elementIds.Count == 0 || elementIds.Any(id => Document.GetElement(id) == null))
+                throw new ArgumentException("The ids are empty or not all of this document's elements.", nameof(elementIds));
+            ShownElementIds = new List<ElementId>(elementIds);
+        }
     }
 
     public enum TaskDialogResult { None = 0, Ok = 1, Cancel = 2, Yes = 6, No = 7, Close = 8 }
