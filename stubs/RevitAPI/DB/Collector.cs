@@ -119,7 +119,7 @@ namespace Autodesk.Revit.DB
 
         static bool VisibleIn(Element element, View view)
         {
-            if (element is ElementType || element is View) return false;
+            if (element is ElementType || element is View || element is Family) return false;
             if (element.OwnerViewId == view.Id) return true;
             if (element.ViewSpecific || element.Category == null || element.Category.CategoryType != CategoryType.Model) return false;
             Level level = (view as ViewPlan)?.GenLevel;

@@ -21,6 +21,7 @@ namespace Autodesk.Revit.DB
         readonly List<Action> m_Undo = new List<Action>();
         readonly List<object> m_OpenScopes = new List<object>();
         int m_NextId = 1000;
+        bool m_Loading;
 
         /// <summary>Stand-in: an empty document holding Revit's built-in categories.</summary>
         public Document(string title = "")
@@ -134,6 +135,7 @@ namespace Autodesk.Revit.DB
 
         internal void Changed(Action undo)
         {
+            if (m_Loading) return;
             if (!IsModifiable) throw OutsideTransaction();
             m_Undo.Add(undo);
         }
@@ -171,7 +173,7 @@ namespace Autodesk.Revit.DB
 
         /// <summary>
         /// Stand-in: loads a model file. The root "model" has "title", an optional "guid" (the
-        /// project's identity; else one made from the title) and "activeView" (an element id). Its
+        /// project's identity; else one made from the title) and "activeView" (an element id; else the first view that is no template). Its
         /// children, in any order:
         /// "category" (id: a BuiltInCategory name; material: a Material element id),
         /// "subcategory" (parent: a BuiltInCategory name; name; id: optional, e.g. -2000586),
@@ -192,9 +194,6 @@ namespace Autodesk.Revit.DB
             };
             if (root.Attribute("guid") != null) doc.ProjectGuid = Guid.Parse((string)root.Attribute("guid"));
 
-            foreach (var s in root.Elements("subcategory"))
-                doc.AddSubCategory(doc.CategoryOf((string)s.Attribute("parent")), (string)s.Attribute("name"), (int?)s.Attribute("id") ?? 0);
-
             var read = new List<KeyValuePair<XElement, Element>>();
             foreach (var e in root.Elements("element"))
             {
@@ -209,6 +208,9 @@ namespace Autodesk.Revit.DB
                 doc.AddElement(element);
                 read.Add(new KeyValuePair<XElement, Element>(e, element));
             }
+            foreach (var s in root.Elements("subcategory"))
+                doc.AddSubCategory(doc.CategoryOf((string)s.Attribute("parent")), (string)s.Attribute("name"), (int?)s.Attribute("id") ?? 0);
+            doc.m_Loading = true;
             foreach (var pair in read)
                 doc.Read(pair.Key, pair.Value);
             foreach (var pair in read)
@@ -218,8 +220,9 @@ namespace Autodesk.Revit.DB
             foreach (var c in root.Elements("category"))
                 if (c.Attribute("material") != null)
                     doc.CategoryOf((string)c.Attribute("id")).m_Material = (Material)doc.GetElement(new ElementId((int)c.Attribute("material")));
-            if (root.Attribute("activeView") != null)
-                doc.ActiveView = (View)doc.GetElement(new ElementId((int)root.Attribute("activeView")));
+            doc.ActiveView = root.Attribute("activeView") != null ? (View)doc.GetElement(new ElementId((int)root.Attribute("activeView")))
+                : doc.Elements.OfType<View>().FirstOrDefault(v => !v.IsTemplate);
+            doc.m_Loading = false;
             return doc;
         }
 

@@ -51,9 +51,10 @@ namespace Autodesk.Revit.DB
         public string UniqueId =>
             m_UniqueId ?? (Document == null ? "" : Document.ProjectGuid.ToString() + "-" + Id.IntegerValue.ToString("x8"));
 
+        /// <summary>An instance without a name of its own is named after its type, as in Revit.</summary>
         public virtual string Name
         {
-            get { return m_Name; }
+            get { return m_Name == "" && CanHaveTypeAssigned() ? Document?.GetElement(m_TypeId)?.Name ?? "" : m_Name; }
             set
             {
                 if (value == null) throw new ArgumentNullException(nameof(value));
@@ -292,6 +293,8 @@ namespace Autodesk.Revit.DB
     public class Family : Element
     {
         public Category FamilyCategory => Category;
+
+        internal override bool HasGeometry => false;
 
         public ISet<ElementId> GetFamilySymbolIds()
         {

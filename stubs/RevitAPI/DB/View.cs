@@ -9,6 +9,11 @@ namespace Autodesk.Revit.DB
     {
         ElementId m_TemplateId = ElementId.InvalidElementId;
 
+        public View()
+        {
+            AddParameter(BuiltInParameter.VIEW_DISCIPLINE, "Discipline", StorageType.Integer, (int)ViewDiscipline.Architectural);
+        }
+
         public ViewType ViewType { get; private set; } = ViewType.Undefined;
         public bool IsTemplate { get; private set; }
 
@@ -45,7 +50,11 @@ namespace Autodesk.Revit.DB
 
     public class View3D : View
     {
-        public View3D() { SetViewType(ViewType.ThreeD); }
+        public View3D()
+        {
+            SetViewType(ViewType.ThreeD);
+            get_Parameter(BuiltInParameter.VIEW_DISCIPLINE).Load(((int)ViewDiscipline.Coordination).ToString());
+        }
     }
 
     public class ViewPlan : View
