@@ -202,14 +202,14 @@ namespace Autodesk.Revit.UI
             set { Document.ActiveView = value ?? throw new ArgumentNullException(nameof(value)); }
         }
 
-        /// <summary>Elements last shown (zoomed to) in the active view.</summary>
+        /// <summary>Stand-in: the document's elements last shown (zoomed to).</summary>
         public ICollection<ElementId> ShownElementIds { get; private set; } = new List<ElementId>();
 
         public void ShowElements(ICollection<ElementId> elementIds)
         {
-            if (elementIds == null || elementIds.Count == 0 || elementIds.Any(id => Document.GetElement(id) == null))
-                throw new ArgumentException("The ids are empty or not all of this document's elements.", nameof(elementIds));
-            ShownElementIds = new List<ElementId>(elementIds);
+            if (elementIds == null || elementIds.Count == 0)
+                throw new ArgumentException("No element to show.", nameof(elementIds));
+            ShownElementIds = elementIds.Where(id => Document.GetElement(id) != null).ToList();
         }
     }
 

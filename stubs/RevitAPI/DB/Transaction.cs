@@ -24,7 +24,7 @@ namespace Autodesk.Revit.DB
         public TransactionStatus Start()
         {
             if (m_Status == TransactionStatus.Started || m_Document.HasScope<Transaction>())
-                throw new InvalidOperationException("A transaction is started already.");
+                throw new InvalidOperationException("Starting a new transaction is not permitted: another transaction is started and not ended.");
             if (string.IsNullOrEmpty(Name)) throw new InvalidOperationException("A transaction needs a name.");
             m_Mark = m_Document.OpenScope(this);
             return m_Status = TransactionStatus.Started;
