@@ -60,6 +60,8 @@ namespace Autodesk.Revit.DB
                 if (value == null) throw new ArgumentNullException(nameof(value));
                 string old = m_Name;
                 if (old == value) return;
+                if (Document != null && NameTaken(value))
+                    throw new ArgumentException("The name \"" + value + "\" is already in use.", nameof(value));
                 Document?.Changed(() => m_Name = old);
                 m_Name = value;
             }
@@ -67,6 +69,14 @@ namespace Autodesk.Revit.DB
 
         /// <summary>The element's parameters: its built-in ones and those added or bound to it.</summary>
         public ParameterSet Parameters => new ParameterSet(AllParameters());
+
+        /// <summary>Types (within their family), levels and views have names unique in the document.</summary>
+        bool NameTaken(string name)
+        {
+            if (!(this is ElementType || this is Level || this is View)) return false;
+            return Document.Elements.Any(e => e != this && e.GetType() == GetType() && e.Name == name
+                && (!(this is ElementType) || ((ElementType)e).FamilyName == ((ElementType)this).FamilyName));
+        }
 
         public Parameter get_Parameter(BuiltInParameter parameterId)
         {
