@@ -53,6 +53,19 @@ namespace Talnelia.Revit
         private string m_ExportFolder;
 
         /// <summary>
+        /// A non-empty profile means an unattended export: the book is saved into exportFolder
+        /// without a dialog and is not opened afterwards.
+        /// </summary>
+        public MyExcel(string profile, string exportFolder)
+        {
+            profileName = profile;
+            m_ExportFolder = exportFolder;
+            IsJournalPlay = !string.IsNullOrEmpty(profile);
+            officeApplication = new Excel.Application();
+            officeApplication.WorkbookBeforeClose += officeApplication_WorkbookBeforeClose;
+        }
+
+        /// <summary>
         /// Closes the book before quitting the application. The book close also fires
         /// WorkbookBeforeClose, which clears officeBook. After this call, officeApplication is
         /// null, so no further Excel calls can be made on this instance.
@@ -68,7 +81,7 @@ namespace Talnelia.Revit
             if (officeApplication != null)
             {
                 officeApplication.Quit();
-                var releaseCount = Marshal.ReleaseComObject(officeApplication);
+                var releaseCount = Marshal.IsComObject(officeApplication) ? Marshal.ReleaseComObject(officeApplication) : 0;
                 officeApplication = null;
             }
         }
@@ -103,7 +116,8 @@ namespace Talnelia.Revit
             m_LastDataRowIndex = -1;
 
             // Unlocks every cell first, so that once a sheet is protected only the cells locked on
-            // purpose stay read-only: the grey header rows and the manifest block.
+            // purpose stay read-only: the grey header rows, the read-only columns' data rows
+            // (LockColumns) and the manifest block.
             officeApplication.Cells.Locked = false;
         }
 
@@ -309,6 +323,32 @@ namespace Talnelia.Revit
         {
             Excel.Range range1 = currentSheet.Range[$"A1", $"{ToExcelColumnName(tableInfo.Count)}2"];
             range1.EntireColumn.AutoFit();
+        }
+
+        /// <summary>
+        /// Locks the written data rows of each visible read-only column, the cells SetValidation
+        /// leaves without a dropdown, then protects the sheet so that they and the grey header rows
+        /// stay read-only. The rows below the data stay open for new objects.
+        /// </summary>
+        public void LockColumns(TableInfo tableInfo)
+        {
+            for (int i = 0, j = 0; i < tableInfo.Count; i++)
+            {
+                if (tableInfo[i].ToDisplay || !tableInfo.ColumnSelectionEdited)
+                {
+                    j++;
+                    if (tableInfo[i].ReadonlyFinal && m_LastDataRowIndex >= 0)
+                    {
+                        var name1 = ToExcelColumnName(j);
+                        currentSheet.Range[$"{name1}{DataRowStartIndex}", $"{name1}{m_LastDataRowIndex + DataRowStartIndex}"].Locked = true;
+                    }
+                }
+            }
+
+            currentSheet.Protect(MyPassword, true, true, true,
+                true, false, false,
+                false, false, true,
+                false, false, true);
         }
 
         public void LockEmptyRows()
