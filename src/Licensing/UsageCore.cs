@@ -2,7 +2,7 @@ using Talnelia.Licensing.Classes;
 using Talnelia.Licensing.DTO;
 using Talnelia.Licensing.Factories;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 using System;
 using System.Net.Http;

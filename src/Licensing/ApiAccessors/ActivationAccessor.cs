@@ -6,7 +6,7 @@ using System.Text;
 using Talnelia.Licensing.DI;
 using Talnelia.Licensing.DTO;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Talnelia.Licensing.ApiAccessors
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Net.Http;
 using Talnelia.Licensing.DI;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Talnelia.Licensing.ApiAccessors
 {

@@ -3,7 +3,7 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using Talnelia.Licensing.DI;
 using Talnelia.Licensing.DTO;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Talnelia.Licensing.ApiAccessors
 {

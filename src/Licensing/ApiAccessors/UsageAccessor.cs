@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using Talnelia.Licensing.DI;
 using Talnelia.Licensing.DTO;
 
-using Microsoft.Practices.Unity;
+using Unity;
 using Talnelia.Util;
 
 namespace Talnelia.Licensing.ApiAccessors {

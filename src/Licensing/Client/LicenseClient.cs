@@ -3,13 +3,12 @@ using Talnelia.Licensing.Controls;
 using Talnelia.Licensing.DI;
 using Talnelia.Licensing.DTO;
 using Talnelia.Licensing.Helpers;
-using Talnelia.Licensing.Interfaces;
 using Talnelia.Util;
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Talnelia.Licensing.Client
 {
@@ -33,7 +32,7 @@ namespace Talnelia.Licensing.Client
 
         #region Public Properties
         internal string ProductId { get; set; }
-        public string ProductDescription { get; private set; }
+        public string ProductDescription { get; internal set; }
         public DateTime ExpiryDate { get; private set; }
         public bool IsNearingExpiration => IsLicenseValid && (ExpiryDate - DateTime.Today).Days <= NearingExpirationWarningDays;
         public string NearingExpirationWarningText => !IsNearingExpiration ? "" : $"Your license key will expire on {ExpiryDate.ToShortDateString()}.";

@@ -1,7 +1,7 @@
 using Talnelia.Licensing.ApiAccessors;
 using Talnelia.Licensing.Helpers;
 
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Talnelia.Licensing.DI
 {

@@ -15,23 +15,24 @@ namespace Talnelia.Licensing.DTO
         public string MachineData { get; set; }
     }
 
-    internal class UsageDto
+    public class UsageDto : IUsageDto
     {
         public UsageDto() { }
 
         public string UsageData { get; set; }
     }
 
-    internal class ActivationDto
+    public class ActivationDto : IActivationDto
     {
         public ActivationDto() { }
 
         public string Signature { get; set; }
         public string ActivationData { get; set; }
         public MachineActivationDto Activation { get; set; }
+        IMachineActivationDto IActivationDto.Activation { get => Activation; set => Activation = (MachineActivationDto)value; }
     }
 
-    internal class LicenseDto
+    internal class LicenseDto : ILicenseDto
     {
         public LicenseDto() { }
 
@@ -66,7 +67,7 @@ namespace Talnelia.Licensing.DTO
         public int? SyncInterval { get; set; }
     }
 
-    internal class MachineActivationDto
+    public class MachineActivationDto : IMachineActivationDto
     {
         public MachineActivationDto() { }
 
@@ -85,16 +86,17 @@ namespace Talnelia.Licensing.DTO
         public int ProductId { get; set; }
     }
 
-    internal class RegistrationDto
+    public class RegistrationDto : IRegistrationDto
     {
         public RegistrationDto() { }
 
         public string Signature { get; set; }
         public string RegistrationData { get; set; }
         public UserRegistrationDto Registration { get; set; }
+        IUserRegistrationDto IRegistrationDto.Registration { get => Registration; set => Registration = (UserRegistrationDto)value; }
     }
 
-    internal class UserRegistrationDto
+    public class UserRegistrationDto : IUserRegistrationDto
     {
         public UserRegistrationDto() { }
 

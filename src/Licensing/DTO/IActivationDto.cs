@@ -3,7 +3,7 @@ namespace Talnelia.Licensing.DTO
     /// <summary>
     /// Signed activation returned by the server; Activation is the readable form of ActivationData.
     /// </summary>
-    public interface IActivationDto
+    public interface IActivationDto : IDto
     {
         /// <summary>
         /// Returned from API. Used to check authenticity of activation and registration if an RSA Cryptographic provider or an RSA container field is used.

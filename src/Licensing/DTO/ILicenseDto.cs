@@ -1,13 +1,11 @@
-using Talnelia.Licensing.Entities;
-
 namespace Talnelia.Licensing.DTO
 {
     /// <summary>
     /// Describes a licensed product together with its version numbers and public key.
     /// </summary>
-    interface ILicenseDto
+    interface ILicenseDto : IDto
     {
-        License License { get; set; }
+        LicenseData License { get; set; }
         int MajorVersion { get; set; }
         int MinorVersion { get; set; }
         string ProductName { get; set; }

@@ -3,7 +3,7 @@ namespace Talnelia.Licensing.DTO
     /// <summary>
     /// One machine activation; MachineData ties it to the hardware on which it was created.
     /// </summary>
-    public interface IMachineActivationDto
+    public interface IMachineActivationDto : IDto
     {
         string ActivatedOn { get; set; }
         int ActivationId { get; set; }

@@ -4,7 +4,7 @@ namespace Talnelia.Licensing.DTO
     /// Signed registration returned by the server; Registration is the readable form of
     /// RegistrationData.
     /// </summary>
-    public interface IRegistrationDto
+    public interface IRegistrationDto : IDto
     {
         /// <summary>
         /// Returned from API. Used to check authenticity of activation and registration if an RSA Cryptographic provider or an RSA container field is used.

@@ -3,7 +3,7 @@ namespace Talnelia.Licensing.DTO
     /// <summary>
     /// Holds usage data as a single string.
     /// </summary>
-    interface IUsageDto
+    interface IUsageDto : IDto
     {
         string UsageData { get; set; }
     }

@@ -4,7 +4,7 @@ namespace Talnelia.Licensing.DTO
     /// Registration sent to and returned by the server; ExpiryDate is a string that the core
     /// parses.
     /// </summary>
-    public interface IUserRegistrationDto
+    public interface IUserRegistrationDto : IDto
     {
         int ActivationId { get; set; }
         string CustomData { get; set; }

@@ -1,3 +1,5 @@
+using Talnelia.Licensing.DTO;
+
 namespace Talnelia.Licensing.Factories
 {
     /// <summary>
