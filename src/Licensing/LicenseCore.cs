@@ -2,7 +2,8 @@ using Talnelia.Licensing.Classes;
 using Talnelia.Licensing.DTO;
 using Talnelia.Licensing.Factories;
 using Talnelia.Licensing.Forms;
-using Microsoft.Practices.Unity;
+using LicenseMessage = Talnelia.App.Forms.LicenseMessage;
+using Unity;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -845,7 +846,7 @@ namespace Talnelia.Licensing
         {
             try
             {
-                string json = Cryptography.Base64(jsonBase64RegistrationString, requestEncode: false, format: true, tryJson: false);
+                string json = Cryptography.Base64(jsonBase64RegistrationString, false, true, false);
                 return DeserializeFromJson<UserRegistrationDto>(json);
             }
             catch (Exception exception)

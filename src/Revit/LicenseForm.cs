@@ -28,7 +28,7 @@ namespace Talnelia.Revit
 
         private void InitializeComponent()
         {
-            Talnelia.App.Licensing.LicenseCore licenseCore1 = new Talnelia.App.Licensing.LicenseCore();
+            Talnelia.Licensing.LicenseCore licenseCore1 = new Talnelia.Licensing.LicenseCore();
             this.LicenseControl = new Talnelia.App.Controls.TalneliaLicensingRegistrationCtrl();
             this.talneliaBanner1 = new Talnelia.App.Controls.TalneliaBanner();
             this.SuspendLayout();
@@ -45,8 +45,8 @@ namespace Talnelia.Revit
             licenseCore1.ActivationIsValidOnThisSystem = false;
             licenseCore1.APIAddress = null;
             licenseCore1.Client = null;
-            licenseCore1.CurrentControlState = Talnelia.App.Licensing.LicenseCore.ControlState.Error;
-            licenseCore1.CurrentLicenseStatus = Talnelia.App.Licensing.LicenseCore.LicenseStatus.NotSet;
+            licenseCore1.CurrentControlState = Talnelia.Licensing.LicenseCore.ControlState.Error;
+            licenseCore1.CurrentLicenseStatus = Talnelia.Licensing.LicenseCore.LicenseStatus.NotSet;
             licenseCore1.CustomData = null;
             licenseCore1.ExpiryDate = new System.DateTime(((long)(0)));
             licenseCore1.Key = null;

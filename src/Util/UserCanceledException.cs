@@ -7,7 +7,7 @@ namespace Talnelia.Util
         /// <summary>
         /// Every instance carries the same string-table message; callers cannot pass custom text.
         /// </summary>
-        public UserCanceledException() : base(DebugGuard.StringTable.GetString(105046))
+        public UserCanceledException() : base(DebugGuard.StringTable.Get(105046))
         {
         }
     }

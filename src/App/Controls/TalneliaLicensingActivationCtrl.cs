@@ -1,5 +1,5 @@
-using Talnelia.App.Licensing;
-using Talnelia.App.Licensing.DTO;
+using Talnelia.Licensing;
+using Talnelia.Licensing.DTO;
 using Talnelia.Util;
 
 using System;
@@ -141,7 +141,7 @@ namespace Talnelia.App.Controls
             // Progress and success prompts are shown in black, all others in dark red. Setting the
             // colour also refreshes the control state before the text changes.
             SetTextAndControls(new[] { LicenseCore.UserPrompt.Activating,
-                                       LicenseCore.UserPrompt.ActivationSucceedeed,
+                                       LicenseCore.UserPrompt.ActivationSucceeded,
                                        LicenseCore.UserPrompt.Connecting,
                                        LicenseCore.UserPrompt.ConnectionSucceededActivation }.Contains(status)
                 ? Color.Black
@@ -365,7 +365,7 @@ namespace Talnelia.App.Controls
                     if (model != null)
                     {
                         if (Core.SaveActivationDataToDisk(model))
-                            UpdateNoticeText(LicenseCore.UserPrompt.ActivationSucceedeed);
+                            UpdateNoticeText(LicenseCore.UserPrompt.ActivationSucceeded);
                         else
                             UpdateNoticeText(LicenseCore.UserPrompt.IOActivationToDiskError);
                     }

@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using Talnelia.App.Forms;
-using Talnelia.App.Licensing;
+using Talnelia.Licensing;
 using Talnelia.App.Licensing.Classes;
 
 namespace Talnelia.App.Forms

@@ -114,6 +114,7 @@ namespace Talnelia.Licensing.Classes
         public HttpClient Client { get; set; }
         public string Key { get; set; }
         public string CustomData { get; set; }
+        public bool GetCustomData { get; set; }
         public IActivationDto ActivationDto { get; set; }
         public IRegistrationDto RegistrationDto { get; set; }
         public IUserRegistrationDto UserRegistrationDto { get; set; }

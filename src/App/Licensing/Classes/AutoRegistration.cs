@@ -4,6 +4,8 @@ using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
+using Talnelia.Licensing;
+using Talnelia.Licensing.DTO;
 
 namespace Talnelia.App.Licensing.Classes
 {
@@ -29,7 +31,7 @@ namespace Talnelia.App.Licensing.Classes
         /// Holds the last successfully deserialized server response; it is replaced on each
         /// successful POST.
         /// </summary>
-        private DTO.RegistrationDto RegistrationDto { get; set; }
+        private RegistrationDto RegistrationDto { get; set; }
         private Color Black => black;
         private Color DarkRed => darkRead;
         public string Description { get; set; }
@@ -224,7 +226,7 @@ namespace Talnelia.App.Licensing.Classes
         /// status and ExpiryDate; returns the message and its colour (Black on success, DarkRed
         /// otherwise).
         /// </summary>
-        public async Task<Tuple<string, Color>> RegisterAsync(DTO.UserRegistrationDto userRegistrationDto)
+        public async Task<Tuple<string, Color>> RegisterAsync(IUserRegistrationDto userRegistrationDto)
         {
             string retVal = string.Empty;
 
@@ -242,7 +244,7 @@ namespace Talnelia.App.Licensing.Classes
                 {
                     string data = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                    RegistrationDto = Core.DeserializeFromJson<DTO.RegistrationDto>(data);
+                    RegistrationDto = Core.DeserializeFromJson<RegistrationDto>(data);
 
                     if (RegistrationDto != null)
                     {
@@ -268,7 +270,7 @@ namespace Talnelia.App.Licensing.Classes
                             {
                                 Core.CurrentLicenseStatus = LicenseCore.LicenseStatus.IsRegisteredAndCurrent;
 
-                                retVal = Core.UserPromptMessage(LicenseCore.UserPrompt.RegistrationSucceedeed);
+                                retVal = Core.UserPromptMessage(LicenseCore.UserPrompt.RegistrationSucceeded);
 
                                 retCol = Black;
                             }
