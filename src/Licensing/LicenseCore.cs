@@ -157,7 +157,7 @@ namespace Talnelia.Licensing
                     string json = r.ReadToEnd();
                     IActivationDto dto = DeserializeFromJson<ActivationDto>(json);
 
-                    IMachineActivationDto machineActivation = GetMachineActivationFromBase64String(ActivationDto.ActivationData);
+                    IMachineActivationDto machineActivation = GetMachineActivationFromBase64String(dto.ActivationData);
                     dto.Activation = machineActivation;
 
                     if (dto != null && ActivationHasValidSignature(dto, Key))

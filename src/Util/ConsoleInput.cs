@@ -30,7 +30,7 @@ namespace Talnelia.Util
                 while (true)
                 {
                     getInput.WaitOne();
-                    inputValue = Console.ReadLine();
+                    inputValue = System.Console.ReadLine();
                     receivedInput.Set();
                 }
             });
