@@ -10,8 +10,9 @@ namespace Talnelia.Licensing.Client
     public static class Startup
     {
         /// <summary>
-        /// Builds a licence client that talks to the licensing API at apiAddress. Nothing is asked
-        /// of the server here: an unusable address makes each later request fail.
+        /// Builds a licence client that talks to the licensing API at apiAddress; productName is its
+        /// product description until an activation read from disk names the product. Nothing is
+        /// asked of the server here: an unusable address makes each later request fail.
         /// </summary>
         public static ILicenseClient CreateLicenseClient(string productName, string apiAddress, int apiVersion)
         {
