@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace Talnelia.Revit.Automation {
@@ -17,7 +18,7 @@ namespace Talnelia.Revit.Automation {
         /// </summary>
         private const string SchedulerGroup = "BIMConnect Export";
         //---
-        public const string OurCommand = "BimConnectExpAuto";
+        public const string OurCommand = "profile";
         /// <summary>
         /// This must match both the position of the Scheduled column in the designer's column list
         /// and the fourth cell NewRow adds. The CellClick and UpdateScheduleStatus calls rely on
@@ -133,9 +134,14 @@ namespace Talnelia.Revit.Automation {
         /// <returns></returns>
         public static string[] CommandLineToArgs(string commandLine) {
             int argc;
+            IntPtr argv;
             // The returned array and its strings come back as one block, which is freed once in
             // finally even if reading a string throws.
-            var argv = CommandLineToArgvW(commandLine, out argc);
+            try {
+                argv = CommandLineToArgvW(commandLine, out argc);
+            } catch (DllNotFoundException) { // No shell32 (Mono off Windows): split at blanks outside quotes; the callers strip the quotes.
+                return Regex.Matches(commandLine, "\"[^\"]*\"|\\S+").Cast<Match>().Select(m => m.Value).ToArray();
+            }
             // A zero pointer means the call failed. Because of SetLastError = true, Win32Exception
             // picks up the Windows error code.
             if (argv == IntPtr.Zero)
@@ -431,7 +437,7 @@ namespace Talnelia.Revit.Automation {
             var exportProfile = textBoxExportProfile.Text;
             var extractTo = textBoxExportFolder.Text;
             // The argument order must stay as ParseTaskArgs reads it. For example:
-            // "C:\R\Revit.exe" "C:\p\Tower.rvt" BimConnectExpAuto "D:\x\Rooms.json" "E:\out".
+            // "C:\R\Revit.exe" "C:\p\Tower.rvt" profile "D:\x\Rooms.json" "E:\out".
             var bc = $"\"{revitPath}\" \"{rvt}\" {OurCommand} \"{exportProfile}\" \"{extractTo}\"";
             return bc;
         }
