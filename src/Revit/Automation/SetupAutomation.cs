@@ -292,7 +292,7 @@ namespace Talnelia.Revit.Automation {
             var openFileDialog1 = new OpenFileDialog();
             // The dialog starts in the profile folder unless the box already holds a path.
             openFileDialog1.InitialDirectory = Profile.GetPath();
-            openFileDialog1.Filter = "json config files(*.json)|*.json";
+            openFileDialog1.Filter = OurNames.GetName("ProfileExtension") + " files (*." + OurNames.GetName("ProfileExtension") + ")|*." + OurNames.GetName("ProfileExtension");
             openFileDialog1.Title = "Select Export profile";
             if (!String.IsNullOrWhiteSpace(textBoxExportProfile.Text)) {
                 // Set the initial directory to where the filter text file is.
