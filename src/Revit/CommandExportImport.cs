@@ -12,7 +12,6 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using System.Threading;
 using System.Globalization;
-using Autodesk.Revit.DB.ExtensibleStorage;
 using System.Management;
 
 namespace Talnelia.Revit

@@ -51,6 +51,16 @@ namespace Talnelia.Revit
 
         public static bool Revit2015OrEarlier = false;
 
+        /// <summary>
+        /// Name of the transaction that creates and binds a shared parameter.
+        /// </summary>
+        public static string m_BONSAISTR027 = "Shared Parameter Creation";
+
+        /// <summary>
+        /// The Definitions method that makes a definition from creation options.
+        /// </summary>
+        public const string CreateDefinitionStr = "Create";
+
         #region Member Variables
 
         static string m_RevitVersion = "";

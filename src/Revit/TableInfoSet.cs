@@ -228,8 +228,6 @@ namespace Talnelia.Revit
             Number(tableInfo, BuiltInParameter.ALL_MODEL_COST);
             Text(tableInfo, BuiltInParameter.ALL_MODEL_URL);
             Text(tableInfo, BuiltInParameter.ALL_MODEL_TYPE_COMMENTS);
-            Text(tableInfo, BuiltInParameter.KEYNOTE_PARAM);
-            Text(tableInfo, BuiltInParameter.UNIFORMAT_CODE);
             switch (tableInfo.Category)
             {
                 case BuiltInCategory.OST_Walls:
@@ -238,16 +236,11 @@ namespace Talnelia.Revit
                 case BuiltInCategory.OST_Doors:
                     Number(tableInfo, BuiltInParameter.DOOR_HEIGHT);
                     Number(tableInfo, BuiltInParameter.DOOR_WIDTH);
-                    Number(tableInfo, BuiltInParameter.DOOR_THICKNESS);
                     Text(tableInfo, BuiltInParameter.DOOR_FIRE_RATING);
                     break;
                 case BuiltInCategory.OST_Windows:
                     Number(tableInfo, BuiltInParameter.WINDOW_HEIGHT);
                     Number(tableInfo, BuiltInParameter.WINDOW_WIDTH);
-                    break;
-                case BuiltInCategory.OST_Furniture:
-                    Number(tableInfo, BuiltInParameter.FURNITURE_HEIGHT);
-                    Number(tableInfo, BuiltInParameter.FURNITURE_WIDTH);
                     break;
                 case BuiltInCategory.OST_Roofs:
                     Foreign(tableInfo, BuiltInParameter.ROOF_EAVE_CUT_PARAM, RafterCutTableId, "Name");
@@ -279,7 +272,6 @@ namespace Talnelia.Revit
                 tableInfo.ReflectType("View");
                 Key(tableInfo, new ColumnInfo(BuiltInParameter.ID_PARAM, DataType.INTEGER));
                 Foreign(tableInfo, BuiltInParameter.VIEW_DISCIPLINE, StringTable.Get(7900), "Name");
-                Text(tableInfo, BuiltInParameter.VIEW_DESCRIPTION);
                 return;
             }
             Key(tableInfo, new ColumnInfo(BuiltInParameter.ID_PARAM, DataType.INTEGER));
@@ -323,8 +315,6 @@ namespace Talnelia.Revit
                     Number(tableInfo, BuiltInParameter.ROOM_AREA, true);
                     Text(tableInfo, BuiltInParameter.ROOM_DEPARTMENT);
                     Text(tableInfo, BuiltInParameter.ROOM_FINISH_FLOOR);
-                    Text(tableInfo, BuiltInParameter.ROOM_FINISH_WALL);
-                    Text(tableInfo, BuiltInParameter.ROOM_FINISH_CEILING);
                     break;
                 case BuiltInCategory.OST_RoomTags:
                     tableInfo.Add(new ColumnInfo(RoomTags.ROOM_TAG_STYLE, DataType.TEXT));
@@ -349,8 +339,6 @@ namespace Talnelia.Revit
                     className = "ViewSheet";
                     tableInfo.Add(NameColumn());
                     Text(tableInfo, BuiltInParameter.SHEET_NUMBER);
-                    Text(tableInfo, BuiltInParameter.SHEET_DRAWN_BY);
-                    Text(tableInfo, BuiltInParameter.SHEET_ISSUE_DATE);
                     break;
                 case BuiltInCategory.OST_ProjectInformation:
                     Text(tableInfo, BuiltInParameter.PROJECT_NAME);

@@ -19,5 +19,10 @@ namespace StringLookup
         {
             return DebugGuard.StringTable.Get(id);
         }
+
+        public static string Get(int id)
+        {
+            return DebugGuard.StringTable.Get(id);
+        }
     }
 }
