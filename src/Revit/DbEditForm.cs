@@ -794,6 +794,10 @@ namespace Talnelia.Revit {
                 SetAllowCreate(tableInfo);
                 SetReadonlyColumns(tableInfo);
                 m_BindingSource.DataMember = tableInfo.TableName;
+                // The grid binds its columns to the table's fields when its data source is set, so
+                // it is set again for the columns just made (Mono binds them at no other time).
+                tableDataGridView.DataSource = null;
+                tableDataGridView.DataSource = m_BindingSource;
                 if (!m_Importing) {
                     if (!string.IsNullOrEmpty(tableInfo.SortColumnId)) {
                         ListSortDirection direction1 = ListSortDirection.Ascending;

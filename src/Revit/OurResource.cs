@@ -60,8 +60,9 @@ namespace Talnelia.Revit
     /// </summary>
     public static class OurResources
     {
-        public const string Id = "ColN_CST_Id";
-        public const string Category = "ColN_CST_Name";
+        // The category table's columns: id and name go by the names the validation lists read.
+        public const string Id = StringResources.IDS_RME_COL_ID;
+        public const string Category = StringResources.IDS_RME_COL_NAME;
         public const string Material = "ColN_CST_MaterialId";
         public const string SharedParameterCreationFailed = "SharedParameterCreationFailed";
 

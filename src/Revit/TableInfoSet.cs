@@ -31,9 +31,11 @@ namespace Talnelia.Revit
         };
 
         private List<string> m_CustomTableIds = new List<string>();
+        private Document m_Document;
 
         public TableInfoSet(Document document)
         {
+            m_Document = document;
             List<string> tableIds = new List<string>();
             foreach (PropertyInfo key in typeof(Res.RDBLinkData).GetProperties(BindingFlags.Static | BindingFlags.NonPublic))
             {
@@ -353,6 +355,13 @@ namespace Talnelia.Revit
                     break;
             }
             tableInfo.ReflectType(className);
+            // Mark, comments and phases are those of model elements; the levels, phases and other
+            // tables that model elements refer to refer to none themselves.
+            Category category = m_Document.Settings.Categories.get_Item(tableInfo.Category);
+            if (category == null || category.CategoryType != CategoryType.Model)
+            {
+                return;
+            }
             Text(tableInfo, BuiltInParameter.ALL_MODEL_MARK);
             Text(tableInfo, BuiltInParameter.ALL_MODEL_INSTANCE_COMMENTS);
             if (ContainsKey("OST_Phases_INSTANCE"))
