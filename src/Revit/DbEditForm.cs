@@ -2069,7 +2069,7 @@ namespace Talnelia.Revit {
         private void openToolStripMenuItem_Click(object sender, EventArgs e) {
             OpenFileDialog fileOpen1 = new OpenFileDialog();
             fileOpen1.InitialDirectory = Profile.GetPath();
-            fileOpen1.Filter = OurNames.GetName("NA_Profile") + " | *.txt";
+            fileOpen1.Filter = OurNames.GetName("NA_Profile") + " | *." + OurNames.GetName("ProfileExtension");
             fileOpen1.Title = "Open an " + OurNames.GetName("NA_Profile") + " file";
             if (fileOpen1.ShowDialog() == DialogResult.OK) {
                 if (System.IO.File.Exists(fileOpen1.FileName)) {
