@@ -1,0 +1,125 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Talnelia.Revit;
+using Talnelia.Revit.Automation;
+using Xunit;
+
+namespace Talnelia.Tests
+{
+    public class AutomationTests : IDisposable
+    {
+        readonly string m_Folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "AutomationTests" + Guid.NewGuid().ToString("N"))).FullName;
+
+        public void Dispose()
+        {
+            Directory.Delete(m_Folder, true);
+        }
+
+        static object Member(object o, string name) =>
+            (object)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(o)
+            ?? o.GetType().GetProperty(name).GetValue(o);
+
+        static object Call(object o, string name, params object[] args) =>
+            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, args);
+
+        /// <summary>
+        /// Runs act on the first shown form of that class name, once a modal loop is running.
+        /// </summary>
+        static void WhenShown(string formClass, Action<Form> act)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == formClass);
+                if (form == null) return;
+                timer.Dispose();
+                act(form);
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// Fills SetupAutomation's boxes and presses "Schedule as auto-export"; in the task editor
+        /// "Run on a schedule" and the days given are checked, the start time and an hourly repeat
+        /// set, and Save pressed.
+        /// </summary>
+        SetupAutomation Schedule(string model, params DayOfWeek[] days)
+        {
+            File.WriteAllText(Path.Combine(m_Folder, model), "");
+            File.WriteAllText(Path.Combine(m_Folder, "Rooms.xml"), "");
+            var setup = new SetupAutomation(true);
+            setup.Show();
+            ((TextBox)Member(setup, "textBoxRevitFile")).Text = Path.Combine(m_Folder, model);
+            ((TextBox)Member(setup, "textBoxExportProfile")).Text = Path.Combine(m_Folder, "Rooms.xml");
+            ((TextBox)Member(setup, "textBoxExportFolder")).Text = m_Folder;
+            WhenShown("TaskJobEditor", editor =>
+            {
+                editor.GetType().GetProperty("TaskEnabled").SetValue(editor, true);
+                editor.GetType().GetProperty("TaskDaysToRun").SetValue(editor, days);
+                editor.GetType().GetProperty("TaskStartTime").SetValue(editor, DateTime.Today.AddHours(6.5));
+                editor.GetType().GetProperty("TaskRepeatEnabled").SetValue(editor, true);
+                editor.GetType().GetProperty("TaskRepeatEvery").SetValue(editor, 60m);
+                WhenShown("MessageBoxForm", box => box.Close());
+                Call(editor, "SaveToolStripButton_Click", editor, EventArgs.Empty);
+                editor.Close();
+            });
+            Call(setup, "buttonPrepareExportAutomation_Click", setup, EventArgs.Empty);
+            return setup;
+        }
+
+        static Form Editor(SetupAutomation setup, JournalBrief job) =>
+            (Form)Activator.CreateInstance(typeof(SetupAutomation).Assembly.GetType("Talnelia.App.TaskScheduler.TaskJobEditor"),
+                job.GetTaskName(), Call(setup, "GetScheduleGroup"), null, false, true);
+
+        [Fact]
+        public void ScheduledExportIsListedWithTheArgumentsShanghaiAppAccepts()
+        {
+            var job = new JournalBrief(Path.Combine(m_Folder, "Tower A.rvt"), Path.Combine(m_Folder, "Rooms.xml"), m_Folder);
+            using (Schedule("Tower A.rvt", DayOfWeek.Monday, DayOfWeek.Friday)) { }
+            using var setup = new SetupAutomation(true);
+            using var editor = Editor(setup, job);
+            try
+            {
+        DataGridViewRow row = ((DataGridView)Member(setup, "dataGridViewJournal")).Rows.Cast<DataGridViewRow>()
+                    .Single(r => ((JournalBrief)r.Tag).GetTaskName() == job.GetTaskName());
+                Assert.Equal(new object[] { "Tower A.rvt", "Rooms", m_Folder, "✔" }, row.Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+                Assert.Equal(new[] { DayOfWeek.Monday, DayOfWeek.Friday }, (DayOfWeek[])Member(editor, "TaskDaysToRun"));
+                Assert.Equal(DateTime.Today.AddHours(6.5), (DateTime)Member(editor, "TaskStartTime"));
+                Assert.Equal(60m, (decimal)Member(editor, "TaskRepeatEvery"));
+
+                var command = (Talnelia.App.TaskScheduler.TaskCommand)Member(editor, "TaskCommandToExecute");
+                // The command line the task starts Revit with, as ShanghaiApp.OnStartup reads it.
+                string[] argv = new[] { command.Executable }.Concat(SetupAutomation.CommandLineToArgs(command.Parameters).Select(a => a.Trim('"'))).ToArray();
+                var args = new object[] { argv, "", "" };
+                Assert.True((bool)Call(new ShanghaiApp(), "ValidAutomationCommandLine", args));
+                Assert.Equal(new[] { job.Rvt, job.ProfileName, job.ExportTo }, new[] { argv[1], args[1], args[2] });
+            }
+            finally
+            {
+                Call(editor, "TaskDelete");
+            }
+        }
+
+        [Fact]
+        public void TaskWithoutDaysIsRegisteredWithoutTrigger()
+        {
+            var job = new JournalBrief(Path.Combine(m_Folder, "Tower B.rvt"), Path.Combine(m_Folder, "Rooms.xml"), m_Folder);
+            using (Schedule("Tower B.rvt")) { }
+            using var setup = new SetupAutomation(true);
+            using var editor = Editor(setup, job);
+            try
+            {
+                Assert.Contains(((DataGridView)Member(setup, "dataGridViewJournal")).Rows.Cast<DataGridViewRow>(), r => ((JournalBrief)r.Tag).GetTaskName() == job.GetTaskName());
+                var task = new Microsoft.Win32.TaskScheduler.TaskService().RootFolder.SubFolders[(string)Call(setup, "GetScheduleGroup")].AllTasks.Single(t => t.Name == job.GetTaskName());
+                Assert.Empty(task.Definition.Triggers);
+            }
+            finally
+            {
+                Call(editor, "TaskDelete");
+            }
+        }
+    }
+}
