@@ -116,7 +116,7 @@ namespace Talnelia.Tests
         [Fact]
         public void ProfileFolderChosenInManageIsKept()
         {
-            string before = Profile.GetPath();
+            string before = Profile.GetPath(), stored = MyRegistrations.GetCustomProfilePath(), error = "";
             string folder = Path.GetDirectoryName(m_File);
             try
             {
@@ -137,6 +137,7 @@ namespace Talnelia.Tests
             finally
             {
                 Profile.SetPath(before);
+                MyRegistrations.SetCustomProfilePath(stored, ref error);
             }
         }
     }
