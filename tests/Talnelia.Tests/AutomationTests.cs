@@ -75,7 +75,7 @@ namespace Talnelia.Tests
                 job.GetTaskName(), Call(setup, "GetScheduleGroup"), null, false, true);
 
         [Fact]
-        public void ScheduledExportIsListedWithTheArgumentsShanghaiAppAccepts()
+        public void ScheduledExportIsListedWithTheArgumentsShanghaiAppAcceptsAndCanBeTakenOff()
         {
             var job = new JournalBrief(Path.Combine(m_Folder, "Tower A.rvt"), Path.Combine(m_Folder, "Rooms.xml"), m_Folder);
             using (Schedule("Tower A.rvt", DayOfWeek.Monday, DayOfWeek.Friday)) { }
@@ -83,8 +83,8 @@ namespace Talnelia.Tests
             using var editor = Editor(setup, job);
             try
             {
-        DataGridViewRow row = ((DataGridView)Member(setup, "dataGridViewJournal")).Rows.Cast<DataGridViewRow>()
-                    .Single(r => ((JournalBrief)r.Tag).GetTaskName() == job.GetTaskName());
+                var grid = (DataGridView)Member(setup, "dataGridViewJournal");
+                DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => ((JournalBrief)r.Tag).GetTaskName() == job.GetTaskName());
                 Assert.Equal(new object[] { "Tower A.rvt", "Rooms", m_Folder, "✔" }, row.Cells.Cast<DataGridViewCell>().Select(c => c.Value));
                 Assert.Equal(new[] { DayOfWeek.Monday, DayOfWeek.Friday }, (DayOfWeek[])Member(editor, "TaskDaysToRun"));
                 Assert.Equal(DateTime.Today.AddHours(6.5), (DateTime)Member(editor, "TaskStartTime"));
@@ -96,6 +96,20 @@ namespace Talnelia.Tests
                 var args = new object[] { argv, "", "" };
                 Assert.True((bool)Call(new ShanghaiApp(), "ValidAutomationCommandLine", args));
                 Assert.Equal(new[] { job.Rvt, job.ProfileName, job.ExportTo }, new[] { argv[1], args[1], args[2] });
+
+                // Opened again from the grid, taken off the schedule and saved: the task and its row go.
+                setup.Show();
+                WhenShown("TaskJobEditor", edit =>
+                {
+                    edit.GetType().GetProperty("TaskEnabled").SetValue(edit, false);
+                    WhenShown("MessageBoxForm", box => box.Close());
+                    Call(edit, "SaveToolStripButton_Click", edit, EventArgs.Empty);
+                    edit.Close();
+                });
+                Call(setup, "dataGridViewJournal_CellContentDoubleClick", grid, new DataGridViewCellEventArgs(0, row.Index));
+                Assert.DoesNotContain(grid.Rows.Cast<DataGridViewRow>(), r => ((JournalBrief)r.Tag).GetTaskName() == job.GetTaskName());
+                using var after = new SetupAutomation(true);
+                Assert.DoesNotContain(((DataGridView)Member(after, "dataGridViewJournal")).Rows.Cast<DataGridViewRow>(), r => ((JournalBrief)r.Tag).GetTaskName() == job.GetTaskName());
             }
             finally
             {
