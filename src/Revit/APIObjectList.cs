@@ -42,11 +42,6 @@ namespace Talnelia.Revit
             get { return s_TableInfoSet; }
         }
 
-        protected static DataSet TheDataSet
-        {
-            get { return s_DataSet; }
-        }
-
         public static void SetTableInfoSet(TableInfoSet tableInfoSet)
         {
             s_TableInfoSet = tableInfoSet;
