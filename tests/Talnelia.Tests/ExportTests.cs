@@ -230,6 +230,7 @@ namespace Talnelia.Tests
             Assert.True(message == "", message);
             Assert.Equal(Result.Succeeded, result);
             using (var book = new XLWorkbook(Directory.GetFiles(folder, "*.xlsx").Single()))
+            try
             {
                 Assert.Equal(new[] { "OST_Walls_INSTANCE", "OST_Walls_SYMBOL" },
                     book.Worksheets.Where(w => w.Visibility == XLWorksheetVisibility.Visible).Select(w => w.Name).OrderBy(n => n));
@@ -242,6 +243,10 @@ namespace Talnelia.Tests
                 var types = book.Worksheet("OST_Walls_SYMBOL");
                 Assert.Equal(new[] { "Id", "Name" }, types.Row(1).CellsUsed().Select(c => c.GetString()));
                 Assert.Equal(new[] { "Generic - 200mm", "Exterior - 300mm" }, Enumerable.Range(3, 2).Select(r => types.Cell(r, 2).GetString()));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
             }
         }
     }
