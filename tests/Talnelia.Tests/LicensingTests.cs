@@ -99,6 +99,27 @@ public sealed class LicensingTests : IDisposable
 	}
 
 	[Fact]
+	public void ExportCommand_WithoutLicence_EndsCancelled()
+	{
+		var controlled = new Autodesk.Revit.ApplicationServices.ControlledApplication("2020", "20200426_1515(x64)");
+		new Talnelia.Revit.ShanghaiApp().OnStartup(new Autodesk.Revit.UI.UIControlledApplication(controlled));
+		var application = new Autodesk.Revit.UI.UIApplication(new Autodesk.Revit.ApplicationServices.Application(controlled, "tester"))
+		{
+			ActiveUIDocument = new Autodesk.Revit.UI.UIDocument(new Autodesk.Revit.DB.Document("Gate"))
+		};
+		bool shown = false;
+		using var closer = new System.Windows.Forms.Timer { Interval = 200 };
+		closer.Tick += (s, e) => Application.OpenForms.OfType<UserRegistrationForm>().ToList().ForEach(f => { shown = true; f.Close(); });
+		closer.Start();
+		string message = "";
+
+		var result = new Talnelia.Revit.CommandExport().Execute(new Autodesk.Revit.UI.ExternalCommandData(application), ref message, new Autodesk.Revit.DB.ElementSet());
+
+		Assert.Equal(Autodesk.Revit.UI.Result.Cancelled, result);
+		Assert.True(shown);
+	}
+
+	[Fact]
 	public void RegisterUser_OnActivatedMachine_StandInRefusesAndFormShowsIt()
 	{
 		SaveActivation(m_TestKey, Cryptography.GetMachineId());
