@@ -1,8 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml.Serialization;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using ClosedXML.Excel;
 using Talnelia.Revit;
 using Talnelia.Revit.Automation;
 using Xunit;
@@ -134,6 +139,35 @@ namespace Talnelia.Tests
             {
                 Call(editor, "TaskDelete");
             }
+        }
+
+        [Fact]
+        public void CommandLineExportWritesTheProfilesTablesIntoTheFolder()
+        {
+            string model = Path.Combine(m_Folder, "Tower.model.xml");
+            File.WriteAllText(model, "<model title=\"Tower\">"
+                + "<element id=\"311\" class=\"Level\" name=\"Level 1\" category=\"OST_Levels\" />"
+                + "<element id=\"500\" class=\"WallType\" name=\"Generic - 200mm\" family=\"Basic Wall\" category=\"OST_Walls\" />"
+                + "<element id=\"600\" class=\"Wall\" category=\"OST_Walls\" type=\"500\" level=\"311\"><parameter builtin=\"ALL_MODEL_MARK\" name=\"Mark\" value=\"W-01\" /></element>"
+                + "</model>");
+            string profile = Path.Combine(m_Folder, "Walls.xml");
+            using (var stream = File.Create(profile))
+                new XmlSerializer(typeof(WholeProfile)).Serialize(stream, new WholeProfile(-1, false, true, false, false)
+                {
+                    Tables = new List<TableProfile> { new TableProfile("OST_Walls_INSTANCE", true, "", "") { Columns = new List<string> { "ColN_BP_ALL_MODEL_MARK" } } },
+                });
+            // As Revit does: the add-in starts, then the model opens; the licence's custom data allows automation.
+            var revit = new Autodesk.Revit.ApplicationServices.ControlledApplication("2020", "20200426_1515(x64)");
+            new ShanghaiApp().OnStartup(new UIControlledApplication(revit));
+            Document doc = new Autodesk.Revit.ApplicationServices.Application(revit, "tester").OpenDocumentFile(model);
+            string message = "";
+
+            CommandExportImport.DoAutomationFromCommandLine(doc, ShanghaiApp.InstalledPath(), profile, m_Folder, ref message, true, "Export/import from profile");
+
+            Assert.True(message == "", message);
+            using var book = new XLWorkbook(Directory.GetFiles(m_Folder, "*.xlsx").Single());
+            Assert.Equal(new[] { "OST_Walls_INSTANCE" }, book.Worksheets.Where(w => w.Visibility == XLWorksheetVisibility.Visible).Select(w => w.Name));
+            Assert.Contains("W-01", book.Worksheet("OST_Walls_INSTANCE").CellsUsed().Select(c => c.GetString()));
         }
     }
 }
