@@ -664,21 +664,18 @@ namespace Talnelia.Revit
       return selectedTables.FindIndex(x => x == tableId) >= 0;
     }
     /// <summary>
-    /// selectedTables must not be null even when importAllTables is true, because its Count sets
-    /// the progress maximum.
+    /// With importAllTables every table is imported and selectedTables may be null.
     /// </summary>
     public void Import(DataSet dbSet, List<string> selectedTables, bool importAllTables)
     {
       m_progressForm = new ProgressForm();
-      m_progressForm.ProgressMaximum = selectedTables.Count;
+      m_progressForm.ProgressMaximum = importAllTables ? m_TableInfoSet.Count : selectedTables.Count;
       m_progressForm.ProgressStep = 1;
       m_progressForm.Show();
 
       List<ImportResult> importResults = new List<ImportResult>();
 
       APIObjectList.SaveDefaultPhase(m_doc);
-
-      TableInfo todelete1 = new TableInfo("");
 
       foreach (TableInfo tableInfo in m_TableInfoSet.Values)
       {
@@ -692,7 +689,8 @@ namespace Talnelia.Revit
           {
             if (!tableInfo.ObjectList.BuiltInList)
             {
-              int count = m_MyExcel.LoadSheet(tableInfo.TableName, ref todelete1);
+              TableInfo sheetTableInfo = tableInfo;
+              int count = m_MyExcel.LoadSheet(tableInfo.TableName, ref sheetTableInfo);
 
               LoadReferenceTable(tableInfo);
             }
@@ -729,7 +727,6 @@ namespace Talnelia.Revit
     /// </summary>
     private void LoadReferenceTable(TableInfo tableInfo)
     {
-      TableInfo todelete1 = new TableInfo("");
       TableInfo referenceTableinfo = null;
       // When a foreign table obj list is used by down stream, we need to load the list
       foreach (ColumnInfo columnInfo in tableInfo)
@@ -744,7 +741,7 @@ namespace Talnelia.Revit
           else
           {
             // Load Excel, to see whether forein table data is there
-            int count = m_MyExcel.LoadSheet(columnInfo.m_ForeignTableName, ref todelete1);
+            int count = m_MyExcel.LoadSheet(columnInfo.m_ForeignTableName, ref referenceTableinfo);
           }
         }
       }

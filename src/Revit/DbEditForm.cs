@@ -1793,7 +1793,7 @@ namespace Talnelia.Revit {
         }
 
         private bool CurrentRowFamilyName(ref string familyName) {
-            DataGridViewCell idFamilyName1 = MyExtension.SafeCellByColumn(tableDataGridView.CurrentRow, ColNameFamilyName);
+            DataGridViewCell idFamilyName1 = MyExtension.SafeCellByColumn(tableDataGridView.CurrentRow, IdColumnResFamilyName);
             if (idFamilyName1 != null) {
                 familyName = idFamilyName1.Value.ToString();
                 return true;

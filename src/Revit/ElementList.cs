@@ -221,6 +221,260 @@ namespace Talnelia.Revit
             return element.Name;
         }
 
+        /// <summary>
+        /// Writes the table's rows back to the model in one transaction. Each row's element is
+        /// found by its key and listed; each cell that differs from what the element shows now is
+        /// written to its parameter or property. A row without an element creates one where the
+        /// list can, in a sub-transaction rolled back with the row when a value fails. Rows where
+        /// something changed or was refused go into the result.
+        /// </summary>
+        public override ImportResult Import(DataTable dataTable, bool importing, ProgressForm progressForm, Document document)
+        {
+            ImportResult importResult = new ImportResult(TheTableInfo.TableId, TheTableInfo.TableName, dataTable);
+            DataTable = dataTable;
+            int firstNewRowIndex = -1;
+            if (progressForm != null)
+            {
+                progressForm.InitProgressBar2(dataTable.Rows.Count);
+            }
+            using (Transaction transaction = new Transaction(document, "Import " + TheTableInfo.TableName))
+            {
+                transaction.Start();
+                for (int i = 0; i < dataTable.Rows.Count; i++)
+                {
+                    if (dataTable.Rows[i].RowState == DataRowState.Deleted)
+                    {
+                        continue;
+                    }
+                    UpdateResultRow resultRow = new UpdateResultRow(dataTable.Rows[i]);
+                    Element element = FindCorrespondingObject(resultRow.DataRow) as Element;
+                    if (element != null)
+                    {
+                        Append(element);
+                        UpdateRow(element, resultRow);
+                        if (resultRow.Cells.Exists(x => x.State == UpdateResult.Success))
+                        {
+                            resultRow.State = DataRowState.Modified;
+                        }
+                    }
+                    else
+                    {
+                        if (firstNewRowIndex < 0)
+                        {
+                            firstNewRowIndex = i;
+                        }
+                        ImportNewRow(document, resultRow, importing, firstNewRowIndex);
+                    }
+                    if (resultRow.HasChange)
+                    {
+                        importResult.Rows.Add(resultRow);
+                        importResult.HasChange = true;
+                    }
+                    if (progressForm != null)
+                    {
+                        progressForm.UpdateProgressBar2(i + 1);
+                    }
+                }
+                transaction.Commit();
+            }
+            return importResult;
+        }
+
+        /// <summary>
+        /// Creates the row's element and writes its values; the row is refused (every cell rolled
+        /// back) where the list cannot create, the creation fails or a value is not taken.
+        /// </summary>
+        private void ImportNewRow(Document document, UpdateResultRow resultRow, bool importing, int firstNewRowIndex)
+        {
+            resultRow.HasChange = true;
+            if (SupportCreate)
+            {
+                using (SubTransaction subTransaction = new SubTransaction(document))
+                {
+                    subTransaction.Start();
+                    Element element = null;
+                    try
+                    {
+                        element = CreateNewElement(resultRow.DataRow, importing, firstNewRowIndex);
+                    }
+                    catch (Exception ex)
+                    {
+                        ShanghaiApp.LogInfo("Creating the element of a new row of {0} failed: {1}", TheTableInfo.TableName, ex.Message);
+                    }
+                    if (element != null)
+                    {
+                        UpdateRow(element, resultRow);
+                        if (!resultRow.Cells.Exists(x => x.State == UpdateResult.Failed || x.State == UpdateResult.Exception))
+                        {
+                            subTransaction.Commit();
+                            resultRow.State = DataRowState.Added;
+                            return;
+                        }
+                        Elements.Erase(element);
+                        resultRow.Cells.Clear();
+                    }
+                    subTransaction.RollBack();
+                }
+            }
+            foreach (DataColumn column in resultRow.DataRow.Table.Columns)
+            {
+                resultRow.Cells.Add(new UpdateResultCell(column.ColumnName, UpdateResult.RolledBack));
+            }
+        }
+
+        /// <summary>
+        /// A cell per column: the values the element shows now are filled into a scratch row as
+        /// the export fills them, and each cell that differs is written.
+        /// </summary>
+        private void UpdateRow(Element element, UpdateResultRow resultRow)
+        {
+            DataRow row = resultRow.DataRow;
+            DataRow current = row.Table.NewRow();
+            bool typeCompatible = true;
+            bool toSkip = false;
+            PopulateDbRow(element, ref current, false, ref typeCompatible, 0, ref toSkip, false);
+            foreach (DataColumn column in row.Table.Columns)
+            {
+                ColumnInfo columnInfo = TheTableInfo.Find(x => x != null && x.Name == column.ColumnName);
+                string text = row[column].ToString();
+                UpdateResult state = UpdateResult.Equals;
+                if (text != current[column].ToString() && (columnInfo == null || !TheTableInfo.PrimaryKeys.Contains(columnInfo.ColumnId)))
+                {
+                    state = UpdateCell(element, columnInfo, text);
+                    resultRow.HasChange = true;
+                }
+                resultRow.Cells.Add(new UpdateResultCell(column.ColumnName, state));
+            }
+        }
+
+        private UpdateResult UpdateCell(Element element, ColumnInfo columnInfo, string text)
+        {
+            if (columnInfo == null)
+            {
+                return UpdateResult.ParameterNull;
+            }
+            if (!TheTableInfo.AllowEdit(element, columnInfo.Name))
+            {
+                return UpdateResult.ElementSpecificReadOnly;
+            }
+            try
+            {
+                if (columnInfo.IsPropertyBased)
+                {
+                    return SetPropertyValue(element, columnInfo.Property, columnInfo, text);
+                }
+                Parameter parameter = (columnInfo.BuiltInParameter != BuiltInParameter.INVALID)
+                    ? element.get_Parameter(columnInfo.BuiltInParameter)
+                    : GetParameterByDefinitionName(element, columnInfo.Name);
+                if (parameter == null)
+                {
+                    return (columnInfo.BuiltInParameter == BuiltInParameter.INVALID)
+                        ? SetPropertyValue(element, element.GetType().GetProperty(columnInfo.ColumnId), columnInfo, text)
+                        : UpdateResult.ParameterNull;
+                }
+                if (columnInfo.ForcedReadonly || parameter.IsReadOnly)
+                {
+                    return UpdateResult.ReadOnlyFailed;
+                }
+                return SetParameterValue(parameter, columnInfo, text) ? UpdateResult.Success : UpdateResult.Failed;
+            }
+            catch (Exception ex)
+            {
+                ShanghaiApp.LogInfo("Importing {0} of element {1} failed: {2}", columnInfo.Name, element.Id.IntegerValue, ex.Message);
+                return UpdateResult.Exception;
+            }
+        }
+
+        private UpdateResult SetPropertyValue(Element element, PropertyInfo property, ColumnInfo columnInfo, string text)
+        {
+            if (property == null || property.GetIndexParameters().Length > 0 || !property.DeclaringType.IsInstanceOfType(element))
+            {
+                return UpdateResult.ParameterNull;
+            }
+            if (!property.CanWrite || columnInfo.ForcedReadonly)
+            {
+                return UpdateResult.ReadOnlyFailed;
+            }
+            Type type = property.PropertyType;
+            object value = text;
+            if (type == typeof(ElementId) || typeof(Element).IsAssignableFrom(type))
+            {
+                ElementId elementId = ToElementId(text, columnInfo);
+                if (elementId == null)
+                {
+                    return UpdateResult.Failed;
+                }
+                value = (type == typeof(ElementId)) ? (object)elementId : GetElement(elementId);
+            }
+            else if (type == typeof(bool))
+            {
+                value = text == BooleanText(true);
+            }
+            else if (type != typeof(string))
+            {
+                value = Convert.ChangeType(text, type);
+            }
+            property.SetValue(element, value, null);
+            return UpdateResult.Success;
+        }
+
+        /// <summary>
+        /// Sets the parameter from the cell's text as the export writes it: names for foreign
+        /// columns, NA_True/NA_False for yes/no, numbers unformatted.
+        /// </summary>
+        private bool SetParameterValue(Parameter parameter, ColumnInfo columnInfo, string text)
+        {
+            switch (parameter.StorageType)
+            {
+                case StorageType.String:
+                    return parameter.Set(text);
+                case StorageType.Integer:
+                    int number;
+                    if (columnInfo.IsBoolean)
+                    {
+                        return (text == BooleanText(true) || text == BooleanText(false)) && parameter.Set(text == BooleanText(true) ? 1 : 0);
+                    }
+                    if (columnInfo.Foreign)
+                    {
+                        ElementId foreignId = ToElementId(text, columnInfo);
+                        return foreignId != null && parameter.Set(foreignId.IntegerValue);
+                    }
+                    return int.TryParse(text, out number) && parameter.Set(number);
+                case StorageType.Double:
+                    double length;
+                    if (columnInfo.UseValueString)
+                    {
+                        return parameter.SetValueString(text);
+                    }
+                    return double.TryParse(text, out length) && parameter.Set(length);
+                case StorageType.ElementId:
+                    ElementId elementId = ToElementId(text, columnInfo);
+                    return elementId != null && parameter.Set(elementId);
+                default:
+                    return false;
+            }
+        }
+
+        /// <summary>
+        /// The id a cell names: for a foreign column the id of the referred table's entry of that
+        /// name, otherwise the number itself; an empty cell names none. Null where nothing matches.
+        /// </summary>
+        private ElementId ToElementId(string text, ColumnInfo columnInfo)
+        {
+            int id;
+            if (text == "")
+            {
+                return ElementId.InvalidElementId;
+            }
+            if (!columnInfo.Foreign)
+            {
+                return int.TryParse(text, out id) ? new ElementId(id) : null;
+            }
+            TableInfo referredTableInfo = TheTableInfoSet.GetTableInfoByName(columnInfo.m_ForeignTableName);
+            id = (referredTableInfo == null) ? -1 : ValidationTables.GetElementIdFromName(text, columnInfo, referredTableInfo);
+            return (id == -1) ? null : new ElementId(id);
+        }
+
         public override List<DataRow> CollectGarbageRows()
         {
             List<DataRow> garbageRows = new List<DataRow>();

@@ -50,12 +50,12 @@ namespace Talnelia.Revit
     }
 
     /// <summary>
-    /// Prefers the PARAM_F_TYPE_NAME column and falls back to PARAM_TYPE_NAME; if the row has
+    /// Prefers the type name column and falls back to the name column; if the row has
     /// neither, a message box is shown and an empty string is returned.
     /// </summary>
     private string GetTypeNameColumn(DataRow dataRow)
     {
-      string typeColoumn = APIObjectList.ColumnRes("PARAM_F_TYPE_NAME");
+      string typeColoumn = APIObjectList.ColumnRes("ColN_BP_ALL_MODEL_TYPE_NAME");
       string typeColoumn2 = "";
 
       if (dataRow.SafeColumnIndex(typeColoumn) > -1)
@@ -64,7 +64,7 @@ namespace Talnelia.Revit
       }
       else
       {
-        typeColoumn2 = APIObjectList.ColumnRes("PARAM_TYPE_NAME");
+        typeColoumn2 = APIObjectList.ColumnRes("ColN_Net_Name");
         if (dataRow.SafeColumnIndex(typeColoumn2) > -1)
         {
           return typeColoumn2;
@@ -91,7 +91,7 @@ namespace Talnelia.Revit
 
       try
       {
-        string colFamilyName = APIObjectList.ColumnRes("PARAM_FAMILY_NAME");
+        string colFamilyName = APIObjectList.ColumnRes("ColN_BP_ALL_MODEL_FAMILY_NAME");
         string colTypeName = GetTypeNameColumn(row);
 
         bool isGettingByColumn = false;
@@ -124,11 +124,11 @@ namespace Talnelia.Revit
           rows = row.Table.Select();
           if (isGettingByColumn)
           {
-            select = string.Format("{0}='{1}' and {2}='{3}'", colFamilyName, familyNameFixedForSelect, colTypeName, typeNameFixedForSelect);
+            select = string.Format("[{0}]='{1}' and [{2}]='{3}'", colFamilyName, familyNameFixedForSelect, colTypeName, typeNameFixedForSelect);
           }
           else
           {
-            select = string.Format("{0}='{1}'", colTypeName, typeNameFixedForSelect);
+            select = string.Format("[{0}]='{1}'", colTypeName, typeNameFixedForSelect);
           }
 
           if (row.Table.Select(select).Length > startEqualNumber)
@@ -164,14 +164,14 @@ namespace Talnelia.Revit
         {
           bool isInserted = Elements.Insert(newSymbol);
           // The new element id is written back to the row, into the first primary-key column or
-          // PARAM_ID, so the row now refers to the created type.
+          // the id column, so the row now refers to the created type.
           if (TheTableInfo.PrimaryKeys.Count > 0)
           {
             row[APIObjectList.ColumnRes(TheTableInfo.PrimaryKeys[0])] = newSymbol.Id.IntegerValue;
           }
           else
           {
-            row[APIObjectList.ColumnRes("PARAM_ID")] = newSymbol.Id.IntegerValue;
+            row[APIObjectList.ColumnRes("ColN_BP_ID_PARAM")] = newSymbol.Id.IntegerValue;
           }
 
 
@@ -188,20 +188,21 @@ namespace Talnelia.Revit
 
     private DataGridViewCell GetTypeNameCell(DataGridViewRow dataRow, out string typeNameColumn)
     {
-      string typeColoumn = APIObjectList.ColumnRes("PARAM_F_TYPE_NAME");
+      // Grid columns go by id, table columns by name: the out column is the name.
+      string typeColoumn = "ColN_BP_ALL_MODEL_TYPE_NAME";
       DataGridViewCell cell = dataRow.SafeCellByColumn(typeColoumn);
 
       if (cell != null)
       {
-        typeNameColumn = typeColoumn;
+        typeNameColumn = APIObjectList.ColumnRes(typeColoumn);
         return cell;
       }
       else
       {
-        // The out column is set to PARAM_TYPE_NAME even when that cell is missing too and null is
+        // The out column is set to the name column even when that cell is missing too and null is
         // returned.
-        typeColoumn = APIObjectList.ColumnRes("PARAM_TYPE_NAME");
-        typeNameColumn = typeColoumn;
+        typeColoumn = "ColN_Net_Name";
+        typeNameColumn = APIObjectList.ColumnRes(typeColoumn);
         return dataRow.SafeCellByColumn(typeColoumn);
       }
     }
@@ -216,11 +217,11 @@ namespace Talnelia.Revit
       string familyName = null;
       string typeName = null;
       string familyId = "";
-      string tempColumnName = APIObjectList.ColumnRes("PARAM_FAMILY_NAME");
+      string tempColumnName = APIObjectList.ColumnRes("ColN_BP_ALL_MODEL_FAMILY_NAME");
       string temp2 = "";
-      string colId = APIObjectList.ColumnRes("PARAM_ID");
-      DataGridViewCell cellId = dataRow.SafeCellByColumn(colId);
-      DataGridViewCell cellFamilyName = dataRow.SafeCellByColumn(tempColumnName);
+      string colId = APIObjectList.ColumnRes("ColN_BP_ID_PARAM");
+      DataGridViewCell cellId = dataRow.SafeCellByColumn("ColN_BP_ID_PARAM");
+      DataGridViewCell cellFamilyName = dataRow.SafeCellByColumn("ColN_BP_ALL_MODEL_FAMILY_NAME");
 
 
       if (cellId != null)
@@ -264,18 +265,18 @@ namespace Talnelia.Revit
       string select = "";
       if (colFamilyNameExist)
       {
-        select = string.Format("{0}='{1}' and {2}='{3}'", tempColumnName, familyName.Replace("'", "''"), temp2, type);
+        select = string.Format("[{0}]='{1}' and [{2}]='{3}'", tempColumnName, familyName.Replace("'", "''"), temp2, type);
       }
       else
       {
-        select = string.Format("{0}='{1}'", temp2, type);
+        select = string.Format("[{0}]='{1}'", temp2, type);
       }
 
       if (familyId != "")
       {
         // An existing row is excluded by its id, so it is not reported as a duplicate of itself. A
         // new row without an id has no exclusion.
-        select += string.Format(" and {0}!={1}", colId, familyId);
+        select += string.Format(" and [{0}]<>{1}", colId, familyId);
       }
 
 
@@ -310,7 +311,7 @@ namespace Talnelia.Revit
 
       try
       {
-        string familyName1 = APIObjectList.ColumnRes("PARAM_FAMILY_NAME");
+        string familyName1 = APIObjectList.ColumnRes("ColN_BP_ALL_MODEL_FAMILY_NAME");
         string typeName = GetTypeNameColumn(rowLast);
         string newTypeName = "";
         string familyName = "";
@@ -339,11 +340,11 @@ namespace Talnelia.Revit
           string typeName2 = newTypeName.Replace("'", "''");
           if (colFamilyNameExist)
           {
-            select = string.Format("{0}='{1}' and {2}='{3}'", familyName1, familyName2, typeName, typeName2);
+            select = string.Format("[{0}]='{1}' and [{2}]='{3}'", familyName1, familyName2, typeName, typeName2);
           }
           else
           {
-            select = string.Format("{0}='{1}'", typeName, typeName2);
+            select = string.Format("[{0}]='{1}'", typeName, typeName2);
           }
 
           if (row.Table.Select(select).Length > 0)
@@ -410,7 +411,7 @@ namespace Talnelia.Revit
       }
 
       int rowCount = dataTable.Rows.Count;
-      string familyName = APIObjectList.ColumnRes("PARAM_FAMILY_NAME");
+      string familyName = APIObjectList.ColumnRes("ColN_BP_ALL_MODEL_FAMILY_NAME");
       string rowFamilyName = "";
 
       // Only rows before the first imported row are searched; an index of 0 or below searches the
@@ -464,7 +465,7 @@ namespace Talnelia.Revit
     {
       bool found = false;
       int rowCount = dataTable.Rows.Count;
-      string colFamilyName = APIObjectList.ColumnRes("PARAM_FAMILY_NAME");
+      string colFamilyName = APIObjectList.ColumnRes("ColN_BP_ALL_MODEL_FAMILY_NAME");
       string rowFamilyName = "";
       bool noName = string.IsNullOrEmpty(familyName);
 

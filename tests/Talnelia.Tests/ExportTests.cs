@@ -34,7 +34,7 @@ namespace Talnelia.Tests
         /// Two levels, a phase, two wall types of one family with three walls, a door type, a door in
         /// the first wall and one in no wall.
         /// </summary>
-        static Document Model()
+        internal static Document Model()
         {
             var doc = new Document("ExportModel");
             Category Cat(BuiltInCategory c) => doc.Settings.Categories.get_Item(c);
@@ -75,7 +75,7 @@ namespace Talnelia.Tests
             return doc;
         }
 
-        static ExternalCommandData CommandData(Document doc)
+        internal static ExternalCommandData CommandData(Document doc)
         {
             var app = new UIApplication(new Application(new ControlledApplication("2024", "20240101"), "tester"));
             app.ActiveUIDocument = new UIDocument(doc);

@@ -1,0 +1,304 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Xml.Serialization;
+using Autodesk.Revit.DB;
+using Autodesk.Revit.UI;
+using ClosedXML.Excel;
+using Talnelia.Revit;
+using Xunit;
+using WinForms = System.Windows.Forms;
+
+namespace Talnelia.Tests
+{
+    public class ImportTests : IDisposable
+    {
+        readonly string m_Folder = Path.Combine(Path.GetTempPath(), "import-" + Guid.NewGuid().ToString("N"));
+
+        public ImportTests()
+        {
+            new ExportTests();
+            Directory.CreateDirectory(m_Folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(m_Folder, true);
+        }
+
+        string Report => Path.Combine(m_Folder, "report.html");
+
+        static T Field<T>(object o, string name)
+        {
+            for (var type = o.GetType(); type != null; type = type.BaseType)
+            {
+                var field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+                if (field != null) return (T)field.GetValue(o);
+            }
+            return default(T);
+        }
+
+        /// <summary>
+        /// Runs the command as the host does; each form it opens is taken by the first answer that
+        /// takes it (a file dialog, a message box, the edit form). A form none takes fails the test.
+        /// </summary>
+        static string Run(ExternalCommandData commandData, bool exporting, params Func<WinForms.Form, bool>[] answers)
+        {
+            Exception failure = null;
+            var answered = new HashSet<WinForms.Form>();
+            EventHandler idle = (sender, e) =>
+            {
+                foreach (var form in WinForms.Application.OpenForms.Cast<WinForms.Form>()
+                    .Where(f => f.Visible && !(f is ProgressForm) && answered.Add(f)).ToList())
+                {
+                    try
+                    {
+                        if (!answers.Any(answer => answer(form))) throw new Exception("Unanswered: " + form.Text + " " + Field<string>(form, "msgbox_text"));
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = failure ?? ex;
+                        form.Close();
+                    }
+                }
+            };
+            WinForms.Application.Idle += idle;
+            CommandExportImport.m_LogFile = ShanghaiApp.LogFile;
+            string message = "";
+            bool saveBack = false;
+            try
+            {
+                new CommandExportImport(importOnly: !exporting).DoWork(commandData, ShanghaiApp.InstalledPath(), ref message,
+                    exporting, "Export/import from profile", ref saveBack);
+            }
+            finally
+            {
+                WinForms.Application.Idle -= idle;
+            }
+            if (failure != null) throw new Exception("Driving the forms failed", failure);
+            return message;
+        }
+
+        /// <summary>
+        /// The file dialog's own controls: the name typed and Open or Save pressed, or Cancel for none.
+        /// </summary>
+        static Func<WinForms.Form, bool> FileDialog<T>(string path) where T : WinForms.FileDialog => form =>
+        {
+            var dialog = Field<object>(form, "owner") as T;
+            if (dialog == null) return false;
+            if (path == null) Field<WinForms.Button>(dialog, "cancelButton").PerformClick();
+            else
+            {
+                Field<WinForms.ComboBox>(dialog, "fileNameComboBox").Text = path;
+                Field<WinForms.Button>(dialog, "openSaveButton").PerformClick();
+            }
+            return true;
+        };
+
+        static Func<WinForms.Form, bool> MessageBox(string button, List<string> texts) => form =>
+        {
+            var answer = form.Controls.OfType<WinForms.Button>().FirstOrDefault(b => b.Text == button);
+            if (form.GetType().Name != "MessageBoxForm" || answer == null) return false;
+            texts.Add(Field<string>(form, "msgbox_text"));
+            answer.PerformClick();
+            return true;
+        };
+
+        static Func<WinForms.Form, bool> EditForm(Action<DbEditForm> steps) => form =>
+        {
+            if (!(form is DbEditForm)) return false;
+            steps((DbEditForm)form);
+            Field<WinForms.Button>(form, "buttonSaveSelectedTablesToRevit").PerformClick();
+            return true;
+        };
+
+        /// <summary>
+        /// An unattended export of the walls (type and mark) and their types (family and type mark).
+        /// </summary>
+        string ExportWorkbook(Document doc)
+        {
+            var profile = Path.Combine(m_Folder, "walls.xml");
+            var wholeProfile = new WholeProfile(-1, false, true, true, false)
+            {
+                Tables = new List<TableProfile>
+                {
+                    new TableProfile("OST_Walls_INSTANCE", true, "", "") { Columns = new List<string> { "ColN_BP_ELEM_TYPE_PARAM" } },
+                    new TableProfile("OST_Walls_SYMBOL", true, "", "") { Columns = new List<string> { "Family Name", "ColN_BP_ALL_MODEL_TYPE_MARK" } },
+                },
+            };
+            using (var stream = File.Create(profile))
+                new XmlSerializer(typeof(WholeProfile)).Serialize(stream, wholeProfile);
+            var commandData = ExportTests.CommandData(doc);
+            commandData.JournalData[Config.ExportProfile] = profile;
+            commandData.JournalData[Config.ExportDestinationFolder] = m_Folder;
+            Assert.Equal("", Run(commandData, true));
+            return Directory.GetFiles(m_Folder, "*.xlsx").Single();
+        }
+
+        /// <summary>
+        /// Edits the workbook as a user does in Excel: cells by their row and column name.
+        /// </summary>
+        static void EditWorkbook(string path, Action<Func<string, int, string, IXLCell>> edits)
+        {
+            using (var book = new XLWorkbook(path))
+            {
+                edits((sheet, row, column) => book.Worksheet(sheet).Cell(row,
+                    book.Worksheet(sheet).Row(1).CellsUsed().First(c => c.GetString() == column).Address.ColumnNumber));
+                book.Save();
+            }
+        }
+
+        /// <summary>
+        /// Imports the workbook: it is opened, the edit form saves every table back and the report is
+        /// saved. The report is then opened by the program for its type: under Mono, with none, that
+        /// throws and the command's message tells so.
+        /// </summary>
+        void Import(Document doc, string workbook, Action<DbEditForm> steps = null)
+        {
+            var message = Run(ExportTests.CommandData(doc), false, FileDialog<WinForms.OpenFileDialog>(workbook),
+                EditForm(steps ?? (form => { })), FileDialog<WinForms.SaveFileDialog>(Report));
+            Assert.True(message == "" || message.Contains("at System.Diagnostics.Process.Start ()"), message);
+        }
+
+        /// <summary>
+        /// The report's state and value pairs.
+        /// </summary>
+        List<string> ReportCells() =>
+            Regex.Matches(File.ReadAllText(Report), "<td[^>]*>([^<]*)</td><td>([^<]*)</td>").Cast<Match>()
+                .Select(m => m.Groups[1].Value + ": " + m.Groups[2].Value).ToList();
+
+        /// <summary>
+        /// Checks the table and selects it, as a click on its node does.
+        /// </summary>
+        static void SelectTable(DbEditForm form, string table)
+        {
+            var tree = Field<WinForms.TreeView>(form, "treeViewTables");
+            var node = tree.Nodes.Cast<WinForms.TreeNode>().First(n => n.Text == table);
+            node.Checked = true;
+            tree.SelectedNode = node;
+            form.GetType().GetMethod("treeViewTables_AfterSelect", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(form, new object[] { tree, new WinForms.TreeViewEventArgs(node, WinForms.TreeViewAction.ByMouse) });
+        }
+
+        static void Type(WinForms.DataGridView grid, int row, string column, string text)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[column];
+            grid.BeginEdit(false);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+        }
+
+        static Element Wall(Document doc, string mark) =>
+            new FilteredElementCollector(doc).OfClass(typeof(Wall)).First(w => w.get_Parameter(BuiltInParameter.ALL_MODEL_MARK).AsString() == mark);
+
+        static List<string> WallTypes(Document doc) =>
+            new FilteredElementCollector(doc).OfClass(typeof(WallType)).Select(t => t.Name).ToList();
+
+        static string ImportFlag(string workbook)
+        {
+            using (var book = new XLWorkbook(workbook))
+                return book.Worksheets.Last().Cell(4, 4).GetString();
+        }
+
+        [Fact]
+        public void AnEditedWorkbookChangesTheModelAndTheReportSaysSo()
+        {
+            var doc = ExportTests.Model();
+            var workbook = ExportWorkbook(doc);
+            EditWorkbook(workbook, cell =>
+            {
+                cell("OST_Walls_INSTANCE", 3, "ColN_BP_ALL_MODEL_MARK").Value = "W-01a";
+                cell("OST_Walls_INSTANCE", 4, "ColN_BP_ELEM_TYPE_PARAM").Value = "Generic - 200mm";
+                cell("OST_Walls_SYMBOL", 4, "Name").Value = "Exterior - 350mm";
+                cell("OST_Walls_SYMBOL", 5, "Name").Value = "Generic - 150mm";
+                cell("OST_Walls_SYMBOL", 5, "Family Name").Value = "Basic Wall";
+                cell("OST_Walls_SYMBOL", 5, "ColN_BP_ALL_MODEL_TYPE_MARK").Value = "W3";
+            });
+            List<string> marks = null;
+            Import(doc, workbook, form =>
+            {
+                // Selecting a table loads its sheet into the grid.
+                SelectTable(form, "OST_Walls_INSTANCE");
+                marks = Field<WinForms.DataGridView>(form, "tableDataGridView").Rows.Cast<WinForms.DataGridViewRow>()
+                    .Select(r => r.Cells["ColN_BP_ALL_MODEL_MARK"].Value.ToString()).ToList();
+            });
+
+            Assert.Equal(new[] { "W-01a", "W-02", "W-03" }, marks);
+            Assert.NotNull(Wall(doc, "W-01a"));
+            Assert.Equal("Generic - 200mm", doc.GetElement(Wall(doc, "W-02").GetTypeId()).Name);
+            Assert.Equal(new[] { "Exterior - 350mm", "Generic - 150mm", "Generic - 200mm" }, WallTypes(doc).OrderBy(n => n));
+            var newType = new FilteredElementCollector(doc).OfClass(typeof(WallType)).First(t => t.Name == "Generic - 150mm");
+            Assert.Equal("W3", newType.get_Parameter(BuiltInParameter.ALL_MODEL_TYPE_MARK).AsString());
+            var cells = ReportCells();
+            Assert.Contains("Success: W-01a", cells);
+            Assert.Contains("Success: Generic - 200mm", cells);
+            Assert.Contains("Success: Exterior - 350mm", cells);
+            Assert.Contains("Row inserted as new element: Generic - 150mm", cells);
+            Assert.Equal("True", ImportFlag(workbook));
+        }
+
+        [Fact]
+        public void AnotherProjectsWorkbookIsRefusedWhenTheOverrideIsDeclined()
+        {
+            var workbook = ExportWorkbook(ExportTests.Model());
+            EditWorkbook(workbook, cell => cell("OST_Walls_INSTANCE", 3, "ColN_BP_ALL_MODEL_MARK").Value = "W-01a");
+            var doc = ExportTests.Model();
+            doc.ProjectInformation.SetUniqueId("another project");
+            var texts = new List<string>();
+
+            Run(ExportTests.CommandData(doc), false, FileDialog<WinForms.OpenFileDialog>(workbook), MessageBox("No", texts));
+
+            Assert.Single(texts);
+            Assert.NotNull(Wall(doc, "W-01"));
+            Assert.False(File.Exists(Report));
+            Assert.Equal("False", ImportFlag(workbook));
+        }
+
+        [Fact]
+        public void GridEditsAreSavedToTheModelWithoutAWorkbook()
+        {
+            var doc = ExportTests.Model();
+            var message = Run(ExportTests.CommandData(doc), true, EditForm(form =>
+            {
+                Field<WinForms.CheckBox>(form, "checkBoxExportProject").Checked = true;
+                Field<WinForms.CheckBox>(form, "checkBoxIncludeElementType").Checked = true;
+                Field<WinForms.TabControl>(form, "tabSelections").SelectedIndex = 1;
+                var grid = Field<WinForms.DataGridView>(form, "tableDataGridView");
+                SelectTable(form, "OST_Walls_INSTANCE");
+                Type(grid, 1, "ColN_BP_ALL_MODEL_MARK", "W-02a");
+                SelectTable(form, "OST_Walls_SYMBOL");
+                Type(grid, 1, "ColN_Net_Name", "Exterior - 310mm");
+            }), FileDialog<WinForms.SaveFileDialog>(null));
+
+            Assert.Equal("", message);
+            Assert.NotNull(Wall(doc, "W-02a"));
+            Assert.Equal(new[] { "Exterior - 310mm", "Generic - 200mm" }, WallTypes(doc).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void ReadOnlyValuesUnknownNamesAndRowsTheListCannotCreateAreRefused()
+        {
+            var doc = ExportTests.Model();
+            var workbook = ExportWorkbook(doc);
+            EditWorkbook(workbook, cell =>
+            {
+                cell("OST_Walls_SYMBOL", 3, "Family Name").Value = "Stacked Wall";
+                cell("OST_Walls_INSTANCE", 5, "ColN_BP_ELEM_TYPE_PARAM").Value = "No Such Type";
+                cell("OST_Walls_INSTANCE", 6, "ColN_BP_ALL_MODEL_MARK").Value = "W-04";
+            });
+
+            Import(doc, workbook);
+
+            Assert.Equal("Basic Wall", ((WallType)doc.GetElement(Wall(doc, "W-01").GetTypeId())).FamilyName);
+            Assert.Equal("Generic - 200mm", doc.GetElement(Wall(doc, "W-03").GetTypeId()).Name);
+            Assert.Equal(3, new FilteredElementCollector(doc).OfClass(typeof(Wall)).Count());
+            var cells = ReportCells();
+            Assert.Contains("Row not imported; Resource Read-Only: Stacked Wall", cells);
+            Assert.Contains("Updating failed: No Such Type", cells);
+            Assert.Contains("Row failed validation: W-04", cells);
+        }
+    }
+}
