@@ -18,6 +18,9 @@ namespace Talnelia.Tests
     {
         readonly string m_Folder = Path.Combine(Path.GetTempPath(), "import-" + Guid.NewGuid().ToString("N"));
 
+        /// <summary>
+        /// The add-in starts once, as the export tests start it.
+        /// </summary>
         public ImportTests()
         {
             new ExportTests();
@@ -72,7 +75,7 @@ namespace Talnelia.Tests
             try
             {
                 new CommandExportImport(importOnly: !exporting).DoWork(commandData, ShanghaiApp.InstalledPath(), ref message,
-                    exporting, "Export/import from profile", ref saveBack);
+                    exporting, exporting ? "Export/import from profile" : "", ref saveBack);
             }
             finally
             {
@@ -183,7 +186,10 @@ namespace Talnelia.Tests
                 .Invoke(form, new object[] { tree, new WinForms.TreeViewEventArgs(node, WinForms.TreeViewAction.ByMouse) });
         }
 
-        static void Type(WinForms.DataGridView grid, int row, string column, string text)
+        /// <summary>
+        /// Types the text into the cell, as a user does.
+        /// </summary>
+        static void Enter(WinForms.DataGridView grid, int row, string column, string text)
         {
             grid.CurrentCell = grid.Rows[row].Cells[column];
             grid.BeginEdit(false);
@@ -192,7 +198,7 @@ namespace Talnelia.Tests
         }
 
         static Element Wall(Document doc, string mark) =>
-            new FilteredElementCollector(doc).OfClass(typeof(Wall)).First(w => w.get_Parameter(BuiltInParameter.ALL_MODEL_MARK).AsString() == mark);
+            new FilteredElementCollector(doc).OfClass(typeof(Wall)).FirstOrDefault(w => w.get_Parameter(BuiltInParameter.ALL_MODEL_MARK).AsString() == mark);
 
         static List<string> WallTypes(Document doc) =>
             new FilteredElementCollector(doc).OfClass(typeof(WallType)).Select(t => t.Name).ToList();
@@ -268,9 +274,9 @@ namespace Talnelia.Tests
                 Field<WinForms.TabControl>(form, "tabSelections").SelectedIndex = 1;
                 var grid = Field<WinForms.DataGridView>(form, "tableDataGridView");
                 SelectTable(form, "OST_Walls_INSTANCE");
-                Type(grid, 1, "ColN_BP_ALL_MODEL_MARK", "W-02a");
+                Enter(grid, 1, "ColN_BP_ALL_MODEL_MARK", "W-02a");
                 SelectTable(form, "OST_Walls_SYMBOL");
-                Type(grid, 1, "ColN_Net_Name", "Exterior - 310mm");
+                Enter(grid, 1, "ColN_Net_Name", "Exterior - 310mm");
             }), FileDialog<WinForms.SaveFileDialog>(null));
 
             Assert.Equal("", message);
