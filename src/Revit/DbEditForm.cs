@@ -51,6 +51,7 @@ namespace Talnelia.Revit {
         bool m_ControlInitializing = false;
         int m_LeavingRowIndex = 0;
         bool m_JustAdded = false;
+        bool m_CellValidating = false;
         bool m_CancelEditing = false;
         bool m_IgnoreDataError = false;
         bool m_AllowAutomation = false;
@@ -364,7 +365,7 @@ namespace Talnelia.Revit {
             Clipboard.SetDataObject(tableDataGridView.GetClipboardContent());
             foreach (DataGridViewRow r in tableDataGridView.SelectedRows) {
                 if (!r.IsNewRow) {
-                    tableDataGridView.Rows.Remove(r);
+                    m_BindingSource.Remove(r.DataBoundItem);
                 }
             }
         }
@@ -438,7 +439,7 @@ namespace Talnelia.Revit {
                         }
                     }
                     dataTable.Rows.Add(drow1);
-                    UpdateNewRowStatus(m_CurrentTableInfo);
+                    UpdateNewRowStatus(m_CurrentTableInfo, drow1);
                 }
                 else {
                     IList cells = null;
@@ -501,7 +502,7 @@ namespace Talnelia.Revit {
                     dataTable.Rows.Add(drow1);
                     // Each added row is restyled at once, because UpdateNewRowStatus works on the
                     // row recorded by the RowsAdded handler and that is replaced by the next add.
-                    UpdateNewRowStatus(m_CurrentTableInfo);
+                    UpdateNewRowStatus(m_CurrentTableInfo, drow1);
                 }
             }
             tableDataGridView.Update();
@@ -538,7 +539,7 @@ namespace Talnelia.Revit {
                                             dRowPrevious, ref drow1, ref unnamedFilterNumber);
             }
             dataTable.Rows.Add(drow1);
-            UpdateNewRowStatus(tableInfo);
+            UpdateNewRowStatus(tableInfo, drow1);
             tableDataGridView.Update();
             // The new row is the last grid row. The focus goes to the cell the object list picks,
             // but only if that column is visible.
@@ -579,7 +580,7 @@ namespace Talnelia.Revit {
 
         private void deleteToolStripButton_Click(object sender, EventArgs e) {
             foreach (DataGridViewRow r in tableDataGridView.SelectedRows) {
-                if (!r.IsNewRow) tableDataGridView.Rows.Remove(r);
+                if (!r.IsNewRow) m_BindingSource.Remove(r.DataBoundItem);
             }
         }
 
@@ -734,8 +735,8 @@ namespace Talnelia.Revit {
         }
 
         private void DsiplayTableInGridView(TableInfo tableInfo) {
-            // The counter starts at zero for every table shown, and each new row pre-decrements
-            // it, so the first new row gets -1, the next -2, and so on.
+            // Once the table is bound, the counter moves below the smallest Id in it, and each new
+            // row pre-decrements it, so new rows never repeat an Id.
             m_autoNegativeNewId = 0; // Any negative except -1 is an unsaved element.
             bool indicatorNonCombo=false;
             if (tableInfo != null) {
@@ -798,6 +799,7 @@ namespace Talnelia.Revit {
                 // it is set again for the columns just made (Mono binds them at no other time).
                 tableDataGridView.DataSource = null;
                 tableDataGridView.DataSource = m_BindingSource;
+                InitializeAutoNegativeNewId();
                 if (!m_Importing) {
                     if (!string.IsNullOrEmpty(tableInfo.SortColumnId)) {
                         ListSortDirection direction1 = ListSortDirection.Ascending;
@@ -1069,11 +1071,15 @@ namespace Talnelia.Revit {
             }
         }
 
-        private void UpdateNewRowStatus(TableInfo tableInfo) {
+        private void UpdateNewRowStatus(TableInfo tableInfo, DataRow addedRow) {
+            // Called after dataTable.Rows.Add. Where RowsAdded was not raised for that row (Mono), the
+            // grid row bound to it is taken.
+            if ((m_NewDataGridViewRow?.DataBoundItem as DataRowView)?.Row != addedRow) {
+                m_NewDataGridViewRow = tableDataGridView.Rows.Cast<DataGridViewRow>().First(r => (r.DataBoundItem as DataRowView)?.Row == addedRow);
+                m_NewDataGridViewRow.Tag = RowTag.ANewRow;
+            }
             DataGridViewCell cellId = null;
             if (tableDataGridView.Columns.Contains("ColN_BP_ID_PARAM")) {
-                // This relies on RowsAdded having run for the row just added, so it must be called
-                // after dataTable.Rows.Add, never before.
                 cellId = m_NewDataGridViewRow.Cells["ColN_BP_ID_PARAM"];
                 cellId.Tag = CellTag.ReadOnly;
                 cellId.ReadOnly = true;
@@ -1835,12 +1841,19 @@ namespace Talnelia.Revit {
         }
 
         private void tableDataGridView_CellValidating(object sender, DataGridViewCellValidatingEventArgs e) {
-            if (tableDataGridView.IsCurrentCellDirty && tableDataGridView.IsCurrentCellInEditMode) {
+            // Mono's CommitEdit raises CellValidating again, so the check does not run while it runs.
+            if (tableDataGridView.IsCurrentCellInEditMode && !m_CellValidating) {
                 // Family and type validation runs only for those columns, and only in tables that
                 // have both a family-name column and a type or net name column.
                 if (CurrentCellReallyDirty() && ColNeedsValidation(e.ColumnIndex) && IsTypicalTypeTable()) {
-                    bool cancel1 = MyCellValidate();
-                    e.Cancel = cancel1;
+                    m_CellValidating = true;
+                    try {
+                        bool cancel1 = MyCellValidate();
+                        e.Cancel = cancel1;
+                    }
+                    finally {
+                        m_CellValidating = false;
+                    }
                 }
             }
         }

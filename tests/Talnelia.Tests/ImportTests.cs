@@ -284,6 +284,61 @@ namespace Talnelia.Tests
             Assert.Equal(new[] { "Exterior - 310mm", "Generic - 200mm" }, WallTypes(doc).OrderBy(n => n));
         }
 
+        /// <summary>
+        /// Opens the edit form on the whole project with types, and runs the steps on its grid.
+        /// </summary>
+        static string EditProject(Document doc, Action<DbEditForm, WinForms.DataGridView> steps) =>
+            Run(ExportTests.CommandData(doc), true, EditForm(form =>
+            {
+                Field<WinForms.CheckBox>(form, "checkBoxExportProject").Checked = true;
+                Field<WinForms.CheckBox>(form, "checkBoxIncludeElementType").Checked = true;
+                Field<WinForms.TabControl>(form, "tabSelections").SelectedIndex = 1;
+                steps(form, Field<WinForms.DataGridView>(form, "tableDataGridView"));
+            }), FileDialog<WinForms.SaveFileDialog>(null));
+
+        static void Press(DbEditForm form, string button) => Field<WinForms.ToolStripButton>(form, button).PerformClick();
+
+        [Fact]
+        public void NewRecordsGetIdsOfTheirOwnAndSaveAsNewTypes()
+        {
+            var doc = ExportTests.Model();
+            var ids = new List<object>();
+            var message = EditProject(doc, (form, grid) =>
+            {
+                SelectTable(form, "OST_Walls_SYMBOL");
+                Press(form, "newRecordToolStripButton");
+                ids.Add(grid.CurrentRow.Cells["ColN_BP_ID_PARAM"].Value);
+                Enter(grid, grid.CurrentRow.Index, "ColN_Net_Name", "Generic - 150mm");
+                SelectTable(form, "OST_Walls_INSTANCE");
+                SelectTable(form, "OST_Walls_SYMBOL");
+                Press(form, "newRecordToolStripButton");
+                ids.Add(grid.CurrentRow.Cells["ColN_BP_ID_PARAM"].Value);
+                Enter(grid, grid.CurrentRow.Index, "ColN_Net_Name", "Generic - 100mm");
+            });
+
+            Assert.Equal("", message);
+            Assert.NotEqual(ids[0], ids[1]);
+            Assert.Equal(new[] { "Exterior - 300mm", "Generic - 100mm", "Generic - 150mm", "Generic - 200mm" }, WallTypes(doc).OrderBy(n => n));
+        }
+
+        [Fact]
+        public void ADeletedRowIsNotHandedOn()
+        {
+            List<string> marks = null;
+            EditProject(ExportTests.Model(), (form, grid) =>
+            {
+                SelectTable(form, "OST_Walls_INSTANCE");
+                grid.ClearSelection();
+                grid.Rows[1].Selected = true;
+                Press(form, "deleteToolStripButton");
+                var table = Field<System.Data.DataSet>(form, "m_DataSet").Tables["OST_Walls_INSTANCE"];
+                marks = table.Rows.Cast<System.Data.DataRow>().Where(r => r.RowState != System.Data.DataRowState.Deleted)
+                    .Select(r => r["ColN_BP_ALL_MODEL_MARK"].ToString()).ToList();
+            });
+
+            Assert.Equal(new[] { "W-01", "W-03" }, marks);
+        }
+
         [Fact]
         public void ReadOnlyValuesUnknownNamesAndRowsTheListCannotCreateAreRefused()
         {
