@@ -2375,6 +2375,7 @@ namespace Talnelia.Revit {
             this.deleteToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.menuToolStrip = new System.Windows.Forms.ToolStrip();
             this.toolStripButtonSettings = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonAddSharedParameter = new System.Windows.Forms.ToolStripButton();
             this.toolStripDropDownButtonProfile = new System.Windows.Forms.ToolStripDropDownButton();
             this.saveToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.openToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -2865,7 +2866,8 @@ namespace Talnelia.Revit {
             this.menuToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripButtonSettings,
             this.toolStripDropDownButtonProfile,
-            this.toolStripDropDownButtonAutomation});
+            this.toolStripDropDownButtonAutomation,
+            this.toolStripButtonAddSharedParameter});
             this.menuToolStrip.Location = new System.Drawing.Point(0, 39);
             this.menuToolStrip.Name = "menuToolStrip";
             this.menuToolStrip.Padding = new System.Windows.Forms.Padding(0, 0, 2, 0);
@@ -2881,6 +2883,13 @@ namespace Talnelia.Revit {
             this.toolStripButtonSettings.Size = new System.Drawing.Size(77, 28);
             this.toolStripButtonSettings.Text = "Settings";
             this.toolStripButtonSettings.Click += new System.EventHandler(this.toolStripButtonSettings_Click);
+            // 
+            // toolStripButtonAddSharedParameter
+            // 
+            this.toolStripButtonAddSharedParameter.Name = "toolStripButtonAddSharedParameter";
+            this.toolStripButtonAddSharedParameter.Size = new System.Drawing.Size(141, 28);
+            this.toolStripButtonAddSharedParameter.Text = "Add shared parameter";
+            this.toolStripButtonAddSharedParameter.Click += new System.EventHandler(this.toolStripButtonAddSharedParameter_Click);
             // 
             // toolStripDropDownButtonProfile
             // 
@@ -3049,6 +3058,7 @@ namespace Talnelia.Revit {
         private Talnelia.App.Controls.TalneliaBanner talneliaBanner1;
         private System.Windows.Forms.ToolStrip menuToolStrip;
         private System.Windows.Forms.ToolStripButton toolStripButtonSettings;
+        private System.Windows.Forms.ToolStripButton toolStripButtonAddSharedParameter;
         private System.Windows.Forms.TabPage tabTableProfile;
         private TalneliaTreeView treeViewTables;
         private System.Windows.Forms.ToolStripDropDownButton toolStripDropDownButtonProfile;

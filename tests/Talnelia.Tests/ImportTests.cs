@@ -287,14 +287,14 @@ namespace Talnelia.Tests
         /// <summary>
         /// Opens the edit form on the whole project with types, and runs the steps on its grid.
         /// </summary>
-        static string EditProject(Document doc, Action<DbEditForm, WinForms.DataGridView> steps) =>
-            Run(ExportTests.CommandData(doc), true, EditForm(form =>
+        static string EditProject(Document doc, Action<DbEditForm, WinForms.DataGridView> steps, params Func<WinForms.Form, bool>[] dialogs) =>
+            Run(ExportTests.CommandData(doc), true, dialogs.Concat(new[] { EditForm(form =>
             {
                 Field<WinForms.CheckBox>(form, "checkBoxExportProject").Checked = true;
                 Field<WinForms.CheckBox>(form, "checkBoxIncludeElementType").Checked = true;
                 Field<WinForms.TabControl>(form, "tabSelections").SelectedIndex = 1;
                 steps(form, Field<WinForms.DataGridView>(form, "tableDataGridView"));
-            }), FileDialog<WinForms.SaveFileDialog>(null));
+            }), FileDialog<WinForms.SaveFileDialog>(null) }).ToArray());
 
         static void Press(DbEditForm form, string button) => Field<WinForms.ToolStripButton>(form, button).PerformClick();
 
@@ -337,6 +337,37 @@ namespace Talnelia.Tests
             });
 
             Assert.Equal(new[] { "W-01", "W-03" }, marks);
+        }
+
+        [Fact]
+        public void AddSharedParameterBindsItToTheChosenCategories()
+        {
+            var doc = ExportTests.Model();
+            var message = EditProject(doc, (form, grid) =>
+            {
+                SelectTable(form, "OST_Walls_INSTANCE");
+                Press(form, "toolStripButtonAddSharedParameter");
+            }, form =>
+            {
+                if (!(form is MessageForm1)) return false;
+                Field<WinForms.Button>(form, "buttonContinue").PerformClick();
+                return true;
+            }, form =>
+            {
+                if (!(form is ParameterListForm)) return false;
+                Field<WinForms.TextBox>(form, "textBoxName").Text = "Fire Rating";
+                var categories = Field<WinForms.CheckedListBox>(form, "listBoxCategories");
+                categories.SetItemChecked(categories.Items.IndexOf(BuiltInCategory.OST_Walls), true);
+                categories.SetItemChecked(categories.Items.IndexOf(BuiltInCategory.OST_Doors), true);
+                Field<WinForms.Button>(form, "buttonOk").PerformClick();
+                return true;
+            });
+
+            Assert.Equal("", message);
+            var elements = new FilteredElementCollector(doc).WhereElementIsNotElementType().ToList();
+            Assert.Equal(5, elements.Count(e => e.LookupParameter("Fire Rating") != null));
+            Assert.All(elements.Where(e => e.LookupParameter("Fire Rating") != null),
+                e => Assert.Contains(e.Category.Name, new[] { "Walls", "Doors" }));
         }
 
         [Fact]
