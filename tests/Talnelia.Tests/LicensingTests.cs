@@ -1,23 +1,20 @@
 using System;
 using System.Linq;
-using System.Security.Cryptography;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using LicenseServer;
 using Talnelia.Licensing.Client;
-using Talnelia.Licensing.Controls;
-using Talnelia.Licensing.DI;
 using Talnelia.Licensing.DTO;
-using Talnelia.Licensing.Forms;
-using Talnelia.Licensing.Helpers;
 using Xunit;
 
 namespace Talnelia.Tests;
 
 /// <summary>
-/// The licence check and its server jobs, against the licence-server stand-in on this machine. Files a
-/// test writes are signed by a key made for that test alone, which the add-in never trusts.
+/// The licence check and its server jobs, against the licence-server stand-in on this machine. No test
+/// makes or holds a key: the client holds none before an activation, so no file a test writes verifies.
+/// The licensing's internals are reached by name.
 /// </summary>
 public sealed class LicensingTests : IDisposable
 {
@@ -25,42 +22,46 @@ public sealed class LicensingTests : IDisposable
 
 	private readonly string m_Product = "LicensingTests-" + Guid.NewGuid().ToString("N");
 
-	private readonly RSACryptoServiceProvider m_TestKey = new RSACryptoServiceProvider(1024);
+	private static readonly Assembly Licensing = typeof(Startup).Assembly;
+
+	private static readonly Type PersistToDisk = Licensing.GetType("Talnelia.Licensing.Helpers.PersistToDisk");
+
+	private static readonly Type ControlStatus = Licensing.GetType("Talnelia.Licensing.Controls.ControlStatus");
 
 	public void Dispose()
 	{
-		PersistToDisk.DeleteMachineActivationData(m_Product);
-		PersistToDisk.DeleteUserRegistrationData(m_Product);
+		Invoke(PersistToDisk, "DeleteMachineActivationData", m_Product);
+		Invoke(PersistToDisk, "DeleteUserRegistrationData", m_Product);
 		m_Server.Dispose();
 	}
 
-	private LicenseClient CreateClient() => (LicenseClient)Startup.CreateLicenseClient("BimConnectTalnelia", m_Server.Address, 2);
+	private ILicenseClient CreateClient() => Startup.CreateLicenseClient("BimConnectTalnelia", m_Server.Address, 2);
 
 	/// <summary>
-	/// A client holding the test key as the licensing service's public key.
+	/// Calls a method of the licensing's internals on target, or a static one when target is a Type,
+	/// throwing what the method throws.
 	/// </summary>
-	private LicenseClient CreateTestKeyClient()
-		=> new LicenseClient(new ApiAccessorFactory(), new ConnectionData { ApiAddress = m_Server.Address, ApiVersion = "2" }, m_TestKey.ToXmlString(false));
-
-	private static (string Data, string Signature) Sign(RSACryptoServiceProvider key, string json)
+	private static object Invoke(object target, string method, params object[] args)
 	{
-		string data = Convert.ToBase64String(Encoding.ASCII.GetBytes(json));
-		return (data, Convert.ToBase64String(key.SignData(Encoding.ASCII.GetBytes(data), new SHA1CryptoServiceProvider())));
+		var type = target as Type ?? target.GetType();
+		try
+		{
+			return type.GetMethod(method, BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(target is Type ? null : target, args);
+		}
+		catch (TargetInvocationException e)
+		{
+			throw e.InnerException;
+		}
 	}
 
-	private void SaveActivation(RSACryptoServiceProvider key, string machineData)
-	{
-		var (data, signature) = Sign(key, $"{{\"ActivationId\":3,\"LicenseId\":5,\"ProductId\":7,\"LicenseKey\":\"\",\"MachineData\":\"{machineData}\",\"ProductDescription\":\"{m_Product}\"}}");
-		PersistToDisk.SaveMachineActivationData(m_Product, new ActivationDto { ActivationData = data, Signature = signature });
-	}
+	private static string Status(ILicenseClient client)
+		=> client.GetType().GetProperty("CurrentLicenseStatus", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(client).ToString();
 
-	private void SaveRegistration(DateTime expiry)
-	{
-		string user = Cryptography.GetUserId().Replace("\\", "\\\\");
-		var (data, signature) = Sign(m_TestKey, $"{{\"FirstName\":\"Ann\",\"LastName\":\"Lee\",\"Email\":\"ann@example.test\",\"Title\":\"Eng\",\"LicenseKey\":\"\",\"MachineUserName\":\"{user}\","
-			+ $"\"ExpiryDate\":\"{expiry:yyyy-MM-dd}\",\"IntervalBase\":\"{DateTime.Today:yyyy-MM-dd}\",\"Interval\":30}}");
-		PersistToDisk.SaveUserRegistrationData(m_Product, new RegistrationDto { RegistrationData = data, Signature = signature });
-	}
+	/// <summary>
+	/// Saves an activation of this test's product holding json, with a signature that verifies against no key.
+	/// </summary>
+	private void SaveActivation(string json)
+		=> Invoke(PersistToDisk, "SaveMachineActivationData", m_Product, new ActivationDto { ActivationData = Convert.ToBase64String(Encoding.ASCII.GetBytes(json)), Signature = Convert.ToBase64String(new byte[128]) });
 
 	private bool Received(string method, string route, int waitMs = 0)
 	{
@@ -84,7 +85,7 @@ public sealed class LicensingTests : IDisposable
 		using var closer = new System.Windows.Forms.Timer { Interval = 200 };
 		closer.Tick += (s, e) =>
 		{
-			foreach (var form in Application.OpenForms.OfType<UserRegistrationForm>().ToList())
+			foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "UserRegistrationForm").ToList())
 			{
 				shownNotice = Notice(form);
 				form.Close();
@@ -94,8 +95,8 @@ public sealed class LicensingTests : IDisposable
 
 		Assert.False(client.IsLicenseStatusOK(true, true));
 
-		Assert.Equal(ControlStatus.LicenseStatus.NotActivated, client.CurrentLicenseStatus);
-		Assert.Equal(ControlStatus.UserPromptMessage(ControlStatus.UserPrompt.ActivationIsMissing, client), shownNotice);
+		Assert.Equal("NotActivated", Status(client));
+		Assert.Equal(Invoke(ControlStatus, "UserPromptMessage", Enum.Parse(ControlStatus.GetNestedType("UserPrompt"), "ActivationIsMissing"), client), shownNotice);
 	}
 
 	[Fact]
@@ -109,7 +110,7 @@ public sealed class LicensingTests : IDisposable
 		};
 		bool shown = false;
 		using var closer = new System.Windows.Forms.Timer { Interval = 200 };
-		closer.Tick += (s, e) => Application.OpenForms.OfType<UserRegistrationForm>().ToList().ForEach(f => { shown = true; f.Close(); });
+		closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "UserRegistrationForm").ToList().ForEach(f => { shown = true; f.Close(); });
 		closer.Start();
 		string message = "";
 
@@ -120,28 +121,26 @@ public sealed class LicensingTests : IDisposable
 	}
 
 	[Fact]
-	public void RegisterUser_OnActivatedMachine_StandInRefusesAndFormShowsIt()
+	public void RegisterUser_WithoutActivation_FormShowsRefusalAndNothingIsSent()
 	{
-		SaveActivation(m_TestKey, Cryptography.GetMachineId());
-		var client = CreateTestKeyClient();
-		Assert.False(client.IsLicenseStatusOK(false, false));
+		var client = CreateClient();
 
-		using var form = new UserRegistrationForm(client);
+		using var form = (Form)Activator.CreateInstance(Licensing.GetType("Talnelia.Licensing.Forms.UserRegistrationForm"), client);
 		form.Show();
-		form.LicenseControl.Controls.Find("txtFirstName", true).Single().Text = "Ann";
-		Click(form.LicenseControl, "cmdRegister");
+		form.Controls.Find("txtFirstName", true).Single().Text = "Ann";
+		Click(form, "cmdRegister");
 
-		Assert.Contains(m_Server.Requests, r => r.Method == "POST" && r.Route == "register" && r.Body.Contains("\"FirstName\":\"Ann\""));
-		Assert.Contains("Refused by the licence server stand-in", Notice(form));
-		Assert.Equal(ControlStatus.LicenseStatus.NotRegistered, client.CurrentLicenseStatus);
+		// Only a trusted activation lets the client send a registration; no test holds one.
+		Assert.Contains("No license found!", Notice(form));
+		Assert.False(Received("POST", "register"));
 	}
 
 	[Fact]
 	public void ActivateMachine_StandInRefusesKey_NothingSaved()
 	{
-		using var form = new MachineActivation(m_Server.Address, 2, new[] { 7 });
+		using var form = (Form)Activator.CreateInstance(Licensing.GetType("Talnelia.Licensing.Forms.MachineActivation"), m_Server.Address, 2, new[] { 7 });
 		form.Show();
-		var control = form.talneliaLicensingActivationCtrl1;
+		var control = form.Controls.Find("talneliaLicensingActivationCtrl1", true).Single();
 		Assert.True(Received("GET", "echo/W7_nhah3irSELw_~x3_sWHgeNAMh3MAUHnSyA$UBr"));
 
 		control.Controls.Find("txtBoxLicenseKey", true).Single().Text = "TEST-KEY";
@@ -150,30 +149,17 @@ public sealed class LicensingTests : IDisposable
 		Assert.True(Received("GET", "license/TEST-KEY"));
 		Assert.False(Received("POST", "activate"));
 		Assert.Contains("Refused by the licence server stand-in", Notice(control));
-		Assert.Null(PersistToDisk.GetMachineActivationDataByCondition((a, m) => m.LicenseKey == "TEST-KEY"));
+		Assert.Null(Invoke(PersistToDisk, "GetMachineActivationDataByCondition", (Func<ActivationDto, MachineActivationDto, bool>)((a, m) => m.LicenseKey == "TEST-KEY"), null));
 
 		Click(control, "cmdReturnActivation");
 		Assert.Contains("No license found!", Notice(control));
 	}
 
 	[Fact]
-	public void ReturnActivation_StandInRefuses_ActivationKept()
-	{
-		SaveActivation(m_TestKey, Cryptography.GetMachineId());
-		var client = CreateTestKeyClient();
-		client.SetLicenseStatus();
-
-		Assert.Contains("Refused by the licence server stand-in", Assert.ThrowsAny<Exception>(() => client.ReturnMachineActivation()).Message);
-
-		Assert.True(Received("POST", "return-activation"));
-		Assert.NotNull(PersistToDisk.GetMachineActivationDataByCondition((a, m) => m.ProductDescription == m_Product, m_Product));
-	}
-
-	[Fact]
 	public void SendUsage_StandInReceivesEncodedUsage()
 	{
 		var client = CreateClient();
-		client.ProductId = "7";
+		client.GetType().GetProperty("ProductId", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(client, "7");
 
 		client.SendUsageData("Export/UI");
 
@@ -187,58 +173,38 @@ public sealed class LicensingTests : IDisposable
 	public void ConnectionTestAndProductName_AnsweredByStandIn_FailLikeNoServerAtHiddenAddress()
 	{
 		var client = CreateClient();
-		client.ProductId = "7";
+		client.GetType().GetProperty("ProductId", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(client, "7");
 		Assert.True(client.TestConnectionToLicenseServer());
-		Assert.Contains("Refused by the licence server stand-in", Assert.ThrowsAny<Exception>(() => client.UpdateProductDescription()).Message);
+		Assert.Contains("Refused by the licence server stand-in", Assert.ThrowsAny<Exception>(() => Invoke(client, "UpdateProductDescription")).Message);
 		Assert.True(Received("GET", "product/7"));
 
-		var hidden = (LicenseClient)Startup.CreateLicenseClient("BimConnectTalnelia", DebugGuard.StringTable.Get(8473), 2);
+		var hidden = Startup.CreateLicenseClient("BimConnectTalnelia", DebugGuard.StringTable.Get(8473), 2);
 		Assert.False(hidden.TestConnectionToLicenseServer(false));
 		Assert.StartsWith("License server request failed", Assert.ThrowsAny<Exception>(() => hidden.TestConnectionToLicenseServer()).Message);
 		Assert.False(hidden.IsLicenseStatusOK(false, false));
 	}
 
 	[Theory]
-	[InlineData("no files", "NotActivated")]
-	[InlineData("damaged activation", "NotActivated")]
-	[InlineData("damaged registration", "InvalidRegistrationOnSystem")]
-	[InlineData("signed by another key", "NotActivated")]
-	[InlineData("activation for another machine", "InvalidActivationOnSystem")]
-	[InlineData("expired registration", "IsRegisteredButExpired")]
-	public void LicenceStatus_EachFaultyLicence_IsRefused(string fault, string expected)
+	[InlineData("no files")]
+	[InlineData("damaged activation")]
+	[InlineData("signature no key verifies")]
+	public void LicenceStatus_EachFaultyLicence_IsRefused(string fault)
 	{
-		string thisMachine = Cryptography.GetMachineId();
 		switch (fault)
 		{
 			case "damaged activation":
-				PersistToDisk.SaveMachineActivationData(m_Product, new ActivationDto { ActivationData = "not base64 ~", Signature = "~" });
+				SaveActivation("{ damaged");
 				break;
-			case "damaged registration":
-				SaveActivation(m_TestKey, thisMachine);
-				System.IO.File.WriteAllText(System.IO.Path.Combine(PersistToDisk.GetUserRegistrationDataFolderPath(m_Product, true), PersistToDisk.LicenseDataFileName), "{ damaged");
-				break;
-			case "signed by another key":
-				SaveActivation(new RSACryptoServiceProvider(1024), thisMachine);
-				SaveRegistration(DateTime.Today.AddDays(100));
-				break;
-			case "activation for another machine":
-				SaveActivation(m_TestKey, "another machine");
-				SaveRegistration(DateTime.Today.AddDays(100));
-				break;
-			case "expired registration":
-				SaveActivation(m_TestKey, thisMachine);
-				SaveRegistration(DateTime.Today.AddDays(-1));
+			case "signature no key verifies":
+				SaveActivation($"{{\"ActivationId\":3,\"LicenseId\":5,\"ProductId\":7,\"LicenseKey\":\"\",\"ProductDescription\":\"{m_Product}\"}}");
 				break;
 		}
-		var client = CreateTestKeyClient();
+		var client = CreateClient();
 
 		Assert.False(client.IsLicenseStatusOK(false, false));
 
-		Assert.Equal(expected, client.CurrentLicenseStatus.ToString());
-		if (expected != "NotActivated")
-		{
-			// With an activation on disk the client asks the server to register again, which it refuses.
-			Assert.True(Received("POST", "register"));
-		}
+		Assert.Equal("NotActivated", Status(client));
+		// An activation the client does not accept is not sent to the server to register again.
+		Assert.False(Received("POST", "register"));
 	}
 }
