@@ -255,10 +255,7 @@ namespace Talnelia.Revit
             ref int selectedViewIndex, ref bool isCurrentView, ref bool isEntireProject, ref bool includeType, ref bool includeViewIndependent)
         {
             bool noAnyColumnSelected = false;
-            // The name is set before reading, so it holds this path even when the content is
-            // rejected or reading throws.
-            m_FileName = filePath;
-            using (Stream stream = new FileStream(m_FileName, FileMode.Open))
+            using (Stream stream = new FileStream(filePath, FileMode.Open))
             {
                 var xmlReader = new XmlTextReader(stream);
                 // With no resolver, external DTDs and entities are not fetched.
@@ -271,6 +268,7 @@ namespace Talnelia.Revit
                 if (xmlSerializer.CanDeserialize(xmlReader))
                 {
                     wholeProfile = (WholeProfile)xmlSerializer.Deserialize(xmlReader);
+                    m_FileName = filePath;
                     ToProfile(wholeProfile, ref selectedViewIndex,
                         ref isCurrentView, ref isEntireProject, ref includeType, ref includeViewIndependent, ref tableInfoSet);
                     noAnyColumnSelected = true;

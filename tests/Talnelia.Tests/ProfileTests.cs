@@ -114,6 +114,28 @@ namespace Talnelia.Tests
         }
 
         [Fact]
+        public void FileThatIsNoProfileIsNotSavedOver()
+        {
+            string model = Path.ChangeExtension(m_File, ".model.xml");
+            try
+            {
+                File.WriteAllText(m_File, "<WholeProfile><Tables /></WholeProfile>");
+                File.WriteAllText(model, "<Model />");
+                var tables = new TableInfoSet(new Document("Sample"));
+                int viewIndex = 0;
+                bool includeType = false;
+                Assert.True(Open(m_File, ref tables, ref viewIndex, ref includeType));
+                Assert.False(Open(model, ref tables, ref viewIndex, ref includeType));
+                Profile.Save(tables, new TreeView().Nodes, 0, false, true, false, false, true);
+                Assert.Equal("<Model />", File.ReadAllText(model));
+            }
+            finally
+            {
+                File.Delete(model);
+            }
+        }
+
+        [Fact]
         public void ProfileFolderChosenInManageIsKept()
         {
             string before = Profile.GetPath(), stored = MyRegistrations.GetCustomProfilePath(), error = "";
