@@ -143,9 +143,21 @@ namespace Microsoft.Office.Interop.Excel
             }
         }
 
+        /// <summary>
+        /// ClosedXML writes a blank cell only when its style differs from its row's, and takes a row
+        /// it holds no row object for as having the default style, which is locked. The range's rows
+        /// are given their row objects, so its locked blank cells are written and read back locked.
+        /// </summary>
         public bool Locked
         {
-            set { Style.Protection.Locked = value; }
+            set
+            {
+                Style.Protection.Locked = value;
+                if (!XLRange.RangeAddress.IsEntireSheet())
+                {
+                    m_Sheet.Sheet.Rows(XLRange.RangeAddress.FirstAddress.RowNumber, XLRange.RangeAddress.LastAddress.RowNumber);
+                }
+            }
         }
 
         public Font Font

@@ -211,7 +211,7 @@ namespace Talnelia.Tests
             {
                 Tables = new List<TableProfile>
                 {
-                    new TableProfile("OST_Walls_INSTANCE", true, "", "") { Columns = new List<string> { "ColN_BP_ELEM_TYPE_PARAM" } },
+                    new TableProfile("OST_Walls_INSTANCE", true, "", "") { Columns = new List<string> { "ColN_BP_ELEM_TYPE_PARAM", "ColN_BP_WALL_USER_HEIGHT_PARAM" } },
                     new TableProfile("OST_Walls_SYMBOL", true, "", "") { Columns = new List<string>() },
                 },
             };
@@ -235,8 +235,10 @@ namespace Talnelia.Tests
                 Assert.Equal(new[] { "OST_Walls_INSTANCE", "OST_Walls_SYMBOL" },
                     book.Worksheets.Where(w => w.Visibility == XLWorksheetVisibility.Visible).Select(w => w.Name).OrderBy(n => n));
                 var walls = book.Worksheet("OST_Walls_INSTANCE");
-                Assert.Equal(new[] { "Id", "ColN_BP_ELEM_TYPE_PARAM", "ColN_BP_ALL_MODEL_MARK" }, walls.Row(1).CellsUsed().Select(c => c.GetString()));
-                Assert.Equal(new[] { "W-01", "W-02", "W-03" }, Enumerable.Range(3, 3).Select(r => walls.Cell(r, 3).GetString()));
+                Assert.Equal(new[] { "Id", "ColN_BP_ELEM_TYPE_PARAM", "ColN_BP_WALL_USER_HEIGHT_PARAM", "ColN_BP_ALL_MODEL_MARK" }, walls.Row(1).CellsUsed().Select(c => c.GetString()));
+                Assert.Equal(new[] { "W-01", "W-02", "W-03" }, Enumerable.Range(3, 3).Select(r => walls.Cell(r, 4).GetString()));
+                // The walls have no user height parameter: that column is read-only, its blank cells locked.
+                Assert.All(Enumerable.Range(3, 3), r => Assert.True(walls.Cell(r, 3).IsEmpty() && walls.Cell(r, 3).Style.Protection.Locked));
                 // The type column shows the type's name, chosen from the type table's list.
                 Assert.Equal(new[] { "Exterior - 300mm", "Exterior - 300mm", "Generic - 200mm" }, Enumerable.Range(3, 3).Select(r => walls.Cell(r, 2).GetString()));
                 Assert.True(book.DefinedNames.Contains("OST_Walls_SYMBOL"));
