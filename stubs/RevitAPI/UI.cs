@@ -202,14 +202,10 @@ namespace Autodesk.Revit.UI
             set { Document.ActiveView = value ?? throw new ArgumentNullException(nameof(value)); }
         }
 
-        /// <summary>Stand-in: the document's elements last shown (zoomed to).</summary>
-        public ICollection<ElementId> ShownElementIds { get; private set; } = new List<ElementId>();
-
         public void ShowElements(ICollection<ElementId> elementIds)
         {
             if (elementIds == null || elementIds.Count == 0)
                 throw new ArgumentException("No element to show.", nameof(elementIds));
-            ShownElementIds = elementIds.Where(id => Document.GetElement(id) != null).ToList();
         }
     }
 
@@ -230,16 +226,9 @@ namespace Autodesk.Revit.UI.Selection
 {
     public class Selection
     {
-        ICollection<ElementId> m_Ids = new List<ElementId>();
-
-        public ICollection<ElementId> GetElementIds()
-        {
-            return new List<ElementId>(m_Ids);
-        }
-
         public void SetElementIds(ICollection<ElementId> elementIds)
         {
-            m_Ids = new List<ElementId>(elementIds);
+            if (elementIds == null) throw new ArgumentNullException(nameof(elementIds));
         }
     }
 }

@@ -134,11 +134,9 @@ namespace Autodesk.Revit.DB
 
         public FilteredElementCollector OfClass(Type type) => WherePasses(new ElementClassFilter(type));
         public FilteredElementCollector OfCategory(BuiltInCategory category) => WherePasses(new ElementCategoryFilter(category));
-        public FilteredElementCollector OfCategoryId(ElementId categoryId) => WherePasses(new ElementCategoryFilter(categoryId));
         public FilteredElementCollector WhereElementIsElementType() => WherePasses(new ElementIsElementTypeFilter());
         public FilteredElementCollector WhereElementIsNotElementType() => WherePasses(new ElementIsElementTypeFilter(true));
         public FilteredElementCollector WhereElementIsViewIndependent() => AddFilter(e => !e.ViewSpecific);
-        public FilteredElementCollector OwnedByView(ElementId viewId) => AddFilter(e => e.OwnerViewId == viewId);
         public FilteredElementCollector Excluding(ICollection<ElementId> idsToExclude) => WherePasses(new ExclusionFilter(idsToExclude));
 
         public FilteredElementCollector WherePasses(ElementFilter filter)
@@ -150,10 +148,7 @@ namespace Autodesk.Revit.DB
         IEnumerable<Element> Results() => m_Source().Where(e => m_Filters.All(f => f(e))).ToList();
 
         public ICollection<ElementId> ToElementIds() => Results().Select(e => e.Id).ToList();
-        public IList<Element> ToElements() => Results().ToList();
         public int GetElementCount() => Results().Count();
-        public Element FirstElement() => Results().FirstOrDefault();
-        public ElementId FirstElementId() => FirstElement()?.Id ?? ElementId.InvalidElementId;
         public FilteredElementIterator GetElementIterator() => new FilteredElementIterator(Results().ToList());
 
         public IEnumerator<Element> GetEnumerator() => Results().GetEnumerator();
@@ -171,7 +166,6 @@ namespace Autodesk.Revit.DB
         public Element Current => m_Index >= 0 && m_Index < m_Elements.Count ? m_Elements[m_Index] : null;
         object IEnumerator.Current => Current;
         public bool MoveNext() => ++m_Index < m_Elements.Count;
-        public bool IsDone() => m_Index >= m_Elements.Count;
         public void Reset() => m_Index = -1;
         public void Dispose() { }
     }

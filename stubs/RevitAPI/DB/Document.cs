@@ -372,7 +372,6 @@ namespace Autodesk.Revit.DB
         public CategoryType CategoryType { get; }
         public Category Parent { get; }
         public CategoryNameMap SubCategories { get; } = new CategoryNameMap();
-        public bool AllowsBoundParameters => Parent == null && CategoryType == CategoryType.Model;
 
         public Material Material
         {
@@ -384,9 +383,6 @@ namespace Autodesk.Revit.DB
                 m_Material = value;
             }
         }
-
-        public GraphicsStyle GetGraphicsStyle(GraphicsStyleType styleType) =>
-            m_Document.Elements.OfType<GraphicsStyle>().FirstOrDefault(s => s.GraphicsStyleCategory == this && s.GraphicsStyleType == styleType);
     }
 
     public class CategorySet : IEnumerable

@@ -98,11 +98,6 @@ namespace Autodesk.Revit.DB
             return AllParameters().FirstOrDefault(p => p.Definition.Name == name);
         }
 
-        public IList<Parameter> GetParameters(string name)
-        {
-            return AllParameters().Where(p => p.Definition.Name == name).ToList();
-        }
-
         public ElementId GetTypeId() => m_TypeId;
 
         public bool CanHaveTypeAssigned() => !(this is ElementType) && m_TypeId != ElementId.InvalidElementId;
@@ -305,11 +300,6 @@ namespace Autodesk.Revit.DB
         public Category FamilyCategory => Category;
 
         internal override bool HasGeometry => false;
-
-        public ISet<ElementId> GetFamilySymbolIds()
-        {
-            return new HashSet<ElementId>(Document.Elements.OfType<FamilySymbol>().Where(s => s.Family == this).Select(s => s.Id));
-        }
     }
 
     public class FamilySymbol : ElementType

@@ -44,8 +44,6 @@ namespace Autodesk.Revit.DB
         public bool IsReadOnly { get; }
         public bool IsShared { get; private set; }
         public Guid GUID { get; private set; }
-        public bool HasValue => Value != null;
-        public bool UserModifiable => !IsReadOnly;
 
         object Value => m_Get != null ? m_Get() : m_Value;
 

@@ -138,7 +138,6 @@ namespace Autodesk.Revit.Creation
     {
         internal Application() { }
 
-        public CategorySet NewCategorySet() => new CategorySet();
         public TypeBinding NewTypeBinding(CategorySet categorySet) => new TypeBinding(categorySet);
         public InstanceBinding NewInstanceBinding(CategorySet categorySet) => new InstanceBinding(categorySet);
     }

@@ -47,9 +47,6 @@ namespace Autodesk.Revit.DB
             return m_Status = rollBack ? TransactionStatus.RolledBack : TransactionStatus.Committed;
         }
 
-        public TransactionStatus GetStatus() => m_Status;
-        public bool HasStarted() => m_Status != TransactionStatus.Uninitialized;
-        public bool HasEnded() => m_Status == TransactionStatus.Committed || m_Status == TransactionStatus.RolledBack;
         public bool IsValidObject => true;
 
         public void Dispose()
@@ -87,10 +84,6 @@ namespace Autodesk.Revit.DB
             m_Document.CloseScope(this, m_Mark, rollBack);
             return m_Status = rollBack ? TransactionStatus.RolledBack : TransactionStatus.Committed;
         }
-
-        public TransactionStatus GetStatus() => m_Status;
-        public bool HasStarted() => m_Status != TransactionStatus.Uninitialized;
-        public bool HasEnded() => m_Status == TransactionStatus.Committed || m_Status == TransactionStatus.RolledBack;
 
         public void Dispose()
         {
@@ -130,7 +123,6 @@ namespace Autodesk.Revit.DB
         }
 
         public TransactionStatus Commit() => End(false);
-        public TransactionStatus Assimilate() => End(false);
         public TransactionStatus RollBack() => End(true);
 
         TransactionStatus End(bool rollBack)
@@ -140,10 +132,6 @@ namespace Autodesk.Revit.DB
             m_Document.CloseScope(this, m_Mark, rollBack);
             return m_Status = rollBack ? TransactionStatus.RolledBack : TransactionStatus.Committed;
         }
-
-        public TransactionStatus GetStatus() => m_Status;
-        public bool HasStarted() => m_Status != TransactionStatus.Uninitialized;
-        public bool HasEnded() => m_Status == TransactionStatus.Committed || m_Status == TransactionStatus.RolledBack;
 
         public void Dispose()
         {
