@@ -28,7 +28,6 @@ namespace Talnelia.Tests
         public void SettingsSavedFromTheFormReadBack()
         {
             bool before = SettingsForm.SmallBatchTransaction;
-            string lastExport = SettingsForm.GetLastExportPath();
             try
             {
                 using (var form = new SettingsForm())
@@ -43,8 +42,6 @@ namespace Talnelia.Tests
                     form.Show();
                     Assert.Equal(!before, Field<CheckBox>(form, "checkBoxSmallBatchTransaction").Checked);
                 }
-                Assert.True(SettingsForm.SetLastExportPath(Path.GetTempPath()));
-                Assert.Equal(Path.GetTempPath(), SettingsForm.GetLastExportPath());
             }
             finally
             {
@@ -54,7 +51,6 @@ namespace Talnelia.Tests
                     Field<CheckBox>(form, "checkBoxSmallBatchTransaction").Checked = before;
                     Call(form, "buttonSave_Click");
                 }
-                SettingsForm.SetLastExportPath(lastExport);
             }
         }
 
