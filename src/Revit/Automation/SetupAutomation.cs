@@ -380,7 +380,7 @@ namespace Talnelia.Revit.Automation {
                 if ((journal = (JournalBrief)row.Tag) != null) {
                     // A row matches on the Revit file name plus the profile name, both without
                     // extension; the export folder plays no part. For example, C:\p\Tower.rvt with
-                    // D:\x\Rooms.json gives "TowerRooms".
+                    // D:\x\Rooms.xml gives "TowerRooms".
                     if (Path.GetFileNameWithoutExtension(journal.Rvt)
                         + Path.GetFileNameWithoutExtension(journal.ProfileName) == rvtAndProfile) { // found it.
                         // Only the first matching row is reported. When nothing matches,
@@ -437,7 +437,7 @@ namespace Talnelia.Revit.Automation {
             var exportProfile = textBoxExportProfile.Text;
             var extractTo = textBoxExportFolder.Text;
             // The argument order must stay as ParseTaskArgs reads it. For example:
-            // "C:\R\Revit.exe" "C:\p\Tower.rvt" profile "D:\x\Rooms.json" "E:\out".
+            // "C:\R\Revit.exe" "C:\p\Tower.rvt" profile "D:\x\Rooms.xml" "E:\out".
             var bc = $"\"{revitPath}\" \"{rvt}\" {OurCommand} \"{exportProfile}\" \"{extractTo}\"";
             return bc;
         }
@@ -449,7 +449,7 @@ namespace Talnelia.Revit.Automation {
         /// <param name="exportFolder"></param>
         /// <returns></returns>
         private string GetExportedExcelFileName(string revitFilePath, string profileFileName, string exportFolder) {
-            // For E:\out, Tower.rvt and Rooms.json, this gives E:\out\Tower_Rooms.xlsx.
+            // For E:\out, Tower.rvt and Rooms.xml, this gives E:\out\Tower_Rooms.xlsx.
             return exportFolder + "\\" + Path.GetFileNameWithoutExtension(revitFilePath)
                 + "_" + Path.GetFileNameWithoutExtension(profileFileName) + ".xlsx";
         }
