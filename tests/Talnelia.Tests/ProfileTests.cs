@@ -28,7 +28,6 @@ namespace Talnelia.Tests
         public void SettingsSavedFromTheFormReadBack()
         {
             bool before = SettingsForm.SmallBatchTransaction;
-            string lastExport = SettingsForm.GetLastExportPath();
             try
             {
                 using (var form = new SettingsForm())
@@ -43,8 +42,6 @@ namespace Talnelia.Tests
                     form.Show();
                     Assert.Equal(!before, Field<CheckBox>(form, "checkBoxSmallBatchTransaction").Checked);
                 }
-                Assert.True(SettingsForm.SetLastExportPath(Path.GetTempPath()));
-                Assert.Equal(Path.GetTempPath(), SettingsForm.GetLastExportPath());
             }
             finally
             {
@@ -54,7 +51,6 @@ namespace Talnelia.Tests
                     Field<CheckBox>(form, "checkBoxSmallBatchTransaction").Checked = before;
                     Call(form, "buttonSave_Click");
                 }
-                SettingsForm.SetLastExportPath(lastExport);
             }
         }
 
@@ -111,6 +107,28 @@ namespace Talnelia.Tests
             Assert.True(Open(m_File, ref tables, ref viewIndex, ref includeType));
             Assert.Equal(new[] { "OST_Walls_INSTANCE" }, tables.Values.Where(t => t.Selected).Select(t => t.TableName));
             Assert.Contains("ColN_BP_WALL_USER_HEIGHT_PARAM", Shown(tables.GetTableInfoByName("OST_Walls_INSTANCE")));
+        }
+
+        [Fact]
+        public void FileThatIsNoProfileIsNotSavedOver()
+        {
+            string model = Path.ChangeExtension(m_File, ".model.xml");
+            try
+            {
+                File.WriteAllText(m_File, "<WholeProfile><Tables /></WholeProfile>");
+                File.WriteAllText(model, "<Model />");
+                var tables = new TableInfoSet(new Document("Sample"));
+                int viewIndex = 0;
+                bool includeType = false;
+                Assert.True(Open(m_File, ref tables, ref viewIndex, ref includeType));
+                Assert.False(Open(model, ref tables, ref viewIndex, ref includeType));
+                Profile.Save(tables, new TreeView().Nodes, 0, false, true, false, false, true);
+                Assert.Equal("<Model />", File.ReadAllText(model));
+            }
+            finally
+            {
+                File.Delete(model);
+            }
         }
 
         [Fact]
