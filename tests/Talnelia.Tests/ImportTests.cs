@@ -267,17 +267,13 @@ namespace Talnelia.Tests
         public void GridEditsAreSavedToTheModelWithoutAWorkbook()
         {
             var doc = ExportTests.Model();
-            var message = Run(ExportTests.CommandData(doc), true, EditForm(form =>
+            var message = EditProject(doc, (form, grid) =>
             {
-                Field<WinForms.CheckBox>(form, "checkBoxExportProject").Checked = true;
-                Field<WinForms.CheckBox>(form, "checkBoxIncludeElementType").Checked = true;
-                Field<WinForms.TabControl>(form, "tabSelections").SelectedIndex = 1;
-                var grid = Field<WinForms.DataGridView>(form, "tableDataGridView");
                 SelectTable(form, "OST_Walls_INSTANCE");
                 Enter(grid, 1, "ColN_BP_ALL_MODEL_MARK", "W-02a");
                 SelectTable(form, "OST_Walls_SYMBOL");
                 Enter(grid, 1, "ColN_Net_Name", "Exterior - 310mm");
-            }), FileDialog<WinForms.SaveFileDialog>(null));
+            });
 
             Assert.Equal("", message);
             Assert.NotNull(Wall(doc, "W-02a"));
