@@ -90,10 +90,13 @@ namespace Microsoft.Win32.TaskScheduler
         }
 
         /// <summary>
-        /// Registers the task under this name, replacing a task already registered under it.
+        /// Registers the task under this name, replacing a task already registered under it. As
+        /// Windows' Task Scheduler does, it rejects a trigger repeated for less than its interval.
         /// </summary>
         public Task RegisterTaskDefinition(string path, TaskDefinition definition)
         {
+            if (definition.Triggers.Any(t => t.Repetition.Duration != TimeSpan.Zero && t.Repetition.Duration < t.Repetition.Interval))
+                throw new System.Runtime.InteropServices.COMException("The task XML contains a value which is incorrectly formatted or out of range.", unchecked((int)0x80041318));
             var task = new Task(this, path, definition);
             task.Write();
             return task;

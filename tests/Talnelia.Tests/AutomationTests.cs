@@ -142,6 +142,40 @@ namespace Talnelia.Tests
         }
 
         [Fact]
+        public void RepeatForLessThanItsIntervalIsShownAsAnErrorAndSavesOnceCorrected()
+        {
+            var job = new JournalBrief(Path.Combine(m_Folder, "Tower C.rvt"), Path.Combine(m_Folder, "Rooms.xml"), m_Folder);
+            using var setup = new SetupAutomation(true);
+            using var editor = Editor(setup, job);
+            var titles = new List<string>();
+            void Set(string name, object value) => editor.GetType().GetProperty(name).SetValue(editor, value);
+            bool Save()
+            {
+                WhenShown("MessageBoxForm", box => { titles.Add(box.Text); box.Close(); });
+                Call(editor, "SaveToolStripButton_Click", editor, EventArgs.Empty);
+                return new Microsoft.Win32.TaskScheduler.TaskService().RootFolder.SubFolders[(string)Call(setup, "GetScheduleGroup")].AllTasks.Any(t => t.Name == job.GetTaskName());
+            }
+            try
+            {
+                Set("TaskCommandToExecute", new Talnelia.App.TaskScheduler.TaskCommand { Executable = "Revit.exe" });
+                editor.Show();
+                Set("TaskEnabled", true);
+                Set("TaskDaysToRun", new[] { DayOfWeek.Monday });
+                Set("TaskRepeatEnabled", true);
+                Set("TaskRepeatEvery", 60m);
+                Set("TaskRepeatForTotalOf", 30m);
+                Assert.False(Save());
+                Set("TaskRepeatForTotalOf", 120m);
+                Assert.True(Save());
+                Assert.Equal(new[] { "Task Job Editor", "WindowsNotify" }, titles);
+            }
+            finally
+            {
+                Call(editor, "TaskDelete");
+            }
+        }
+
+        [Fact]
         public void CommandLineExportWritesTheProfilesTablesIntoTheFolder()
         {
             string model = Path.Combine(m_Folder, "Tower.model.xml");

@@ -171,7 +171,9 @@ namespace Talnelia.App.TaskScheduler
             }
             else
             {
-                TaskSave();
+                // A rejected save is shown and the form stays dirty, to be corrected and saved again.
+                try { TaskSave(); }
+                catch (Exception ex) { MessageDialogs.Error(ex.Message + "\n\nPath=" + TaskAction, "Task Job Editor"); return; }
                 MessageDialogs.Notice("The BimConnect task scheduler job was successfully registered.", "WindowsNotify");
             }
             _dirtyTracker.Reset();
