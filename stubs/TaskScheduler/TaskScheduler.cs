@@ -36,7 +36,7 @@ namespace Microsoft.Win32.TaskScheduler
         Queue
     }
 
-    public class TaskService
+    public class TaskService : System.ComponentModel.Component
     {
         private readonly string m_Root = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "TaskScheduler");
 

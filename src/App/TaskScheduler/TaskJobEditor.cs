@@ -20,6 +20,8 @@ namespace Talnelia.App.TaskScheduler
 
         private TaskFolder _taskFolder;
 
+        private TaskService _taskService;
+
         private IContainer components;
         private ToolStripContainer MainToolStripContainer;
         private GroupBox ScheduleGroupBox;
@@ -95,7 +97,7 @@ namespace Talnelia.App.TaskScheduler
                 // TaskAction records the current step so the error message can show where
                 // initialization failed.
                 TaskAction = "Initialize task scheduler...";
-                var taskSrv = new TaskService();
+                var taskSrv = _taskService = new TaskService();
                 TaskAction = "Initialize task folder...";
                 // Passing false means an existing folder is returned rather than raising an error.
                 _taskFolder = taskSrv.RootFolder.CreateFolder(TaskSchedulerGroup, null, false);
@@ -249,7 +251,7 @@ namespace Talnelia.App.TaskScheduler
         {
             try
             {
-                var taskSrv  = new TaskService();
+                using var taskSrv  = new TaskService();
                 if (taskSrv.RootFolder.SubFolders.Exists(taskSchedulerGroup)) return taskSrv.RootFolder.SubFolders[taskSchedulerGroup].AllTasks.Select(x => x.Name).ToArray();
             }
             catch (Exception ex) { if (throwExceptions) throw ex; }
@@ -278,6 +280,7 @@ namespace Talnelia.App.TaskScheduler
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null) components.Dispose();
+            if (disposing) _taskService?.Dispose();
             base.Dispose(disposing);
         }
 
