@@ -19,6 +19,7 @@ namespace Talnelia.App.Controls {
         /// </summary>
         protected override void OnResize(EventArgs e) {
             this.talneliaBannerPanel1.Size = this.Size;
+            base.OnResize(e);
         }
 
         private void pictureBox_Click(object sender, EventArgs e) {

@@ -34,6 +34,7 @@ namespace Talnelia.Licensing.Controls
         protected override void OnResize(EventArgs e)
         {
             talneliaBannerPanel1.Size = this.Size;
+            base.OnResize(e);
         }
 
         /// <summary>
