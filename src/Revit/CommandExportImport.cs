@@ -1032,7 +1032,7 @@ namespace Talnelia.Revit
     /// </summary>
     private List<string> DoImportForm(DataSet dataSet)
     {
-      DbEditForm frmDbEdit = new DbEditForm(dataSet, m_TableInfoSet, m_app, m_app.ActiveUIDocument.Document, true,
+      DbEditForm frmDbEdit = new DbEditForm(dataSet, m_TableInfoSet, m_app, m_doc, true,
           this, "");
 
       List<string> selectedTables = null;

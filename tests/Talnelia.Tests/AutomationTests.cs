@@ -169,5 +169,39 @@ namespace Talnelia.Tests
             Assert.Equal(new[] { "OST_Walls_INSTANCE" }, book.Worksheets.Where(w => w.Visibility == XLWorksheetVisibility.Visible).Select(w => w.Name));
             Assert.Contains("W-01", book.Worksheet("OST_Walls_INSTANCE").CellsUsed().Select(c => c.GetString()));
         }
+
+        [Fact]
+        public void CommandLineImportOpensTheEditFormWithoutAUIApplication()
+        {
+            new ExportTests();
+            Document doc = ExportTests.Model();
+            string profile = Path.Combine(m_Folder, "Walls.xml");
+            using (var stream = File.Create(profile))
+                new XmlSerializer(typeof(WholeProfile)).Serialize(stream, new WholeProfile(-1, false, true, false, false)
+                {
+                    Tables = new List<TableProfile> { new TableProfile("OST_Walls_INSTANCE", true, "", "") { Columns = new List<string> { "ColN_BP_ALL_MODEL_MARK" } } },
+                });
+            string message = "";
+            CommandExportImport.DoAutomationFromCommandLine(doc, ShanghaiApp.InstalledPath(), profile, m_Folder, ref message, true, "Export/import from profile");
+            string workbook = Directory.GetFiles(m_Folder, "*.xlsx").Single();
+            // The workbook is chosen in the file dialog; the edit form, once up, is left with Cancel.
+            WhenShown("DialogForm", dialog =>
+            {
+                object owner = Member(dialog, "owner");
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner)).Text = workbook;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner)).PerformClick();
+            });
+            bool edited = false;
+            WhenShown("DbEditForm", form =>
+            {
+                edited = true;
+                ((Button)Member(form, "cancelButton")).PerformClick();
+            });
+
+            CommandExportImport.DoAutomationFromCommandLine(doc, ShanghaiApp.InstalledPath(), profile, m_Folder, ref message, false, "");
+
+            Assert.True(message == "", message);
+            Assert.True(edited);
+        }
     }
 }
