@@ -393,9 +393,8 @@ namespace Talnelia.Revit
         {
             if (allSheets != null && allSheets.Count > 0)
             {
-                // The cell is read through ToString, so the stored text must be present. Callers
-                // trim the trailing spaces.
-                return (string) allSheets[allSheets.Count].Cells[row, col].Value2.ToString();
+                // An empty cell reads as "". Callers trim the trailing spaces.
+                return (string) (allSheets[allSheets.Count].Cells[row, col].Value2?.ToString() ?? "");
             }
 
             return "";

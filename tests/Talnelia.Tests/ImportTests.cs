@@ -388,5 +388,22 @@ namespace Talnelia.Tests
             Assert.Contains("Updating failed: No Such Type", cells);
             Assert.Contains("Row failed validation: W-04", cells);
         }
+
+        [Fact]
+        public void AWorkbookWithoutItsProjectIdIsAskedAboutAsAnotherProjects()
+        {
+            var doc = ExportTests.Model();
+            var workbook = ExportWorkbook(doc);
+            using (var book = new XLWorkbook(workbook))
+            {
+                book.Worksheets.Last().Cell(1, 4).Clear();
+                book.Save();
+            }
+            var texts = new List<string>();
+
+            Assert.Equal("", Run(ExportTests.CommandData(doc), false, FileDialog<WinForms.OpenFileDialog>(workbook), MessageBox("No", texts)));
+
+            Assert.Single(texts);
+        }
     }
 }
