@@ -961,7 +961,7 @@ namespace Talnelia.Revit
 
         /// <summary>
         /// Reads header row 1 from column A until the first empty or blank cell. The return value
-        /// is one more than the number of names found: 3 headers give 4, and no headers give 1.
+        /// is the number of names found: 3 headers give 3, and no headers give 0.
         /// </summary>
         private int GetColumnNames(
             ref List<string> columnNames, Excel._Worksheet theSheet)
@@ -982,7 +982,7 @@ namespace Talnelia.Revit
                 }
 
                 bEnd = true;
-                result = i + 1;
+                result = i;
             }
 
             if (result == -1)

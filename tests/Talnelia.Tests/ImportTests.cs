@@ -405,5 +405,21 @@ namespace Talnelia.Tests
 
             Assert.Single(texts);
         }
+
+        [Fact]
+        public void ASheetWithoutHeadersLoadsNoRowsAndTheOthersImport()
+        {
+            var doc = ExportTests.Model();
+            var workbook = ExportWorkbook(doc);
+            EditWorkbook(workbook, cell =>
+            {
+                cell("OST_Walls_SYMBOL", 4, "Name").Value = "Exterior - 350mm";
+                cell("OST_Walls_INSTANCE", 1, "Id").WorksheetRow().Clear();
+            });
+
+            Import(doc, workbook);
+
+            Assert.Contains("Exterior - 350mm", WallTypes(doc));
+        }
     }
 }
