@@ -220,11 +220,11 @@ namespace Talnelia.Revit
                     j++;
                     name1 = ToExcelColumnName(j);
 
-                    // The formula text is "TrueOrFalse" without a leading "=", so Excel reads it
-                    // as a literal list and not as a reference to a named range.
+                    // The formula text has no leading "=", so Excel reads it as a literal list of
+                    // the two values a boolean column is written and read back with.
                     if (tableInfo[i].IsBoolean)
                     {
-                        listNameInFormulae = @"TrueOrFalse";
+                        listNameInFormulae = @"NA_True,NA_False";
                         if (!tableInfo[i].ReadonlyFinal)
                         {
                             bHasDropdown = true;

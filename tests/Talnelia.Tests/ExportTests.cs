@@ -251,5 +251,36 @@ namespace Talnelia.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        [Fact]
+        public void AnEditableBooleanColumnOffersBothItsValues()
+        {
+            var folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "bool-export-" + Guid.NewGuid().ToString("N"))).FullName;
+            var walls = new TableInfoSet(Model()).GetTableInfoByName("OST_Walls_INSTANCE");
+            var flag = new CustomColumnInfo("Flag", DataType.BOOLEAN);
+            flag.SetReadonlyFinal(false);
+            walls.Add(flag);
+            var excelType = typeof(TableInfo).Assembly.GetType("Talnelia.Revit.MyExcel");
+            var excel = Activator.CreateInstance(excelType, "flags.xml", folder);
+            void Run(string name, params object[] args) => excelType.GetMethod(name).Invoke(excel, args);
+            Run("OpenWorkbookTemplate");
+            Run("NewSheet", walls);
+            Run("SetValidation", walls, 1);
+            Run("SaveBook", "guid", "Flags", "Flags.rvt", "2024");
+            try
+            {
+                using (var book = new XLWorkbook(Directory.GetFiles(folder, "*.xlsx").Single()))
+                {
+                    var sheet = book.Worksheet("OST_Walls_INSTANCE");
+                    var column = sheet.Row(1).CellsUsed().First(c => c.GetString() == "Flag").Address.ColumnNumber;
+                    // The values the export writes for a boolean and the import takes back.
+                    Assert.Equal(new[] { "NA_True", "NA_False" }, sheet.Cell(3, column).GetDataValidation().Value.Trim('"').Split(','));
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }
