@@ -79,7 +79,8 @@ namespace Talnelia.Revit
 
         /// <summary>
         /// Cancelling keeps focus in the box while the directory is missing, so the user cannot
-        /// leave it until the path exists. Surrounding spaces are ignored by the check.
+        /// leave it until the path exists, save for Cancel, which causes no validation.
+        /// Surrounding spaces are ignored by the check.
         /// </summary>
         private void textBoxDefaultPath_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
@@ -137,6 +138,7 @@ namespace Talnelia.Revit
             // 
             // buttonCancel
             // 
+            this.buttonCancel.CausesValidation = false;
             this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.buttonCancel.Location = new System.Drawing.Point(676, 285);
             this.buttonCancel.Name = "buttonCancel";

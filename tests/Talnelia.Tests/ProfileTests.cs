@@ -158,5 +158,25 @@ namespace Talnelia.Tests
                 MyRegistrations.SetCustomProfilePath(stored, ref error);
             }
         }
+
+        [Fact]
+        public void CancelCanBeReachedWhileTheTypedFolderIsMissing()
+        {
+            var boxes = 0;
+            using var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => { boxes++; f.Close(); });
+            timer.Start();
+            using (var form = new ProfileManagementForm(m_File))
+            {
+                form.Show();
+                var path = Field<TextBox>(form, "textBoxDefaultPath");
+                path.Focus();
+                path.Text = m_File + ".missing";
+                var cancel = Field<Button>(form, "buttonCancel");
+                cancel.Focus();
+                Assert.True(cancel.Focused);
+            }
+            Assert.Equal(0, boxes);
+        }
     }
 }
