@@ -172,8 +172,8 @@ namespace Talnelia.Revit
         {
             if (progressBar2.Value + progressBar2.Step <= newValue)
             {
-                progressBar2.PerformStep();
                 int position3 = progressBar2.Value;
+                progressBar2.PerformStep();
                 if (position3 + progressBar2.Step <= progressBar2.Maximum)
                 {
                     progressBar2.Value = position3 + progressBar2.Step;
