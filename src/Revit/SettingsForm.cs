@@ -147,10 +147,10 @@ namespace Talnelia.Revit
         /// </summary>
         private static RegistryKey ProductKeys()
         {
-            RegistryKey keyCurrentUser = Registry.CurrentUser.CreateSubKey("SOFTWARE");
+            using RegistryKey keyCurrentUser = Registry.CurrentUser.CreateSubKey("SOFTWARE");
             if (keyCurrentUser != null) // StaticObject.Company is "" so skip to the product below that in Registry
             {
-                RegistryKey keyCurrentUserApp = keyCurrentUser.CreateSubKey(OurCompanyName);
+                using RegistryKey keyCurrentUserApp = keyCurrentUser.CreateSubKey(OurCompanyName);
                 if (keyCurrentUserApp != null)
                 {
                     RegistryKey keyCurrentUserSettings = keyCurrentUserApp.CreateSubKey(m_ProductNameStr);
