@@ -296,12 +296,6 @@ namespace Talnelia.Revit
               result = Result.Cancelled;
             }
 
-            if (m_MyExcel != null)
-            {
-              m_MyExcel.Dispose();
-            }
-            m_MyExcel = null;
-
           }
           catch (System.Exception e)
           {
@@ -311,6 +305,12 @@ namespace Talnelia.Revit
         }
         finally
         {
+          if (m_MyExcel != null)
+          {
+            m_MyExcel.Dispose();
+          }
+          m_MyExcel = null;
+
           if (sqlDriver != null)
           {
             sqlDriver.Terminate();
