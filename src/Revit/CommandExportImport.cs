@@ -216,7 +216,7 @@ namespace Talnelia.Revit
               {
                 int tableCount = m_TableInfoSet.Count;
 
-                DbEditForm frmDbEdit = new DbEditForm(null, m_TableInfoSet, m_app, m_doc, false, this, customLicenseData);
+                using DbEditForm frmDbEdit = new DbEditForm(null, m_TableInfoSet, m_app, m_doc, false, this, customLicenseData);
 
                 bool exportConfirm = true;
 
@@ -1032,7 +1032,7 @@ namespace Talnelia.Revit
     /// </summary>
     private List<string> DoImportForm(DataSet dataSet)
     {
-      DbEditForm frmDbEdit = new DbEditForm(dataSet, m_TableInfoSet, m_app, m_doc, true,
+      using DbEditForm frmDbEdit = new DbEditForm(dataSet, m_TableInfoSet, m_app, m_doc, true,
           this, "");
 
       List<string> selectedTables = null;
