@@ -40,9 +40,9 @@ public class CommandExport : CommandMgrBase, IExternalCommand
 		CommandExportImport commandExportImport = new CommandExportImport(importOnly: false);
 		bool userCanceled = false;
 		// Export passes the licence custom data and asks for a target file name; usage is reported
-		// only when the user cancelled.
+		// unless the edit form's grid was saved back to Revit instead.
 		Result result = commandExportImport.DoWork(commandData, text, ref message, exporting: true, customData, ref userCanceled);
-		if (userCanceled)
+		if (!userCanceled)
 		{
 			CommandMgrBase.Usage("ExportToExcel");
 		}
