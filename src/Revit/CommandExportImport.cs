@@ -216,7 +216,7 @@ namespace Talnelia.Revit
               {
                 int tableCount = m_TableInfoSet.Count;
 
-                DbEditForm frmDbEdit = new DbEditForm(null, m_TableInfoSet, m_app, m_doc, false, this, customLicenseData);
+                using DbEditForm frmDbEdit = new DbEditForm(null, m_TableInfoSet, m_app, m_doc, false, this, customLicenseData);
 
                 bool exportConfirm = true;
 
@@ -296,12 +296,6 @@ namespace Talnelia.Revit
               result = Result.Cancelled;
             }
 
-            if (m_MyExcel != null)
-            {
-              m_MyExcel.Dispose();
-            }
-            m_MyExcel = null;
-
           }
           catch (System.Exception e)
           {
@@ -311,6 +305,12 @@ namespace Talnelia.Revit
         }
         finally
         {
+          if (m_MyExcel != null)
+          {
+            m_MyExcel.Dispose();
+          }
+          m_MyExcel = null;
+
           if (sqlDriver != null)
           {
             sqlDriver.Terminate();
@@ -1032,7 +1032,7 @@ namespace Talnelia.Revit
     /// </summary>
     private List<string> DoImportForm(DataSet dataSet)
     {
-      DbEditForm frmDbEdit = new DbEditForm(dataSet, m_TableInfoSet, m_app, m_app.ActiveUIDocument.Document, true,
+      using DbEditForm frmDbEdit = new DbEditForm(dataSet, m_TableInfoSet, m_app, m_doc, true,
           this, "");
 
       List<string> selectedTables = null;

@@ -220,11 +220,11 @@ namespace Talnelia.Revit
                     j++;
                     name1 = ToExcelColumnName(j);
 
-                    // The formula text is "TrueOrFalse" without a leading "=", so Excel reads it
-                    // as a literal list and not as a reference to a named range.
+                    // The formula text has no leading "=", so Excel reads it as a literal list of
+                    // the two values a boolean column is written and read back with.
                     if (tableInfo[i].IsBoolean)
                     {
-                        listNameInFormulae = @"TrueOrFalse";
+                        listNameInFormulae = @"NA_True,NA_False";
                         if (!tableInfo[i].ReadonlyFinal)
                         {
                             bHasDropdown = true;
@@ -393,9 +393,8 @@ namespace Talnelia.Revit
         {
             if (allSheets != null && allSheets.Count > 0)
             {
-                // The cell is read through ToString, so the stored text must be present. Callers
-                // trim the trailing spaces.
-                return (string) allSheets[allSheets.Count].Cells[row, col].Value2.ToString();
+                // An empty cell reads as "". Callers trim the trailing spaces.
+                return (string) (allSheets[allSheets.Count].Cells[row, col].Value2?.ToString() ?? "");
             }
 
             return "";
@@ -962,7 +961,7 @@ namespace Talnelia.Revit
 
         /// <summary>
         /// Reads header row 1 from column A until the first empty or blank cell. The return value
-        /// is one more than the number of names found: 3 headers give 4, and no headers give 1.
+        /// is the number of names found: 3 headers give 3, and no headers give 0.
         /// </summary>
         private int GetColumnNames(
             ref List<string> columnNames, Excel._Worksheet theSheet)
@@ -983,7 +982,7 @@ namespace Talnelia.Revit
                 }
 
                 bEnd = true;
-                result = i + 1;
+                result = i;
             }
 
             if (result == -1)
