@@ -128,7 +128,7 @@ namespace Talnelia.Util
 
         public static string CheckData(object valueToCheck, string valueDescription, bool numberExpected = false, bool booleanExpected = false)
         {
-            var toReturn = (string)(valueToCheck == null ? "" : valueToCheck);
+            var toReturn = (valueToCheck == null ? "" : valueToCheck).ToString();
             if (toReturn == "" || (numberExpected && !float.TryParse(toReturn, out _)) || (booleanExpected && !bool.TryParse(toReturn, out _)))
                 throw new InvalidDataException(valueDescription);
             return toReturn;
