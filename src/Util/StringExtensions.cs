@@ -11,8 +11,8 @@ namespace Talnelia.Util
             try
             {
                 if (text == "" || (toBase64 ^ fromBase64) == false) return "";
-                if (toBase64) return System.Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes(text.ToCharArray()));
-                if (fromBase64) return System.Text.Encoding.ASCII.GetString(System.Convert.FromBase64String(text));
+                if (toBase64) return System.Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(text.ToCharArray()));
+                if (fromBase64) return System.Text.Encoding.UTF8.GetString(System.Convert.FromBase64String(text));
 
                 return text;
             }
@@ -35,7 +35,7 @@ namespace Talnelia.Util
                 {
                     text = text.Substring(0, text.Length - "\n eK".Length);
                     text = Cipher(text, key, decrypt: true);
-                    text = text.Substring(0, text.LastIndexOf(".TIA"));
+                    text = text.Substring(0, text.LastIndexOf(' '));
                     text = text.Trim();
                 }
                 text = Base64(text, fromBase64: true);
