@@ -28,9 +28,9 @@ namespace Talnelia.Util
             //a DataGridView is special because it contains other controls however we consider RO = column is ReadOnly
             if (control.GetType() == typeof(DataGridView))
             {
-                //when we reach the DGV we just set the whole thing to read-only and exit this iteration
+                //when we reach the DGV we just set the whole thing to read-only (or back) and exit this iteration
                 var dataGridView = (DataGridView) control;
-                dataGridView.ReadOnly = true;
+                dataGridView.ReadOnly = setReadonly;
                 return;
             }
 
