@@ -37,8 +37,8 @@ namespace Talnelia.Util
                         var file = (MultipartFormFileParameter)param.Value;
 
                         var fileInfo = new System.IO.FileInfo(file.FileName);
-                        var fileHeader = string.Format("Content-Disposition: file; name=\"{{0}}\"; filename=\"{1}\"{0}Content-Type: {2}{0}{0}", newLine, fileInfo.Name, file.ContentType);
-                        currentData = string.Format(formItemHeader, param.Key, fileHeader);
+                        var fileHeader = string.Format("--{3}{0}Content-Disposition: form-data; name=\"{4}\"; filename=\"{1}\"{0}Content-Type: {2}{0}{0}", newLine, fileInfo.Name, file.ContentType, formDataBoundary, param.Key);
+                        currentData = fileHeader;
                         fileBuffer = File.ReadAllBytes(fileInfo.FullName);
                     }
                     else
@@ -56,6 +56,8 @@ namespace Talnelia.Util
                         //Write the file
                         formDataStream.Write(fileBuffer, 0, fileBuffer.Length);
                     }
+                    //End the part, so the next boundary or the end marker starts on its own line
+                    formDataStream.Write(encoding.GetBytes(newLine), 0, encoding.GetByteCount(newLine));
                 }
                 //Write the end of form data marker
                 string footer = string.Format("--{1}--{0}", newLine, formDataBoundary);
