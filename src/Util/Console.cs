@@ -8,12 +8,16 @@ namespace Talnelia.Util {
     static class Console {
         private delegate void InputFunction();
 
+        // One reader thread and its events serve every call, so a reader left blocked by a timeout
+        // hands its line to the next call.
+        static AutoResetEvent getInput = new AutoResetEvent(false);
+        static AutoResetEvent receivedInput = new AutoResetEvent(false);
+        static String inputValue = "";
+        static Thread threadGetInput;
+
         public static String TimedInput(int secondsToWait) {
             bool result;
 
-            AutoResetEvent getInput = new AutoResetEvent(false);
-            AutoResetEvent receivedInput = new AutoResetEvent(false);
-            String inputValue = "";
             // The reader loops forever, reading one line each time getInput is signalled.
             InputFunction inputFunction = delegate() {
                 while(true) {
@@ -23,15 +27,17 @@ namespace Talnelia.Util {
                 }
             };
 
-            Thread threadGetInput = new Thread(new ThreadStart(inputFunction));
-            // Background, so a reader still blocked in ReadLine after a timeout does not keep the
-            // process alive.
-            threadGetInput.IsBackground = true;
-            threadGetInput.Start();
+            if(threadGetInput == null) {
+                threadGetInput = new Thread(new ThreadStart(inputFunction));
+                // Background, so a reader still blocked in ReadLine after a timeout does not keep the
+                // process alive.
+                threadGetInput.IsBackground = true;
+                threadGetInput.Start();
+            }
 
             result = getInput.Set();
             // Waits secondsToWait * 1000 ms, so 5 gives 5000. A line typed after the timeout is
-            // never returned by this call.
+            // not returned by this call but by the next one.
             if(receivedInput.WaitOne(secondsToWait * 1000))
                 return inputValue;
             else {

@@ -12,17 +12,19 @@ namespace Talnelia.Util
 
         #endregion
 
+        // The reader thread waits on getInput, and receivedInput is raised once a line has
+        // been read. One reader and its events serve every call, so a reader left blocked by a
+        // timeout hands its line to the next call.
+        private static readonly AutoResetEvent getInput = new AutoResetEvent(false);
+        private static readonly AutoResetEvent receivedInput = new AutoResetEvent(false);
+        private static string inputValue = "";
+        private static Thread reader;
+
         //*******************************************************************************************
         #region Public Methods
 
         public static string TimedInput(int secondsToWait)
         {
-            // The reader thread waits on getInput, and receivedInput is raised once a line has
-            // been read.
-            var getInput = new AutoResetEvent(false);
-            var receivedInput = new AutoResetEvent(false);
-            var inputValue = "";
-
             InputFunction inputFunction = new InputFunction(delegate
             {
                 // The reader thread loops forever and waits for the next signal; as a background
@@ -35,9 +37,10 @@ namespace Talnelia.Util
                 }
             });
 
-            //Thread to get user input, and block itself.
-            new Thread(() => inputFunction())
-            { IsBackground = true }.Start();
+            //Thread to get user input, and block itself (started once, on the first call).
+            if (reader == null)
+                (reader = new Thread(() => inputFunction())
+                { IsBackground = true }).Start();
 
             //Tell the 'getInput' thread to wake up.
             getInput.Set();
