@@ -20,7 +20,7 @@ namespace Talnelia.Util
 			if (!reportPath.StartsWith("/")) reportPath = "/" + reportPath;
 
 			string url = String.Format("{0}{1}?{2}&rs:Format={3}", server, "/ReportServer", reportPath, reportFormat);
-			if (parameters != null && parameters.Count > 0) url += String.Join("", parameters.Select(x => "&" + x.Key + "=" + x.Value).ToArray());
+			if (parameters != null && parameters.Count > 0) url += String.Join("", parameters.Select(x => "&" + x.Key + "=" + WebUtility.UrlEncode(x.Value)).ToArray());
 
 			// https://msdn.microsoft.com/en-us/library/ms153586.aspx - report server url access
 

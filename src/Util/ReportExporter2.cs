@@ -36,8 +36,8 @@ namespace Talnelia.Util
 
             if (parameters != null) if (parameters.Count > 0)
             {
-                // Parameter names and values are added as they are, with no URL encoding.
-                reportUri += string.Join("", parameters.Select(x => "&" + x.Key + "=" + x.Value).ToArray());
+                // Parameter values are URL-encoded; names are added as they are.
+                reportUri += string.Join("", parameters.Select(x => "&" + x.Key + "=" + WebUtility.UrlEncode(x.Value)).ToArray());
             }
 
             // -------------------------

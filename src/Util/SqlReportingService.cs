@@ -36,7 +36,7 @@ namespace Talnelia.Util
 
             //add parameters
             if ((parameters != null) && (parameters.Count > 0))
-                url += string.Join("", parameters.Select(x => $"&{x.Key}={x.Value}").ToArray());
+                url += string.Join("", parameters.Select(x => $"&{x.Key}={WebUtility.UrlEncode(x.Value)}").ToArray());
 
             //create the request
             var request = (HttpWebRequest) WebRequest.Create(url);

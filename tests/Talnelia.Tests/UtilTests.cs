@@ -2,6 +2,8 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
@@ -59,6 +61,27 @@ namespace Talnelia.Tests
                 Assert.Contains($"name=\"f\"; filename=\"{Path.GetFileName(file)}\"\r\nContent-Type: text/plain\r\n\r\ndata\r\n--{boundary}--\r\n", body);
             }
             finally { File.Delete(file); }
+        }
+
+        [Fact]
+        public void ReportParameterValueReachesTheServerWhole()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            var server = $"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/";
+            probe.Stop();
+            var listener = new HttpListener();
+            listener.Prefixes.Add(server);
+            listener.Start();
+            try
+            {
+                var received = Task.Run(() => { var context = listener.GetContext(); context.Response.Close(); return context.Request.QueryString["Site"]; });
+                var file = (string)Call("SqlReportingService", "ExportReport", server, "Sales", "PDF",
+                    new Dictionary<string, string> { { "Site", "North & South" } }, null, Path.GetTempPath());
+                File.Delete(file);
+                Assert.Equal("North & South", received.Result);
+            }
+            finally { listener.Close(); }
         }
 
         class LineFeed : TextReader
