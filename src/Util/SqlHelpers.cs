@@ -54,9 +54,9 @@ namespace Talnelia.Util
                         break;
                 }
             }
-            // The N prefix makes the literal Unicode, and it is added even when the quotes are
-            // left off.
-            return $"N{(addOutsideQuotes ? "'" : "")}{sb.ToString()}{(addOutsideQuotes ? "'" : "")}";
+            // The N prefix makes the literal Unicode; it goes with the quotes, so it is left off
+            // with them.
+            return $"{(addOutsideQuotes ? "N'" : "")}{sb.ToString()}{(addOutsideQuotes ? "'" : "")}";
         }
 
         public static string SanitizeString(string text, bool addOutsideQuotes = true)
