@@ -45,6 +45,8 @@ namespace Talnelia.Util {
         }
 
         public void SetForm(Form form) {
+            // Unhooks the previous form, so its edits no longer mark this tracker dirty.
+            if(this._form != null) { ModifyHandlers(this._form, false); }
             this._form = form;
             // A new list, so switching forms starts clean without raising OnClean.
             DirtyControls = new List<Control>();
