@@ -40,7 +40,7 @@ namespace Talnelia.Util
             List<string> messages = new List<string>();
             // Each blank field adds one line built from its label text; whitespace alone counts as
             // blank.
-            foreach (var check in checks) if (check.Item1.Text.Trim() == "") messages.Add("The value " + check.Item2);
+            foreach (var check in checks) if (check.Item1.Text.Trim() == "") messages.Add("The value " + check.Item2 + " is required.");
             if (showErrorMessage) if (messages.Count > 0) MessageDialogs.Error(string.Join(Environment.NewLine, messages.ToArray()), "Validation Error");
             return messages.Count == 0;
         }
@@ -49,7 +49,7 @@ namespace Talnelia.Util
         {
             // Adds to the messages passed in, so earlier entries also affect the result and show
             // in the dialog.
-            foreach (var check in checks) if (check.Item1.Text.Trim() == "") messages.Add("The value " + check.Item2);
+            foreach (var check in checks) if (check.Item1.Text.Trim() == "") messages.Add("The value " + check.Item2 + " is required.");
             if (showErrorMessage) if (messages.Count > 0) MessageDialogs.Error(string.Join(Environment.NewLine, messages.ToArray()), "Validation Error");
             return messages.Count == 0;
         }
