@@ -135,7 +135,7 @@ namespace Talnelia.Util
             for (var i = 0; i < layers.Length; i++)
             {
                 layers[i] = string.Format(SANITIZE_OBJECT,
-                    layers[i].Replace("[", "[[").Replace("]", "]]"),
+                    layers[i].Replace("]", "]]"),
                     addOutsideChars ? "[" : "",
                     addOutsideChars ? "]" : ""
                     );

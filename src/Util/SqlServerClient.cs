@@ -212,7 +212,7 @@ namespace Talnelia.Util
             //we assumed an object title could refer to a combination of several things
             var split = objectName.Split('.');
             for (var i = 0; i < split.Length; i++)
-                split[i] = $"{(addOutsideChars ? "[" : "")}{split[i].Replace("]", "]]").Replace("[", "[[")}{(addOutsideChars ? "]" : "")}";
+                split[i] = $"{(addOutsideChars ? "[" : "")}{split[i].Replace("]", "]]")}{(addOutsideChars ? "]" : "")}";
             return string.Join(".", split);
         }
     }
