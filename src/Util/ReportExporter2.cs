@@ -60,8 +60,9 @@ namespace Talnelia.Util
                 // prefixes removed and invalid characters dropped.
                 contentDisposition = (response.Headers.Get("Content-Disposition") ?? "").Replace("attachment;", "").Replace("filename=", "");
                 contentDisposition = FileNameHelper2.GetSafeFileName(contentDisposition);
-                // Falls back to report.pdf whatever the format is when no usable name is left.
-                if (contentDisposition.Trim().Trim('.') == "") contentDisposition = @"report.pdf";
+                // Falls back to report with the format's extension when no usable name is left.
+                if (contentDisposition.Trim().Trim('.') == "") contentDisposition = "report." + (reportFormat.ToUpper() switch
+                    { "EXCEL" => "xls", "WORD" => "doc", "EXCELOPENXML" => "xlsx", "WORDOPENXML" => "docx", _ => reportFormat.ToLower() });
 
                 outputFile = Path.Combine((outputDirectory ?? Path.GetTempPath()), contentDisposition);
 
