@@ -32,7 +32,7 @@ namespace Talnelia.Util {
         void UpdateLog() {
             if(_logFile == null) { return; }
 
-            File.AppendAllLines(_logFile, new string[] { string.Format("{0}, {1}%, {2}", DateTime.Now.ToString(), ProgressBar.Value.ToString(), this.DescriptionLabel.Text) });
+            File.AppendAllLines(_logFile, new string[] { string.Format("{0}, {1}%, {2}", DateTime.Now.ToString(), (100 * ProgressBar.Value / Math.Max(1, ProgressBar.Maximum)).ToString(), this.DescriptionLabel.Text) });
         }
 
         public void WriteLogMessage(string message) {
@@ -42,7 +42,7 @@ namespace Talnelia.Util {
         }
 
         public static ProgressBarLogger CreateWithLogFile(out string logFile) {
-            logFile = Path.GetTempFileName() + ".csv";
+            logFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".csv");
 
             return new ProgressBarLogger(logFile, false);
         }

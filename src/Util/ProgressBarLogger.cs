@@ -26,7 +26,7 @@ namespace Talnelia.Util {
                     System.IO.File.AppendAllLines(this.LogFile, new string[] { "", "" });
 
             // Every description change pumps messages and writes a log line with the bar's current
-            // Value.
+            // Value as a percentage of its Maximum.
             this.DescriptionLabel.TextChanged += this.UpdateDisplay;
         }
 
