@@ -64,7 +64,7 @@ namespace Talnelia.Util
 
 		public static ProgressLogForm CreateWithLogFile(out string logFile)
 		{
-			logFile = Path.GetTempFileName() + ".txt";
+			logFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".txt");
 			return new ProgressLogForm(logFile);
 		}
 		public static void FinalizeLog(string logFile, string message, bool openWhenDone, bool appendTimestampToEnd = false)
