@@ -100,14 +100,18 @@ namespace Talnelia.Revit
 
         if (familyName == null || typeNameNew == null || familyName == string.Empty || typeNameNew == string.Empty)
         {
-          // The names are copied from an earlier row or element, but this row's cells stay blank,
-          // so no match can be the row itself and the threshold drops to 0.
+          // The missing names are copied from an earlier row or element, but this row's cells stay
+          // as they are. The row itself can match only where it already holds the type name and no
+          // family name is compared; otherwise the threshold drops to 0.
           if (!GetFirstFamilyAndTypeNameReverse(row.Table, colTypeName, firstNewRowIndex, importing, ref familyName, ref typeNameNew))
           {
             ShanghaiApp.LogInfo("Cannot find a symbol upon which a new one is based, adding family {0} is ignored.", familyName);
             return null;
           }
-          startEqualNumber = 0;
+          if (isGettingByColumn || row[colTypeName].ToString() != typeNameNew)
+          {
+            startEqualNumber = 0;
+          }
         }
         string typeNameNew0 = typeNameNew;
         // Single quotes are doubled because the names go inside quoted literals of a
@@ -522,12 +526,15 @@ namespace Talnelia.Revit
         elementType = elementIterator.Current as ElementType;
         if (elementType != null)
         {
-          // An empty family name takes the newest type of any family; otherwise the newest type of
-          // the given family is used.
+          // An empty family name takes the newest type of any family, and its name where none is
+          // given; otherwise the newest type of the given family is used.
           if (familyName.Length == 0)
           {
             familyName = elementType.FamilyName;
-            typeName = elementType.Name;
+            if (string.IsNullOrEmpty(typeName))
+            {
+              typeName = elementType.Name;
+            }
             found = true;
             break;
           }

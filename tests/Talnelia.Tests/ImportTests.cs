@@ -388,5 +388,27 @@ namespace Talnelia.Tests
             Assert.Contains("Updating failed: No Such Type", cells);
             Assert.Contains("Row failed validation: W-04", cells);
         }
+
+        [Fact]
+        public void ANewTypeOnASheetWithoutFamilyNamesKeepsTheNameGivenIt()
+        {
+            var doc = ExportTests.Model();
+            var profile = Path.Combine(m_Folder, "types.xml");
+            using (var stream = File.Create(profile))
+                new XmlSerializer(typeof(WholeProfile)).Serialize(stream, new WholeProfile(-1, false, true, true, false)
+                {
+                    Tables = new List<TableProfile> { new TableProfile("OST_Walls_SYMBOL", true, "", "") { Columns = new List<string>() } },
+                });
+            var commandData = ExportTests.CommandData(doc);
+            commandData.JournalData[Config.ExportProfile] = profile;
+            commandData.JournalData[Config.ExportDestinationFolder] = m_Folder;
+            Assert.Equal("", Run(commandData, true));
+            var workbook = Directory.GetFiles(m_Folder, "*.xlsx").Single();
+            EditWorkbook(workbook, cell => cell("OST_Walls_SYMBOL", 5, "Name").Value = "Generic - 150mm");
+
+            Import(doc, workbook);
+
+            Assert.Contains("Generic - 150mm", WallTypes(doc));
+        }
     }
 }
