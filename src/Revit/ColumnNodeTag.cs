@@ -6,7 +6,7 @@ namespace Talnelia.Revit
     class ColumnNodeTag
     {
         /// <summary>
-        /// TableSorter places any node carrying this tag ahead of what it is compared to.
+        /// TableSorter places any node carrying this tag ahead of a node without it.
         /// </summary>
         internal bool IsRequired;
 

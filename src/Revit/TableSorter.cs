@@ -17,9 +17,11 @@ namespace Talnelia.Revit
             var node1 = x as TreeNode;
             var node2 = y as TreeNode;
 
-            // Only node1 is tested, so a column node sorts first. Other nodes are ordered by Text
-            // with a culture-sensitive comparison.
-            if (IsColumnNode(node1)) return -1;
+            // A column node sorts ahead of any other node and level with another column node, so
+            // columns keep their order. Other nodes are ordered by Text with a culture-sensitive
+            // comparison.
+            if (IsColumnNode(node1)) return IsColumnNode(node2) ? 0 : -1;
+            if (IsColumnNode(node2)) return 1;
 
             var order = string.Compare(node1.Text, node2.Text);
 

@@ -201,6 +201,22 @@ namespace Talnelia.Tests
         }
 
         [Fact]
+        public void ATablesColumnNodesFollowItsColumns()
+        {
+            List<string> columns = null;
+            ExportWithForm(Model(), form =>
+            {
+                Field<WinForms.CheckBox>(form, "checkBoxExportProject").Checked = true;
+                Field<WinForms.TabControl>(form, "tabSelections").SelectedIndex = 1;
+                var tree = Field<WinForms.TreeView>(form, "treeViewTables");
+                var walls = tree.Nodes.Cast<WinForms.TreeNode>().First(n => n.Text == "OST_Walls_INSTANCE");
+                Call(form, "treeViewTables_AfterSelect", tree, new WinForms.TreeViewEventArgs(walls, WinForms.TreeViewAction.ByMouse));
+                columns = walls.Nodes.Cast<WinForms.TreeNode>().Select(n => n.Text).ToList();
+            });
+            Assert.Equal(CommandExportImport.m_TableInfoSet["OST_Walls_INSTANCE"].Select(c => c.Name), columns);
+        }
+
+        [Fact]
         public void UnattendedExportWritesASheetPerSelectedTable()
         {
             var folder = Path.Combine(Path.GetTempPath(), "core-export-" + Guid.NewGuid().ToString("N"));
