@@ -496,7 +496,7 @@ namespace Talnelia.Revit
             foreach (DataRow dataRow in DataTable.Rows)
             {
                 object id = dataRow[ColumnRes(OurResources.Id)];
-                if (id == null)
+                if (id == null || id == DBNull.Value)
                     continue;
                 object category = FindCorrespondingObject(dataRow);
                 if (category == null)
@@ -514,8 +514,8 @@ namespace Talnelia.Revit
         /// <returns>Revit category matching the database row</returns>
         public override object FindCorrespondingObject(System.Data.DataRow dataRow)
         {
-            // The Category column must hold a string for this cast.
-            string name = (string)dataRow[ColumnRes(OurResources.Category)];
+            // An empty Category cell gives a null name, which resolves to no category.
+            string name = dataRow[ColumnRes(OurResources.Category)] as string;
             Category category = null;
             string message = "";
             try
