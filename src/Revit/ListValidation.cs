@@ -148,7 +148,7 @@ namespace Talnelia.Revit
             int index1 = 0;
             var idNameList = GetIdNameList(referredTableInfo, ref index1, combineFamilyName);
 
-            return idNameList.Select(anObj => combineFamilyName ? anObj.FamilyAndName : anObj.Name);
+            return (idNameList ?? new List<IdNamePair>()).Select(anObj => combineFamilyName ? anObj.FamilyAndName : anObj.Name);
         }
 
         /// <summary>
@@ -309,7 +309,7 @@ namespace Talnelia.Revit
             if (idx >= 0)
             {
                 RetrievedTable refTable = theTables[idx];
-                var matched = refTable.IdNameList.Find(x => x.Id == idValue);
+                var matched = refTable.IdNameList?.Find(x => x.Id == idValue);
                 if (matched != null)
                 {
                     return (columnInfo.CombineFamilyNameInDisplay ? matched.FamilyAndName : matched.Name);
