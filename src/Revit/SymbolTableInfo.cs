@@ -102,13 +102,13 @@ namespace Talnelia.Revit
             string[] exceptions = { "BimOnlyLib", "Revit", "Record", "OverrideGraphicSettingsCollection" };
             if (columnsToIgnore == null)
             {
-                AddColumnsAccordingToType(typeName, exceptions, columnsForcedToBeReadonly, null);
+                AddColumnsAccordingToType(typeName, exceptions, columnsForcedToBeReadonly, propertyNameAndColumnIdMap);
             }
             else
             {
                 List<string> ignored = new List<string>(columnsToIgnore);
                 ignored.AddRange(exceptions);
-                AddColumnsAccordingToType(typeName, ignored.ToArray(), columnsForcedToBeReadonly, null);
+                AddColumnsAccordingToType(typeName, ignored.ToArray(), columnsForcedToBeReadonly, propertyNameAndColumnIdMap);
             }
         }
 
