@@ -339,6 +339,7 @@ namespace Talnelia.Revit
                     break;
                 case "Integer":
                 case "Int":
+                case "Int32":
                 case "Number":
                     m_FormattedDataType = DataType.INTEGER;
                     m_StorageType = DataType.INTEGER;
