@@ -102,6 +102,7 @@ namespace Talnelia.Revit
         {
             m_columnId = columnId;
             m_FormattedDataType = dataType;
+            m_StorageType = dataType;
             m_builtInParameter = BuiltInParameter.INVALID;
             m_name = OurResources.GetColumnName(m_columnId);
             m_Required = required;
