@@ -303,7 +303,7 @@ namespace Talnelia.Revit
         /// </summary>
         public virtual void ReflectType0(string typeName, string[] columnsToIgnore = null)
         {
-            AddColumnsAccordingToType(typeName, null, null, null);
+            AddColumnsAccordingToType(typeName, columnsToIgnore, null, null);
         }
 
         /// <summary>
