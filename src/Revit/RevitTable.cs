@@ -365,9 +365,8 @@ namespace Talnelia.Revit
             // done.
             if (null == multiWords || multiWords.Length <= 1) return false;
             return FindIndex(delegate (ColumnInfo x) {
-                    // All camel-case words must appear in the column id. Each word is upper-cased
-                    // but the id is not, and Contains is case-sensitive, so the match only
-                    // succeeds where the id holds those words in upper case.
+                    // All camel-case words must appear in the column id. Words and id are both
+                    // upper-cased, so the match ignores case.
                     return (null == x) ? false : AllSubStringExists(x.ColumnId, multiWords);
                 }) >= 0;
         }
@@ -377,7 +376,7 @@ namespace Talnelia.Revit
             foreach(var subStr in multiWords)
             {
                 subStrUpper = subStr.ToUpper();
-                if(false==toSearchFrom.Contains(subStrUpper))
+                if(false==toSearchFrom.ToUpper().Contains(subStrUpper))
                 {
                     return false;
                 }
