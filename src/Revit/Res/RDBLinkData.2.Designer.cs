@@ -695,11 +695,11 @@ namespace Talnelia.Revit.Res {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to ELECTRICALPANELSCHEDULETOTALESTLOADPARM.
+        ///   Looks up a localized string similar to ELECTRICALPANELSCHEDULETOTALLOADLIGHTPARM.
         /// </summary>
         internal static string ColN_BP_RBS_ELEC_PANEL_TOTALLOAD_LIGHT_PARAM {
             get {
-                return ResourceManager.GetString("ELECTRICALPANELSCHEDULETOTALESTLOADPARM", resourceCulture);
+                return ResourceManager.GetString("ELECTRICALPANELSCHEDULETOTALLOADLIGHTPARM", resourceCulture);
             }
         }
         
