@@ -458,7 +458,7 @@ namespace Talnelia.Revit.Automation {
         /// </summary>
         /// <returns></returns>
         private string GetLastJournal() {
-            var localFolder = String.Format(@"{0}{1}\Journals",
+            var localFolder = String.Format(@"{0}\Autodesk\Revit\Autodesk Revit {1}\Journals",
                 Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
                 RevitUtilities.GetRevitVersion());
             // Directory.GetFiles throws if the Journals folder does not exist.
@@ -467,14 +467,21 @@ namespace Talnelia.Revit.Automation {
             string fileRuberLatest = "";
             // Starting from MinValue lets any file's write time become the first latest.
             DateTime dtFileLatest = DateTime.MinValue;
+            DateTime dtFileRuberLatest = DateTime.MinValue;
             foreach (var f in journalFiles) {
                 var dtF = File.GetLastWriteTime(f);
                 if (dtF > dtFileLatest) {
+                    dtFileRuberLatest = dtFileLatest;
                     dtFileLatest = dtF;
-                    // The previous latest becomes the runner-up only when a newer file is found.
+                    // The previous latest becomes the runner-up when a newer file is found, and a
+                    // file between the two replaces the runner-up.
                     // With no files or one file, the result is an empty string.
                     fileRuberLatest = fileLatest;
                     fileLatest = f;
+                }
+                else if (dtF > dtFileRuberLatest) {
+                    dtFileRuberLatest = dtF;
+                    fileRuberLatest = f;
                 }
             }
             return fileRuberLatest;
