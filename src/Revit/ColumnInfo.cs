@@ -102,6 +102,7 @@ namespace Talnelia.Revit
         {
             m_columnId = columnId;
             m_FormattedDataType = dataType;
+            m_StorageType = dataType;
             m_builtInParameter = BuiltInParameter.INVALID;
             m_name = OurResources.GetColumnName(m_columnId);
             m_Required = required;
@@ -339,6 +340,7 @@ namespace Talnelia.Revit
                     break;
                 case "Integer":
                 case "Int":
+                case "Int32":
                 case "Number":
                     m_FormattedDataType = DataType.INTEGER;
                     m_StorageType = DataType.INTEGER;
