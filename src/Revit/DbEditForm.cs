@@ -382,9 +382,10 @@ namespace Talnelia.Revit {
             string[] bufArray = { "\r\n" };
             string[] bufArray2 = { "\t" };
             // Empty lines are removed, so a trailing newline from a copy does not make an extra
-            // row. Empty text leaves no lines, and indexing line 0 below then fails.
+            // row. Text of line breaks only leaves no lines, and then nothing is pasted.
             bufCsvArray = txt2.Split(bufArray, StringSplitOptions.RemoveEmptyEntries);
             int csvCt = bufCsvArray.Length;
+            if (csvCt == 0) return;
             bufCsv2 = bufCsvArray[0].Split(bufArray2, StringSplitOptions.None);
             // If the first cell of the first line is exactly "Id", the text is taken as copied
             // with its Id column, and the first field of every line is dropped below.
@@ -423,9 +424,9 @@ namespace Talnelia.Revit {
                     DataTable dataTable = m_DataSet.Tables[m_BindingSource.DataMember.ToString()];
                     DataRow drow1 = dataTable.NewRow();
                     for (int j = 0; j < drow1.ItemArray.Length; j++) {
-                        // An empty field is stored as DBNull rather than an empty string, so typed
-                        // columns do not reject it.
-                        if (bufCsvL[j] != "") {
+                        // An empty or missing field is stored as DBNull rather than an empty string,
+                        // so typed columns do not reject it.
+                        if (j < bufCsvL.Length && bufCsvL[j] != "") {
                             drow1[j] = bufCsvL[j];
                         }
                         else {
@@ -451,8 +452,8 @@ namespace Talnelia.Revit {
                     }
                     DataGridViewCell cell1 = null;
                     // Fields are matched to cells by position. A line with fewer fields than the
-                    // row has cells runs past the end of the field array.
-                    for (int j = 0; j < cells.Count; j++) {
+                    // row has cells leaves the remaining cells as they are.
+                    for (int j = 0; j < cells.Count && j < bufCsvL.Length; j++) {
                         cell1 = (DataGridViewCell)cells[j];
                         if (cell1.OwningColumn.Name == "ColN_BP_ID_PARAM") {
                             // If the pasted Id differs from the one in the cell, the cell gets a
@@ -486,7 +487,7 @@ namespace Talnelia.Revit {
                         bufCsv2_1 = bufCsv3;
                     }
                     for (int j = 0; j < drow1.ItemArray.Length; j++) {
-                        if (bufCsv2_1[j] != "") {
+                        if (j < bufCsv2_1.Length && bufCsv2_1[j] != "") {
                             drow1[j] = bufCsv2_1[j];
                         }
                         else {

@@ -388,5 +388,34 @@ namespace Talnelia.Tests
             Assert.Contains("Updating failed: No Such Type", cells);
             Assert.Contains("Row failed validation: W-04", cells);
         }
+
+        /// <summary>
+        /// Puts the text on the clipboard, selects the row and pastes, as a user does.
+        /// </summary>
+        static void Paste(DbEditForm form, WinForms.DataGridViewRow row, string text)
+        {
+            WinForms.Clipboard.SetText(text);
+            row.DataGridView.ClearSelection();
+            row.Selected = true;
+            Press(form, "pasteToolStripButton");
+        }
+
+        [Fact]
+        public void PastingLineBreaksOrShortLinesOntoANewRecord()
+        {
+            var doc = ExportTests.Model();
+            var message = EditProject(doc, (form, grid) =>
+            {
+                SelectTable(form, "OST_Walls_SYMBOL");
+                Press(form, "newRecordToolStripButton");
+                var row = grid.CurrentRow;
+                Paste(form, row, "\r\n");
+                // Lines of the first fields only: the row takes the first, the second is added as a new record.
+                Paste(form, row, "-1\tGeneric - 150mm\r\n\tGeneric - 100mm\tW4\tBasic Wall");
+            });
+
+            Assert.Equal("", message);
+            Assert.Equal(new[] { "Exterior - 300mm", "Generic - 100mm", "Generic - 150mm", "Generic - 200mm" }, WallTypes(doc).OrderBy(n => n));
+        }
     }
 }
