@@ -440,7 +440,7 @@ namespace Talnelia.Revit {
                         }
                     }
                     dataTable.Rows.Add(drow1);
-                    UpdateNewRowStatus(m_CurrentTableInfo, drow1);
+                    UpdateNewRowStatus(CurrentTableInfo(), drow1);
                 }
                 else {
                     IList cells = null;
@@ -503,7 +503,7 @@ namespace Talnelia.Revit {
                     dataTable.Rows.Add(drow1);
                     // Each added row is restyled at once, because UpdateNewRowStatus works on the
                     // row recorded by the RowsAdded handler and that is replaced by the next add.
-                    UpdateNewRowStatus(m_CurrentTableInfo, drow1);
+                    UpdateNewRowStatus(CurrentTableInfo(), drow1);
                 }
             }
             tableDataGridView.Update();
@@ -2282,7 +2282,9 @@ namespace Talnelia.Revit {
             int columnIndex = e.ColumnIndex;
             if (columnIndex >= 0) {
                 // The sort state is read from the grid at the time of the click and stored so the
-                // table reopens with it.
+                // table reopens with it. The tree's handlers point m_CurrentTableInfo at the table
+                // they touch, so it is set to the table in the grid first.
+                m_CurrentTableInfo = CurrentTableInfo();
                 ColumnInfo columnInfo1 = m_CurrentTableInfo[columnIndex];
                 SortOrder order1 = tableDataGridView.SortOrder;
                 m_CurrentTableInfo.SortOrder = ToSqlSortOrder(order1);

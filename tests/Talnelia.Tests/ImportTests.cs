@@ -404,17 +404,22 @@ namespace Talnelia.Tests
         public void PastingLineBreaksOrShortLinesOntoANewRecord()
         {
             var doc = ExportTests.Model();
+            bool markEditable = false;
             var message = EditProject(doc, (form, grid) =>
             {
                 SelectTable(form, "OST_Walls_SYMBOL");
                 Press(form, "newRecordToolStripButton");
                 var row = grid.CurrentRow;
                 Paste(form, row, "\r\n");
+                // Checking another table leaves the types in the grid.
+                Field<WinForms.TreeView>(form, "treeViewTables").Nodes.Cast<WinForms.TreeNode>().First(n => n.Text == "OST_Walls_INSTANCE").Checked = true;
                 // Lines of the first fields only: the row takes the first, the second is added as a new record.
                 Paste(form, row, "-1\tGeneric - 150mm\r\n\tGeneric - 100mm\tW4\tBasic Wall");
+                markEditable = !grid.Rows[grid.RowCount - 1].Cells["ColN_BP_ALL_MODEL_TYPE_MARK"].ReadOnly;
             });
 
             Assert.Equal("", message);
+            Assert.True(markEditable);
             Assert.Equal(new[] { "Exterior - 300mm", "Generic - 100mm", "Generic - 150mm", "Generic - 200mm" }, WallTypes(doc).OrderBy(n => n));
         }
     }
