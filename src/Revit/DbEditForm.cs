@@ -542,9 +542,9 @@ namespace Talnelia.Revit {
             dataTable.Rows.Add(drow1);
             UpdateNewRowStatus(tableInfo, drow1);
             tableDataGridView.Update();
-            // The new row is the last grid row. The focus goes to the cell the object list picks,
-            // but only if that column is visible.
-            int row1 = this.tableDataGridView.RowCount - 1;
+            // The new row is the grid row bound to it, wherever a sort places it. The focus goes to
+            // the cell the object list picks, but only if that column is visible.
+            int row1 = m_NewDataGridViewRow.Index;
             bool tf = tableDataGridView.Focus();
             if (row1 >= 0) {
                 var cellToStart = tableInfo.ObjectList.GetCellToStart(tableDataGridView.Rows[row1]);

@@ -422,5 +422,35 @@ namespace Talnelia.Tests
             Assert.True(markEditable);
             Assert.Equal(new[] { "Exterior - 300mm", "Generic - 100mm", "Generic - 150mm", "Generic - 200mm" }, WallTypes(doc).OrderBy(n => n));
         }
+
+        /// <summary>
+        /// Clicks the column's header, as a user does: the grid sorts by it and raises the click.
+        /// </summary>
+        static void ClickHeader(WinForms.DataGridView grid, string column) =>
+            typeof(WinForms.DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] {
+                new WinForms.DataGridViewCellMouseEventArgs(grid.Columns[column].Index, -1, 0, 0, new WinForms.MouseEventArgs(WinForms.MouseButtons.Left, 1, 0, 0, 0)) });
+
+        [Fact]
+        public void AHeaderClickSortsTheShownTableAndANewRecordIsFoundInTheSort()
+        {
+            string sorted = null, current = null;
+            EditProject(ExportTests.Model(), (form, grid) =>
+            {
+                SelectTable(form, "OST_Walls_INSTANCE");
+                // Checking another table leaves the walls in the grid.
+                Field<WinForms.TreeView>(form, "treeViewTables").Nodes.Cast<WinForms.TreeNode>().First(n => n.Text == "OST_Walls_SYMBOL").Checked = true;
+                ClickHeader(grid, "ColN_BP_ALL_MODEL_MARK");
+                SelectTable(form, "OST_Walls_SYMBOL");
+                SelectTable(form, "OST_Walls_INSTANCE");
+                sorted = grid.SortedColumn?.Name;
+                SelectTable(form, "OST_Walls_SYMBOL");
+                ClickHeader(grid, "ColN_Net_Name");
+                Press(form, "newRecordToolStripButton");
+                current = grid.CurrentRow.Cells["ColN_BP_ID_PARAM"].Value.ToString();
+            });
+
+            Assert.Equal("ColN_BP_ALL_MODEL_MARK", sorted);
+            Assert.Equal("-1", current);
+        }
     }
 }
