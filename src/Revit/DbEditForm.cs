@@ -1139,11 +1139,12 @@ namespace Talnelia.Revit {
             List<string> nameList = new List<string>();
             // The combined family and type form is used only when the referenced table has this
             // column and the column asks for combined names.
-            bool hasTypeName=ItemDataTable.Columns.Contains("ColN_Net_Name"); // default exists
+            string typeNameColumn = ColumnRes("ColN_Net_Name"); // Data table columns go by their names.
+            bool hasTypeName=ItemDataTable.Columns.Contains(typeNameColumn); // default exists
             foreach (DataRow row1 in ItemDataTable.Rows) {
                 if (hasTypeName && combineFamilyName) {
                     nameList.Add(IdNamePair.FormatName(row1[nameColumnName].ToString(),
-                        row1["ColN_Net_Name"].ToString()));
+                        row1[typeNameColumn].ToString()));
                 }
                 else {
                     nameList.Add(row1[nameColumnName].ToString());
