@@ -1896,14 +1896,14 @@ namespace Talnelia.Revit {
         }
 
         private void toolStripButtonSettings_Click(object sender, EventArgs e) {
-            SettingsForm settingsForm = new SettingsForm();
+            using SettingsForm settingsForm = new SettingsForm();
             if (settingsForm.ShowDialog() == DialogResult.OK) {
                 m_InitNewRecord = settingsForm.InitNewRecord;
             }
         }
 
         private void toolStripButtonAddSharedParameter_Click(object sender, EventArgs e) {
-            MessageForm1 msgForm = new MessageForm1();
+            using MessageForm1 msgForm = new MessageForm1();
             if (msgForm.ShowDialog() == DialogResult.Yes) {
                 using (ParameterListForm frm = new ParameterListForm(this.m_RevitApp, m_DataSet)) {
                     if (frm.ShowDialog() == DialogResult.OK) {
@@ -2082,7 +2082,7 @@ namespace Talnelia.Revit {
         }
 
         private void openToolStripMenuItem_Click(object sender, EventArgs e) {
-            OpenFileDialog fileOpen1 = new OpenFileDialog();
+            using OpenFileDialog fileOpen1 = new OpenFileDialog();
             fileOpen1.InitialDirectory = Profile.GetPath();
             fileOpen1.Filter = OurNames.GetName("NA_Profile") + " | *." + OurNames.GetName("ProfileExtension");
             fileOpen1.Title = "Open an " + OurNames.GetName("NA_Profile") + " file";
@@ -2181,7 +2181,7 @@ namespace Talnelia.Revit {
         }
 
         private void manageToolStripMenuItem_Click(object sender, EventArgs e) {
-            ProfileManagementForm pForm = new ProfileManagementForm(Profile.GetFile());
+            using ProfileManagementForm pForm = new ProfileManagementForm(Profile.GetFile());
             if (pForm.ShowDialog() == DialogResult.OK) {
                 Profile.SetPath(pForm.GetDefaultPath());
             }
@@ -2274,7 +2274,7 @@ namespace Talnelia.Revit {
         }
 
         private void exportingToolStripMenuItem_Click(object sender, EventArgs e) {
-            SetupAutomation frm = new SetupAutomation(m_AllowAutomation);
+            using SetupAutomation frm = new SetupAutomation(m_AllowAutomation);
             frm.StartPosition = FormStartPosition.CenterParent;
             DialogResult dr=frm.ShowDialog();
         }
