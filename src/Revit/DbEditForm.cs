@@ -382,9 +382,10 @@ namespace Talnelia.Revit {
             string[] bufArray = { "\r\n" };
             string[] bufArray2 = { "\t" };
             // Empty lines are removed, so a trailing newline from a copy does not make an extra
-            // row. Empty text leaves no lines, and indexing line 0 below then fails.
+            // row. Text of line breaks only leaves no lines, and then nothing is pasted.
             bufCsvArray = txt2.Split(bufArray, StringSplitOptions.RemoveEmptyEntries);
             int csvCt = bufCsvArray.Length;
+            if (csvCt == 0) return;
             bufCsv2 = bufCsvArray[0].Split(bufArray2, StringSplitOptions.None);
             // If the first cell of the first line is exactly "Id", the text is taken as copied
             // with its Id column, and the first field of every line is dropped below.
@@ -423,9 +424,9 @@ namespace Talnelia.Revit {
                     DataTable dataTable = m_DataSet.Tables[m_BindingSource.DataMember.ToString()];
                     DataRow drow1 = dataTable.NewRow();
                     for (int j = 0; j < drow1.ItemArray.Length; j++) {
-                        // An empty field is stored as DBNull rather than an empty string, so typed
-                        // columns do not reject it.
-                        if (bufCsvL[j] != "") {
+                        // An empty or missing field is stored as DBNull rather than an empty string,
+                        // so typed columns do not reject it.
+                        if (j < bufCsvL.Length && bufCsvL[j] != "") {
                             drow1[j] = bufCsvL[j];
                         }
                         else {
@@ -439,7 +440,7 @@ namespace Talnelia.Revit {
                         }
                     }
                     dataTable.Rows.Add(drow1);
-                    UpdateNewRowStatus(m_CurrentTableInfo, drow1);
+                    UpdateNewRowStatus(CurrentTableInfo(), drow1);
                 }
                 else {
                     IList cells = null;
@@ -451,8 +452,8 @@ namespace Talnelia.Revit {
                     }
                     DataGridViewCell cell1 = null;
                     // Fields are matched to cells by position. A line with fewer fields than the
-                    // row has cells runs past the end of the field array.
-                    for (int j = 0; j < cells.Count; j++) {
+                    // row has cells leaves the remaining cells as they are.
+                    for (int j = 0; j < cells.Count && j < bufCsvL.Length; j++) {
                         cell1 = (DataGridViewCell)cells[j];
                         if (cell1.OwningColumn.Name == "ColN_BP_ID_PARAM") {
                             // If the pasted Id differs from the one in the cell, the cell gets a
@@ -486,7 +487,7 @@ namespace Talnelia.Revit {
                         bufCsv2_1 = bufCsv3;
                     }
                     for (int j = 0; j < drow1.ItemArray.Length; j++) {
-                        if (bufCsv2_1[j] != "") {
+                        if (j < bufCsv2_1.Length && bufCsv2_1[j] != "") {
                             drow1[j] = bufCsv2_1[j];
                         }
                         else {
@@ -502,7 +503,7 @@ namespace Talnelia.Revit {
                     dataTable.Rows.Add(drow1);
                     // Each added row is restyled at once, because UpdateNewRowStatus works on the
                     // row recorded by the RowsAdded handler and that is replaced by the next add.
-                    UpdateNewRowStatus(m_CurrentTableInfo, drow1);
+                    UpdateNewRowStatus(CurrentTableInfo(), drow1);
                 }
             }
             tableDataGridView.Update();
@@ -541,9 +542,9 @@ namespace Talnelia.Revit {
             dataTable.Rows.Add(drow1);
             UpdateNewRowStatus(tableInfo, drow1);
             tableDataGridView.Update();
-            // The new row is the last grid row. The focus goes to the cell the object list picks,
-            // but only if that column is visible.
-            int row1 = this.tableDataGridView.RowCount - 1;
+            // The new row is the grid row bound to it, wherever a sort places it. The focus goes to
+            // the cell the object list picks, but only if that column is visible.
+            int row1 = m_NewDataGridViewRow.Index;
             bool tf = tableDataGridView.Focus();
             if (row1 >= 0) {
                 var cellToStart = tableInfo.ObjectList.GetCellToStart(tableDataGridView.Rows[row1]);
@@ -1138,11 +1139,12 @@ namespace Talnelia.Revit {
             List<string> nameList = new List<string>();
             // The combined family and type form is used only when the referenced table has this
             // column and the column asks for combined names.
-            bool hasTypeName=ItemDataTable.Columns.Contains("ColN_Net_Name"); // default exists
+            string typeNameColumn = ColumnRes("ColN_Net_Name"); // Data table columns go by their names.
+            bool hasTypeName=ItemDataTable.Columns.Contains(typeNameColumn); // default exists
             foreach (DataRow row1 in ItemDataTable.Rows) {
                 if (hasTypeName && combineFamilyName) {
                     nameList.Add(IdNamePair.FormatName(row1[nameColumnName].ToString(),
-                        row1["ColN_Net_Name"].ToString()));
+                        row1[typeNameColumn].ToString()));
                 }
                 else {
                     nameList.Add(row1[nameColumnName].ToString());
@@ -1894,14 +1896,14 @@ namespace Talnelia.Revit {
         }
 
         private void toolStripButtonSettings_Click(object sender, EventArgs e) {
-            SettingsForm settingsForm = new SettingsForm();
+            using SettingsForm settingsForm = new SettingsForm();
             if (settingsForm.ShowDialog() == DialogResult.OK) {
                 m_InitNewRecord = settingsForm.InitNewRecord;
             }
         }
 
         private void toolStripButtonAddSharedParameter_Click(object sender, EventArgs e) {
-            MessageForm1 msgForm = new MessageForm1();
+            using MessageForm1 msgForm = new MessageForm1();
             if (msgForm.ShowDialog() == DialogResult.Yes) {
                 using (ParameterListForm frm = new ParameterListForm(this.m_RevitApp, m_DataSet)) {
                     if (frm.ShowDialog() == DialogResult.OK) {
@@ -2080,7 +2082,7 @@ namespace Talnelia.Revit {
         }
 
         private void openToolStripMenuItem_Click(object sender, EventArgs e) {
-            OpenFileDialog fileOpen1 = new OpenFileDialog();
+            using OpenFileDialog fileOpen1 = new OpenFileDialog();
             fileOpen1.InitialDirectory = Profile.GetPath();
             fileOpen1.Filter = OurNames.GetName("NA_Profile") + " | *." + OurNames.GetName("ProfileExtension");
             fileOpen1.Title = "Open an " + OurNames.GetName("NA_Profile") + " file";
@@ -2179,7 +2181,7 @@ namespace Talnelia.Revit {
         }
 
         private void manageToolStripMenuItem_Click(object sender, EventArgs e) {
-            ProfileManagementForm pForm = new ProfileManagementForm(Profile.GetFile());
+            using ProfileManagementForm pForm = new ProfileManagementForm(Profile.GetFile());
             if (pForm.ShowDialog() == DialogResult.OK) {
                 Profile.SetPath(pForm.GetDefaultPath());
             }
@@ -2272,7 +2274,7 @@ namespace Talnelia.Revit {
         }
 
         private void exportingToolStripMenuItem_Click(object sender, EventArgs e) {
-            SetupAutomation frm = new SetupAutomation(m_AllowAutomation);
+            using SetupAutomation frm = new SetupAutomation(m_AllowAutomation);
             frm.StartPosition = FormStartPosition.CenterParent;
             DialogResult dr=frm.ShowDialog();
         }
@@ -2281,7 +2283,9 @@ namespace Talnelia.Revit {
             int columnIndex = e.ColumnIndex;
             if (columnIndex >= 0) {
                 // The sort state is read from the grid at the time of the click and stored so the
-                // table reopens with it.
+                // table reopens with it. The tree's handlers point m_CurrentTableInfo at the table
+                // they touch, so it is set to the table in the grid first.
+                m_CurrentTableInfo = CurrentTableInfo();
                 ColumnInfo columnInfo1 = m_CurrentTableInfo[columnIndex];
                 SortOrder order1 = tableDataGridView.SortOrder;
                 m_CurrentTableInfo.SortOrder = ToSqlSortOrder(order1);

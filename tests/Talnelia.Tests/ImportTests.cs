@@ -443,5 +443,69 @@ namespace Talnelia.Tests
 
             Assert.Contains("Generic - 150mm", WallTypes(doc));
         }
+
+        /// <summary>
+        /// Puts the text on the clipboard, selects the row and pastes, as a user does.
+        /// </summary>
+        static void Paste(DbEditForm form, WinForms.DataGridViewRow row, string text)
+        {
+            WinForms.Clipboard.SetText(text);
+            row.DataGridView.ClearSelection();
+            row.Selected = true;
+            Press(form, "pasteToolStripButton");
+        }
+
+        [Fact]
+        public void PastingLineBreaksOrShortLinesOntoANewRecord()
+        {
+            var doc = ExportTests.Model();
+            bool markEditable = false;
+            var message = EditProject(doc, (form, grid) =>
+            {
+                SelectTable(form, "OST_Walls_SYMBOL");
+                Press(form, "newRecordToolStripButton");
+                var row = grid.CurrentRow;
+                Paste(form, row, "\r\n");
+                // Checking another table leaves the types in the grid.
+                Field<WinForms.TreeView>(form, "treeViewTables").Nodes.Cast<WinForms.TreeNode>().First(n => n.Text == "OST_Walls_INSTANCE").Checked = true;
+                // Lines of the first fields only: the row takes the first, the second is added as a new record.
+                Paste(form, row, "-1\tGeneric - 150mm\r\n\tGeneric - 100mm\tW4\tBasic Wall");
+                markEditable = !grid.Rows[grid.RowCount - 1].Cells["ColN_BP_ALL_MODEL_TYPE_MARK"].ReadOnly;
+            });
+
+            Assert.Equal("", message);
+            Assert.True(markEditable);
+            Assert.Equal(new[] { "Exterior - 300mm", "Generic - 100mm", "Generic - 150mm", "Generic - 200mm" }, WallTypes(doc).OrderBy(n => n));
+        }
+
+        /// <summary>
+        /// Clicks the column's header, as a user does: the grid sorts by it and raises the click.
+        /// </summary>
+        static void ClickHeader(WinForms.DataGridView grid, string column) =>
+            typeof(WinForms.DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] {
+                new WinForms.DataGridViewCellMouseEventArgs(grid.Columns[column].Index, -1, 0, 0, new WinForms.MouseEventArgs(WinForms.MouseButtons.Left, 1, 0, 0, 0)) });
+
+        [Fact]
+        public void AHeaderClickSortsTheShownTableAndANewRecordIsFoundInTheSort()
+        {
+            string sorted = null, current = null;
+            EditProject(ExportTests.Model(), (form, grid) =>
+            {
+                SelectTable(form, "OST_Walls_INSTANCE");
+                // Checking another table leaves the walls in the grid.
+                Field<WinForms.TreeView>(form, "treeViewTables").Nodes.Cast<WinForms.TreeNode>().First(n => n.Text == "OST_Walls_SYMBOL").Checked = true;
+                ClickHeader(grid, "ColN_BP_ALL_MODEL_MARK");
+                SelectTable(form, "OST_Walls_SYMBOL");
+                SelectTable(form, "OST_Walls_INSTANCE");
+                sorted = grid.SortedColumn?.Name;
+                SelectTable(form, "OST_Walls_SYMBOL");
+                ClickHeader(grid, "ColN_Net_Name");
+                Press(form, "newRecordToolStripButton");
+                current = grid.CurrentRow.Cells["ColN_BP_ID_PARAM"].Value.ToString();
+            });
+
+            Assert.Equal("ColN_BP_ALL_MODEL_MARK", sorted);
+            Assert.Equal("-1", current);
+        }
     }
 }
