@@ -119,14 +119,15 @@ namespace Talnelia.Tests
         };
 
         /// <summary>
-        /// An unattended export of the walls (type and mark) and their types (family and type mark).
+        /// An unattended export of the given tables; by default the walls (type and mark) and their
+        /// types (family and type mark).
         /// </summary>
-        string ExportWorkbook(Document doc)
+        string ExportWorkbook(Document doc, params TableProfile[] tables)
         {
             var profile = Path.Combine(m_Folder, "walls.xml");
             var wholeProfile = new WholeProfile(-1, false, true, true, false)
             {
-                Tables = new List<TableProfile>
+                Tables = tables.Length > 0 ? tables.ToList() : new List<TableProfile>
                 {
                     new TableProfile("OST_Walls_INSTANCE", true, "", "") { Columns = new List<string> { "ColN_BP_ELEM_TYPE_PARAM" } },
                     new TableProfile("OST_Walls_SYMBOL", true, "", "") { Columns = new List<string> { "Family Name", "ColN_BP_ALL_MODEL_TYPE_MARK" } },
@@ -426,17 +427,7 @@ namespace Talnelia.Tests
         public void ANewTypeOnASheetWithoutFamilyNamesKeepsTheNameGivenIt()
         {
             var doc = ExportTests.Model();
-            var profile = Path.Combine(m_Folder, "types.xml");
-            using (var stream = File.Create(profile))
-                new XmlSerializer(typeof(WholeProfile)).Serialize(stream, new WholeProfile(-1, false, true, true, false)
-                {
-                    Tables = new List<TableProfile> { new TableProfile("OST_Walls_SYMBOL", true, "", "") { Columns = new List<string>() } },
-                });
-            var commandData = ExportTests.CommandData(doc);
-            commandData.JournalData[Config.ExportProfile] = profile;
-            commandData.JournalData[Config.ExportDestinationFolder] = m_Folder;
-            Assert.Equal("", Run(commandData, true));
-            var workbook = Directory.GetFiles(m_Folder, "*.xlsx").Single();
+            var workbook = ExportWorkbook(doc, new TableProfile("OST_Walls_SYMBOL", true, "", "") { Columns = new List<string>() });
             EditWorkbook(workbook, cell => cell("OST_Walls_SYMBOL", 5, "Name").Value = "Generic - 150mm");
 
             Import(doc, workbook);
