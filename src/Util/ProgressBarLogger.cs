@@ -1,84 +1,62 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+
 namespace Talnelia.Util {
-    partial class ProgressBarLogger {
+    partial class ProgressBarLogger : Form {
+        string _logFile;
 
-        /// <summary> 
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.IContainer components = null;
-
-        public System.Windows.Forms.ProgressBar ProgressBar;
-        public System.Windows.Forms.Label DescriptionLabel;
-
-        /// <summary>
-        /// A null or empty logFile turns logging off. Otherwise the file is truncated, or with
-        /// append two blank lines separate runs.
-        /// </summary>
-        public ProgressBarLogger(string logFile = null, bool append = false) {
-            InitializeComponent();
-
-            //While still providing similar functionality for NULL or an empty string.
-            this._logFile = ((logFile ?? "") == "") ? null : logFile;
-            append = (this.LogFile != null) && append;
-            if(this.LogFile != null)
-                if(!append)
-                    System.IO.File.WriteAllText(this.LogFile, "");
-                else
-                    System.IO.File.AppendAllLines(this.LogFile, new string[] { "", "" });
-
-            // Every description change pumps messages and writes a log line with the bar's current
-            // Value as a percentage of its Maximum.
-            this.DescriptionLabel.TextChanged += this.UpdateDisplay;
+        public string LogFile {
+            get {
+                return _logFile;
+            }
         }
 
-        void UpdateDisplay(object sender, System.EventArgs e) {
-            this.UpdateDisplay();
+        public void ResetProgressBar(int maxValue = 100) {
+            ProgressBar.Minimum = 0;
+            ProgressBar.Maximum = maxValue;
+            ProgressBar.Step = 1;
+            ProgressBar.Value = 0;
+            this.UpdateDisplay(0, true);
         }
 
-        #region Windows Form Designer generated code
-
-        /// <summary>
-        /// Required method for Designer support - do not modify
-        /// the contents of this method with the code editor.
-        /// </summary>
-        private void InitializeComponent() {
-            this.ProgressBar = new System.Windows.Forms.ProgressBar();
-            this.DescriptionLabel = new System.Windows.Forms.Label();
-            this.SuspendLayout();
-            // 
-            // ProgressBar
-            // 
-            this.ProgressBar.Dock = System.Windows.Forms.DockStyle.Top;
-            this.ProgressBar.Location = new System.Drawing.Point(5, 5);
-            this.ProgressBar.Name = "ProgressBar";
-            this.ProgressBar.Size = new System.Drawing.Size(463, 23);
-            this.ProgressBar.TabIndex = 0;
-            // 
-            // DescriptionLabel
-            // 
-            this.DescriptionLabel.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.DescriptionLabel.Location = new System.Drawing.Point(5, 31);
-            this.DescriptionLabel.Name = "DescriptionLabel";
-            this.DescriptionLabel.Size = new System.Drawing.Size(463, 32);
-            this.DescriptionLabel.TabIndex = 1;
-            this.DescriptionLabel.Text = "DescriptionLabel";
-            // 
-            // ProgressBarLogger
-            // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(473, 68);
-            this.ControlBox = false;
-            this.Controls.Add(this.DescriptionLabel);
-            this.Controls.Add(this.ProgressBar);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
-            this.Name = "ProgressBarLogger";
-            this.Padding = new System.Windows.Forms.Padding(5);
-            this.ShowInTaskbar = false;
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.ResumeLayout(false);
-
+        public void UpdateDisplay(int delay = 0, bool noLogUpdate = false) {
+            Application.DoEvents();
+            if(!noLogUpdate)
+                UpdateLog();
+            if(delay > 0)
+                System.Threading.Thread.Sleep(delay);
         }
 
-        #endregion
+        void UpdateLog() {
+            if(_logFile == null) { return; }
+
+            File.AppendAllLines(_logFile, new string[] { string.Format("{0}, {1}%, {2}", DateTime.Now.ToString(), (100 * ProgressBar.Value / Math.Max(1, ProgressBar.Maximum)).ToString(), this.DescriptionLabel.Text) });
+        }
+
+        public void WriteLogMessage(string message) {
+            if(_logFile == null) { return; }
+
+            File.AppendAllLines(_logFile, new string[] { message });
+        }
+
+        public static ProgressBarLogger CreateWithLogFile(out string logFile) {
+            logFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".csv");
+
+            return new ProgressBarLogger(logFile, false);
+        }
+
+        public static void FinalizeLog(string logFile, string message, bool openWhenDone, bool appendTimestampToEnd = false) {
+            if(logFile == null) return;
+
+            if(appendTimestampToEnd) message = $"{Environment.NewLine}{((message is null) ? "" : message)}{System.DateTime.Now.ToString()}";
+
+            if(((message ?? "") != "") && File.Exists(logFile))
+                File.AppendAllText(logFile, message);
+
+            if(openWhenDone) { System.Diagnostics.Process.Start(logFile); }
+
+        }
     }
 }
