@@ -16,8 +16,6 @@ namespace Talnelia.Util {
         static Thread threadGetInput;
 
         public static String TimedInput(int secondsToWait) {
-            bool result;
-
             // The reader loops forever, reading one line each time getInput is signalled.
             InputFunction inputFunction = delegate() {
                 while(true) {
@@ -35,7 +33,7 @@ namespace Talnelia.Util {
                 threadGetInput.Start();
             }
 
-            result = getInput.Set();
+            getInput.Set();
             // Waits secondsToWait * 1000 ms, so 5 gives 5000. A line typed after the timeout is
             // not returned by this call but by the next one.
             if(receivedInput.WaitOne(secondsToWait * 1000))

@@ -11,7 +11,7 @@ namespace Talnelia.Util
 
 		public static void Error(string message, string title = "Error")
 		{
-			var r = MessageBox.Show(message, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			MessageBox.Show(message, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 
 		public static void Notice(string message, string title = "Notice")

@@ -13,7 +13,7 @@ namespace Talnelia.Util {
         }
 
         public static void Error(string message, string title = "Error") {
-            DialogResult result = MessageBox.Show(message,
+            MessageBox.Show(message,
                 title,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Error);
@@ -21,7 +21,7 @@ namespace Talnelia.Util {
 
         public static void Notice(string message, string title = "Notice") {
             // Asterisk shows the same information icon as MessageBoxIcon.Information.
-            DialogResult result = MessageBox.Show(message,
+            MessageBox.Show(message,
                 title,
                 MessageBoxButtons.OK,
                 MessageBoxIcon.Asterisk);

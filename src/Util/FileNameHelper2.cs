@@ -11,7 +11,7 @@ namespace Talnelia.Util
         public static string FileWithExtension(string fileName, string expectedExtension)
         {
             // The extension check ignores case, e.g. "a.PDF" with ".pdf" stays as it is.
-            return fileName = fileName + (fileName.ToLower().EndsWith(expectedExtension.ToLower()) ? "" : expectedExtension);
+            return fileName + (fileName.ToLower().EndsWith(expectedExtension.ToLower()) ? "" : expectedExtension);
         }
 
         public static string GetSafeFileName(string fileName, string replaceWith = "")

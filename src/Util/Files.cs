@@ -55,8 +55,7 @@ namespace Talnelia.Util
         {
             // 255 chars, less subfolder less files --> max left is 247
             // see https://msdn.microsoft.com/en-us/library/aa365247.aspx
-            var limitsReached = path.Length >= 260 || path.LastIndexOf(Path.DirectorySeparatorChar) >= 247;
-            return limitsReached;
+            return path.Length >= 260 || path.LastIndexOf(Path.DirectorySeparatorChar) >= 247;
         }
     }
 }

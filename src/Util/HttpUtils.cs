@@ -67,7 +67,7 @@ namespace Talnelia.Util
 
                 formDataStream.Position = 0;
                 formData = new byte[formDataStream.Length];
-                var read = formDataStream.Read(formData, 0, formData.Length);
+                formDataStream.Read(formData, 0, formData.Length);
             }
         }
 

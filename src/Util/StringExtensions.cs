@@ -93,7 +93,7 @@ namespace Talnelia.Util
             while (index != -1)
             {
 
-                var append = sb.Append(text.Substring(previousIndex, index - previousIndex));
+                sb.Append(text.Substring(previousIndex, index - previousIndex));
                 sb.Append(newValue);
                 index += oldValue.Length;
                 previousIndex = index;

@@ -31,8 +31,7 @@ namespace Talnelia.Util
                     new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
                 {
                     var serializer = new XmlSerializer(typeof(T));
-                    var deserialized = (T) serializer.Deserialize(xmlReader);
-                    return deserialized;
+                    return (T) serializer.Deserialize(xmlReader);
                 }
             }
             catch (Exception)
