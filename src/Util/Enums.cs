@@ -17,7 +17,7 @@ namespace Talnelia.Util {
         }
 
         public static IEnumerable<string> GetNames<T>() {
-            return Enum.GetNames(typeof(T)).Cast<string>();
+            return Enum.GetNames(typeof(T));
         }
 
         public static string GetName<T>(int value) {
