@@ -72,7 +72,7 @@ namespace Talnelia.Util
 			}
 			else if (control is TextBox || control is ComboBox || control is DateTimePicker)
 			{
-				if (!(control.Text != "")) return;
+				if (control.Text == "") return;
 				Control_TextChanged(control, new EventArgs());
 			}
 			else

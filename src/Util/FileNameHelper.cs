@@ -25,7 +25,7 @@ namespace Talnelia.Util
 			char[] k = s.Where(x => !InvalidFileChars.Contains(x)).ToArray<char>();
 			return string.Join("", k);
 		}
-		public static bool IsPathNameTooLong(string path) => !(path.Length < 260) || path.LastIndexOf(Path.DirectorySeparatorChar) >= 247;
+		public static bool IsPathNameTooLong(string path) => path.Length >= 260 || path.LastIndexOf(Path.DirectorySeparatorChar) >= 247;
 
 	}
 }

@@ -18,7 +18,7 @@ namespace Talnelia.Util
 			InitializeComponent();
 
 			_logFile = ((logFile ?? "") == "" ? null : logFile);
-			append = !(LogFile == null) && append;
+			append = LogFile != null && append;
 			if (LogFile != null)
 				if (!append) File.WriteAllText(LogFile, "");
 				else File.AppendAllLines(LogFile, new string[] { "", "" });
