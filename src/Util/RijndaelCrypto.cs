@@ -2,9 +2,6 @@ using System;
 using System.Linq;
 using System.Text;
 
-using System;
-using System.Linq;
-using System.Text;
 using System.IO;
 using System.Security.Cryptography;
 
