@@ -18,7 +18,7 @@ namespace Talnelia.Util
             DirtyControls = new List<Control>();
             // Handlers are attached only to the controls present now, so controls added later are
             // not tracked.
-            AttachHandlers(_form, true);
+            ModifyHandlers(_form, true);
         }
 
         public List<Control> DirtyControls { get; set; }
@@ -108,10 +108,10 @@ namespace Talnelia.Util
 
         public void RemoveHandler(Control control)
         {
-            AttachHandlers(control, false);
+            ModifyHandlers(control, false);
         }
 
-        private void AttachHandlers(Control control, bool addHandler)
+        private void ModifyHandlers(Control control, bool addHandler)
         {
             if (control is DataGridView)
             {
@@ -153,7 +153,7 @@ namespace Talnelia.Util
                     // Recurse the subcontrols until you reach the bottom
                     foreach (Control subControl in control.Controls)
                     {                        
-                        AttachHandlers(subControl, addHandler);
+                        ModifyHandlers(subControl, addHandler);
                     }
                 }
             }
