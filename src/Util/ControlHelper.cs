@@ -32,28 +32,28 @@ namespace Talnelia.Util
 
 		public static Control[] GetAllChildControls(Control parentControl, bool includeParent)
 		{
-			List<Control> l = new List<Control>();
+			List<Control> controls = new List<Control>();
 
-			if (includeParent) l.Add(parentControl);
+			if (includeParent) controls.Add(parentControl);
 
 			if (parentControl.Controls.Count > 0) foreach (Control c in parentControl.Controls)
-					l.AddRange(GetAllChildControls(c, true));
+					controls.AddRange(GetAllChildControls(c, true));
 
-			return l.ToArray();
+			return controls.ToArray();
 		}
 
 		// form field validation
 		public static bool ValidateFieldsHaveValues(Tuple<Control, string>[] checks, bool showErrorMessage = true)
 		{
-			List<string> l = new List<string>();
+			List<string> messages = new List<string>();
 
 			foreach (Tuple<Control, string> t in checks)
 				if (t.Item1.Text.Trim() == "")
-					l.Add("Please enter a value for " + t.Item2);
+					messages.Add("Please enter a value for " + t.Item2);
 
-			if (showErrorMessage) if (l.Count > 0) DialogHelper.Error(string.Join(Environment.NewLine, l.ToArray()), "Validation Error");
+			if (showErrorMessage) if (messages.Count > 0) DialogHelper.Error(string.Join(Environment.NewLine, messages.ToArray()), "Validation Error");
 
-			return (l.Count == 0);
+			return (messages.Count == 0);
 		}
 
 		public static bool ValidateFieldsHaveValues(Tuple<Control, string>[] checks, ref List<string> messages, bool showErrorMessage = true)
