@@ -20,10 +20,10 @@ namespace Talnelia.Util
 		public static string GetSafePathName(string path)
 		{
 			// Invalid file path chars
-			char[] InvalidFileChars = Path.GetInvalidPathChars();
-			char[] s = path.ToCharArray();
-			char[] k = s.Where(x => !InvalidFileChars.Contains(x)).ToArray<char>();
-			return string.Join("", k);
+			char[] invalidPathChars = Path.GetInvalidPathChars();
+			char[] pathChars = path.ToCharArray();
+			char[] safeChars = pathChars.Where(x => !invalidPathChars.Contains(x)).ToArray<char>();
+			return string.Join("", safeChars);
 		}
 		public static bool IsPathNameTooLong(string path) => path.Length >= 260 || path.LastIndexOf(Path.DirectorySeparatorChar) >= 247;
 
