@@ -36,9 +36,9 @@ namespace Talnelia.Util
 				if (fileName == "") fileName = "tempReportExport";
 				filePath = Path.Combine((outputDirectory ?? Path.GetTempPath()), fileName);
 
-				MemoryStream w = new MemoryStream();
-				response.GetResponseStream().CopyTo(w);
-				File.WriteAllBytes(filePath, w.ToArray());
+				MemoryStream stream = new MemoryStream();
+				response.GetResponseStream().CopyTo(stream);
+				File.WriteAllBytes(filePath, stream.ToArray());
 			}
 
 			return filePath;
