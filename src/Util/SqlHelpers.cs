@@ -17,11 +17,11 @@ namespace Talnelia.Util
         /// <returns> A dictionary where column names are the keys and the corresponding column value is the value. </returns>
         public static Dictionary<string, object> ConvertDataRowToDictionary(DataRow row)
         {
-            var d = new Dictionary<string, object>();
+            var result = new Dictionary<string, object>();
             foreach (DataColumn column in row.Table.Columns)
-                d.Add(column.ColumnName, row[column.ColumnName]);
+                result.Add(column.ColumnName, row[column.ColumnName]);
 
-            return d;
+            return result;
         }
 
         /// <summary>
