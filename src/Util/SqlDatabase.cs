@@ -45,7 +45,7 @@ namespace Talnelia.Util
                 {
 
                     var dataSet = new System.Data.DataSet();
-                    var _ = adapter.Fill(dataSet, tableName);
+                    adapter.Fill(dataSet, tableName);
 
                     return dataSet.Tables[tableName].Copy();
                 }
