@@ -112,8 +112,8 @@ namespace Talnelia.App.TaskScheduler
                 if (TaskCommandToExecute == null)
                     if (scTask != null)
                     {
-                        var scActions = scTask.Definition.Actions.FirstOrDefault() as ExecAction;
-                        if (scActions != null) TaskCommandToExecute = new TaskCommand { Executable = scActions.Path, Parameters = scActions.Arguments, WorkingDirectory = scActions.WorkingDirectory };
+                        var execAction = scTask.Definition.Actions.FirstOrDefault() as ExecAction;
+                        if (execAction != null) TaskCommandToExecute = new TaskCommand { Executable = execAction.Path, Parameters = execAction.Arguments, WorkingDirectory = execAction.WorkingDirectory };
                     }
 
                 RunOnScheduleCheckBox.Checked = (scTask != null);
@@ -129,7 +129,7 @@ namespace Talnelia.App.TaskScheduler
                 
                 // A day starts checked when its bit is set in the trigger's DaysOfWeek mask. Item
                 // text is the enum name, so later parsing depends on these names.
-                foreach (var sc in scDaysOfWeek) DaysCheckedListBox.Items.Add(sc.ToString(), ((scTrigger.DaysOfWeek & sc) == sc));
+                foreach (var day in scDaysOfWeek) DaysCheckedListBox.Items.Add(day.ToString(), ((scTrigger.DaysOfWeek & day) == day));
 
                 StartTimeDateTimePicker.Value = scTrigger.StartBoundary;
 
