@@ -97,10 +97,10 @@ namespace Talnelia.App.TaskScheduler
                 // TaskAction records the current step so the error message can show where
                 // initialization failed.
                 TaskAction = "Initialize task scheduler...";
-                var taskSrv = _taskService = new TaskService();
+                _taskService = new TaskService();
                 TaskAction = "Initialize task folder...";
                 // Passing false means an existing folder is returned rather than raising an error.
-                _taskFolder = taskSrv.RootFolder.CreateFolder(TaskSchedulerGroup, null, false);
+                _taskFolder = _taskService.RootFolder.CreateFolder(TaskSchedulerGroup, null, false);
 
                 Text += " (For=" + TaskName;
                 AboutTextBox.Text = string.Format(AboutTextBox.Text, TaskSchedulerGroup);
@@ -212,7 +212,7 @@ namespace Talnelia.App.TaskScheduler
 
             TaskAction = paTaskAction + $"TaskActions.Add()";
             scTaskDefinition.Actions.Clear();
-            var action = scTaskDefinition.Actions.Add(TaskCommandToExecute.Executable, TaskCommandToExecute.Parameters, TaskCommandToExecute.WorkingDirectory);
+            scTaskDefinition.Actions.Add(TaskCommandToExecute.Executable, TaskCommandToExecute.Parameters, TaskCommandToExecute.WorkingDirectory);
 
             TaskAction = paTaskAction + $"Trigger";
             var scTrigger = new WeeklyTrigger(DaysOfTheWeek.Sunday, 1);
