@@ -97,10 +97,10 @@ namespace Talnelia.App.TaskScheduler
                 // TaskAction records the current step so the error message can show where
                 // initialization failed.
                 TaskAction = "Initialize task scheduler...";
-                var taskSrv = _taskService = new TaskService();
+                _taskService = new TaskService();
                 TaskAction = "Initialize task folder...";
                 // Passing false means an existing folder is returned rather than raising an error.
-                _taskFolder = taskSrv.RootFolder.CreateFolder(TaskSchedulerGroup, null, false);
+                _taskFolder = _taskService.RootFolder.CreateFolder(TaskSchedulerGroup, null, false);
 
                 Text += " (For=" + TaskName;
                 AboutTextBox.Text = string.Format(AboutTextBox.Text, TaskSchedulerGroup);
@@ -112,8 +112,8 @@ namespace Talnelia.App.TaskScheduler
                 if (TaskCommandToExecute == null)
                     if (scTask != null)
                     {
-                        var scActions = scTask.Definition.Actions.FirstOrDefault() as ExecAction;
-                        if (scActions != null) TaskCommandToExecute = new TaskCommand { Executable = scActions.Path, Parameters = scActions.Arguments, WorkingDirectory = scActions.WorkingDirectory };
+                        var execAction = scTask.Definition.Actions.FirstOrDefault() as ExecAction;
+                        if (execAction != null) TaskCommandToExecute = new TaskCommand { Executable = execAction.Path, Parameters = execAction.Arguments, WorkingDirectory = execAction.WorkingDirectory };
                     }
 
                 RunOnScheduleCheckBox.Checked = (scTask != null);
@@ -129,7 +129,7 @@ namespace Talnelia.App.TaskScheduler
                 
                 // A day starts checked when its bit is set in the trigger's DaysOfWeek mask. Item
                 // text is the enum name, so later parsing depends on these names.
-                foreach (var sc in scDaysOfWeek) DaysCheckedListBox.Items.Add(sc.ToString(), ((scTrigger.DaysOfWeek & sc) == sc));
+                foreach (var day in scDaysOfWeek) DaysCheckedListBox.Items.Add(day.ToString(), ((scTrigger.DaysOfWeek & day) == day));
 
                 StartTimeDateTimePicker.Value = scTrigger.StartBoundary;
 
@@ -212,7 +212,7 @@ namespace Talnelia.App.TaskScheduler
 
             TaskAction = paTaskAction + $"TaskActions.Add()";
             scTaskDefinition.Actions.Clear();
-            var action = scTaskDefinition.Actions.Add(TaskCommandToExecute.Executable, TaskCommandToExecute.Parameters, TaskCommandToExecute.WorkingDirectory);
+            scTaskDefinition.Actions.Add(TaskCommandToExecute.Executable, TaskCommandToExecute.Parameters, TaskCommandToExecute.WorkingDirectory);
 
             TaskAction = paTaskAction + $"Trigger";
             var scTrigger = new WeeklyTrigger(DaysOfTheWeek.Sunday, 1);
