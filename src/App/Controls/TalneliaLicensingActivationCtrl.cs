@@ -193,7 +193,7 @@ namespace Talnelia.App.Controls
                 cmdActivateLicense.PerformClick();
 
                 // hack to prevent default action of button on next 'focus' of dialog
-                var dummy = lblLicenseKey.Focus();
+                lblLicenseKey.Focus();
 
                 return true;
             }

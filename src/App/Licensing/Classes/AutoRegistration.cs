@@ -16,7 +16,7 @@ namespace Talnelia.App.Licensing.Classes
     internal class AutoRegistration
     {
         private Color black = Color.Black;
-        private Color darkRead = Color.DarkRed;
+        private Color darkRed = Color.DarkRed;
 
         public AutoRegistration(LicenseCore core, string apiVersion, string apiAddress, string publicKey, HttpClient client)
         {
@@ -33,7 +33,7 @@ namespace Talnelia.App.Licensing.Classes
         /// </summary>
         private RegistrationDto RegistrationDto { get; set; }
         private Color Black => black;
-        private Color DarkRed => darkRead;
+        private Color DarkRed => darkRed;
         public string Description { get; set; }
         public string ApiVersion { get; set; }
         public string Key { get; set; }
