@@ -7,8 +7,7 @@ namespace Talnelia.Licensing.Factories
     {
         public T GetDto<T>() where T : DTO.IDto
         {
-            var dto = LicenseStartup.DIContainer.Resolve<T>();
-            return dto;
+            return LicenseStartup.DIContainer.Resolve<T>();
         }
     }
 }
