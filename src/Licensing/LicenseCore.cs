@@ -27,7 +27,7 @@ namespace Talnelia.Licensing
         /// <summary>
         /// A reference to the License dialog
         /// </summary>
-        private License instance;
+        private License licenseDialog;
 
 
         /// <summary>
@@ -65,9 +65,9 @@ namespace Talnelia.Licensing
         {
             get
             {
-                if (instance == null)
-                    instance = new License(ProductDescription, Key, this, APIAddress, APIVersion);
-                return instance;
+                if (licenseDialog == null)
+                    licenseDialog = new License(ProductDescription, Key, this, APIAddress, APIVersion);
+                return licenseDialog;
             }
         }
 
