@@ -16,14 +16,14 @@ namespace Talnelia.Licensing.Classes
     {
         #region Fields
         private Color black = Color.Black;
-        private Color darkRead = Color.DarkRed;
+        private Color darkRed = Color.DarkRed;
         /// <summary>
         /// Holds the last registration returned by the server; it is overwritten on every
         /// successful POST, even when saving it to disk later fails.
         /// </summary>
         private RegistrationDto RegistrationDto { get; set; }
         private Color Black { get => black; }
-        private Color DarkRed { get => darkRead; }
+        private Color DarkRed { get => darkRed; }
         #endregion
         #region Properties
         public string Description { get; set; }
