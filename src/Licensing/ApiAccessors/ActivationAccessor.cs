@@ -52,7 +52,6 @@ namespace Talnelia.Licensing.ApiAccessors
             // "Local" instead.
             try { domainName = Domain.GetComputerDomain().Name.TrimEnd(); } catch { }
 
-            var serializer = Serializer;
             var machineActivationData = new MachineActivationDto
             {
                 ProductId = licenseData.License.ProductId,
@@ -64,7 +63,7 @@ namespace Talnelia.Licensing.ApiAccessors
                 LicenseKey = licenseKey
             };
 
-            var data = serializer.Serialize(machineActivationData);
+            var data = Serializer.Serialize(machineActivationData);
             activationData = null;
 
             try
@@ -108,10 +107,9 @@ namespace Talnelia.Licensing.ApiAccessors
                     MachineData = machineActivationData.MachineData
                 });
 
-            var content = data;
             try
             {
-                var response = GetClient().PostAsync("return-activation", new StringContent(content, Encoding.Unicode, "application/json")).Result;
+                var response = GetClient().PostAsync("return-activation", new StringContent(data, Encoding.Unicode, "application/json")).Result;
                 // A non-success status is turned into an exception so that callers get one server
                 // exception type.
                 if (!response.IsSuccessStatusCode)

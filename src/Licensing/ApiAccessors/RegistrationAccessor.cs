@@ -56,7 +56,6 @@ namespace Talnelia.Licensing.ApiAccessors
         public RegistrationDto SubmitRegistrationData(MachineActivationDto machineActivationData, 
             string firstName, string lastName, string email, string title)
         {
-            var serializer = Serializer;
             var usrData = new UserRegistrationDto
             {
                 ActivationId = machineActivationData.ActivationId,
@@ -72,7 +71,7 @@ namespace Talnelia.Licensing.ApiAccessors
                 LicenseKey = machineActivationData.LicenseKey
             };
 
-            var data = serializer.Serialize(usrData);
+            var data = Serializer.Serialize(usrData);
 
             try
             {
