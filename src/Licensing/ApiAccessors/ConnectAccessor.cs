@@ -53,8 +53,8 @@ namespace Talnelia.Licensing.ApiAccessors
                 var response = GetClient().GetAsync("echo/" + serverText).Result;
                 if (!response.IsSuccessStatusCode) throw new Exception(response.ReasonPhrase);
 
-                var clientSentenceStr = response.Content.ReadAsStringAsync().Result;
-                return Serializer.Deserialize<string>(clientSentenceStr) == serverText;
+                var reply = response.Content.ReadAsStringAsync().Result;
+                return Serializer.Deserialize<string>(reply) == serverText;
             }
             catch (Exception ex)
             {
