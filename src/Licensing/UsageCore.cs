@@ -63,7 +63,7 @@ namespace Talnelia.Licensing
                     var jsonString = LicenseCore.SerializeToJson(usageDto);
                     // Encoding.Unicode sends the body as UTF-16.
                     var requestContent = new StringContent(jsonString, Encoding.Unicode, "application/json");
-                    var response = await Client.PostAsync("api/usage", requestContent).ConfigureAwait(false);
+                    await Client.PostAsync("api/usage", requestContent).ConfigureAwait(false);
                 }
             }
             catch (HttpRequestException)
