@@ -739,7 +739,7 @@ namespace Talnelia.Revit {
             // Once the table is bound, the counter moves below the smallest Id in it, and each new
             // row pre-decrements it, so new rows never repeat an Id.
             m_autoNegativeNewId = 0; // Any negative except -1 is an unsaved element.
-            bool indicatorNonCombo=false;
+            bool foreignComboAdded=false;
             if (tableInfo != null) {
                 labelTable.Text = "Current Table: " + tableInfo.TableName;
                 tableDataGridView.Columns.Clear();
@@ -753,7 +753,7 @@ namespace Talnelia.Revit {
                 }
                 DataGridViewColumn column1=null;
                 for (int i = 0; i < tableInfo.Count; i++) {
-                    indicatorNonCombo = false;
+                    foreignComboAdded = false;
                     ColumnInfo columnInfo = tableInfo[i];
                     column1 = null;
                     // Foreign-key columns become drop-downs only when exporting and when the
@@ -768,10 +768,10 @@ namespace Talnelia.Revit {
                                 columnInfo.CombineFamilyNameInDisplay);
                             ExtendColWidthForFamilyAndType(ref column2, columnInfo.ColumnId);
                             column1 = column2;
-                            indicatorNonCombo = true;
+                            foreignComboAdded = true;
                         }
                     }
-                    if (!indicatorNonCombo) {
+                    if (!foreignComboAdded) {
                         if (!columnInfo.ReadonlyFinal && columnInfo.IsBoolean) {
                             DataGridViewComboBoxColumn columnCombo = new DataGridViewComboBoxColumn();
                             // Boolean columns offer these two resource keys as choices.
@@ -950,9 +950,9 @@ namespace Talnelia.Revit {
             }
             Font newFont = comboBoxViews.Font;
             Brush brush1 = Brushes.Black;
-            bool dummy;
-            string text1 = GetViewAttribute(comboBoxViews.Items[e.Index], out dummy);
-            if (dummy) {
+            bool isSeparator;
+            string text1 = GetViewAttribute(comboBoxViews.Items[e.Index], out isSeparator);
+            if (isSeparator) {
                 newFont = new System.Drawing.Font(newFont, FontStyle.Bold | FontStyle.Italic);
                 brush1 = Brushes.DarkGreen;
             }
@@ -1791,7 +1791,7 @@ namespace Talnelia.Revit {
                     m_JustAdded = false; //reset the flag
                     // On success the edit is committed down to the binding source, so the row is
                     // in the DataTable before leaving the cell.
-                    bool cancel2 = tableDataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                    bool committed = tableDataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit);
                     bool result = tableDataGridView.EndEdit();
                     m_BindingSource.EndEdit();
                     cancel1 = false;
@@ -1957,9 +1957,9 @@ namespace Talnelia.Revit {
             parentNode.Nodes.Clear();
             m_CurrentTableInfo = GetTableInfoByName(parentName1);
             if (m_CurrentTableInfo != null) {
-                bool columsSelectSuspicious = ColumnSelectionIntact(m_CurrentTableInfo);
-                AddColumnNodes(parentNode, columsSelectSuspicious);
-                if (parentNode.Checked && columsSelectSuspicious) {
+                bool columnSelectionIntact = ColumnSelectionIntact(m_CurrentTableInfo);
+                AddColumnNodes(parentNode, columnSelectionIntact);
+                if (parentNode.Checked && columnSelectionIntact) {
                     CheckAllSubNodes(parentNode);
                 }
             }
@@ -2048,11 +2048,11 @@ namespace Talnelia.Revit {
         private void ValidateColumnSelection(TreeNode tableNode) {
             m_InternalUpdate = true;
             m_CurrentTableInfo = GetTableInfoByName(tableNode.Text);
-            bool columsSelectSuspicious = ColumnSelectionIntact(m_CurrentTableInfo);
-            AddColumnNodes(tableNode, columsSelectSuspicious);
+            bool columnSelectionIntact = ColumnSelectionIntact(m_CurrentTableInfo);
+            AddColumnNodes(tableNode, columnSelectionIntact);
             // Column nodes are checked only for an unedited selection on a collapsed node;
             // expanding does the same in BeforeExpand.
-            if (columsSelectSuspicious && !tableNode.IsExpanded) { // This is not in the event. So, re-activating current table doesn't trigger event.
+            if (columnSelectionIntact && !tableNode.IsExpanded) { // This is not in the event. So, re-activating current table doesn't trigger event.
                 if (m_CurrentTableInfo == null || m_CurrentTableInfo.TableName != tableNode.Text) {
                     m_CurrentTableInfo = GetTableInfoByName(tableNode.Text);
                 }
