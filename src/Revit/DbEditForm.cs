@@ -706,7 +706,7 @@ namespace Talnelia.Revit {
             // This must be set before display, because the sort lookup below reads
             // m_CurrentTableInfo rather than the argument.
             m_CurrentTableInfo = currentTableInfo;
-            DsiplayTableInGridView(currentTableInfo);
+            DisplayTableInGridView(currentTableInfo);
         }
 
         private int LoadData(TableInfo tableInfo, bool forReference) {
@@ -735,7 +735,7 @@ namespace Talnelia.Revit {
             return ret1;
         }
 
-        private void DsiplayTableInGridView(TableInfo tableInfo) {
+        private void DisplayTableInGridView(TableInfo tableInfo) {
             // Once the table is bound, the counter moves below the smallest Id in it, and each new
             // row pre-decrements it, so new rows never repeat an Id.
             m_autoNegativeNewId = 0; // Any negative except -1 is an unsaved element.
