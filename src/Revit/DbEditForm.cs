@@ -591,7 +591,7 @@ namespace Talnelia.Revit {
             foreach (DataGridViewRow r in tableDataGridView.SelectedRows) {
                 // Selecting any row tagged as an existing element turns off paste, cut and delete
                 // for the selection.
-                RowTag rTag = (RowTag)(r.Tag as RowTag);
+                RowTag rTag = r.Tag as RowTag;
                 if (rTag != null) {
                     if (rTag.Equals(RowTag.AnOldRowExist)) {
                         oldRowDetected = false;
