@@ -376,99 +376,99 @@ namespace Talnelia.Revit {
                 && this.tableDataGridView.SelectedCells.Count == 0) {
                 return;
             }
-            string txt2 = Clipboard.GetText();
-            string[] bufCsvArray;
-            string[] bufCsv2;
-            string[] bufArray = { "\r\n" };
-            string[] bufArray2 = { "\t" };
+            string clipboardText = Clipboard.GetText();
+            string[] lines;
+            string[] firstLineFields;
+            string[] lineBreak = { "\r\n" };
+            string[] tab = { "\t" };
             // Empty lines are removed, so a trailing newline from a copy does not make an extra
             // row. Text of line breaks only leaves no lines, and then nothing is pasted.
-            bufCsvArray = txt2.Split(bufArray, StringSplitOptions.RemoveEmptyEntries);
-            int csvCt = bufCsvArray.Length;
-            if (csvCt == 0) return;
-            bufCsv2 = bufCsvArray[0].Split(bufArray2, StringSplitOptions.None);
+            lines = clipboardText.Split(lineBreak, StringSplitOptions.RemoveEmptyEntries);
+            int lineCount = lines.Length;
+            if (lineCount == 0) return;
+            firstLineFields = lines[0].Split(tab, StringSplitOptions.None);
             // If the first cell of the first line is exactly "Id", the text is taken as copied
             // with its Id column, and the first field of every line is dropped below.
-            bool itHasHeader = bufCsv2[0].Equals("Id");
-            int selRowCt = this.tableDataGridView.SelectedRows.Count;
-            bool SelectedByCell = false;
+            bool itHasHeader = firstLineFields[0].Equals("Id");
+            int selectedRowCount = this.tableDataGridView.SelectedRows.Count;
+            bool selectedByCell = false;
             // With cells selected but no whole rows, only the first clipboard line is used, and it
             // is written into the selected cells in order.
-            if ((selRowCt == 0) && this.tableDataGridView.SelectedCells.Count > 0) {
-                selRowCt = 1;
-                SelectedByCell = true;
-                csvCt = 1;
+            if ((selectedRowCount == 0) && this.tableDataGridView.SelectedCells.Count > 0) {
+                selectedRowCount = 1;
+                selectedByCell = true;
+                lineCount = 1;
             }
             // Lines are matched to selected rows up to the smaller count. For example, 3 selected
             // rows and 5 lines update 3 rows, and the loop further down adds the other 2 as new
             // rows.
-            int ct = (selRowCt < csvCt) ? selRowCt : csvCt;
+            int ct = (selectedRowCount < lineCount) ? selectedRowCount : lineCount;
             int i = 0;
             for (; i < ct; i++) {
-                DataGridViewRow row1 = null;
-                if (!SelectedByCell) {
-                    row1 = this.tableDataGridView.SelectedRows[i];
+                DataGridViewRow selectedRow = null;
+                if (!selectedByCell) {
+                    selectedRow = this.tableDataGridView.SelectedRows[i];
                 }
-                string[] bufCsvL = bufCsvArray[i].Split(bufArray2, StringSplitOptions.None);
+                string[] fields = lines[i].Split(tab, StringSplitOptions.None);
                 if (itHasHeader) {
                     // Removes the leading Id field so the remaining fields line up with the table
                     // columns from index 0.
-                    string[] bufCsv3 = new string[bufCsvL.Length - 1];
-                    Array.Copy(bufCsvL, 1, bufCsv3, 0, bufCsv3.Length);
-                    bufCsvL = bufCsv3;
+                    string[] fieldsAfterId = new string[fields.Length - 1];
+                    Array.Copy(fields, 1, fieldsAfterId, 0, fieldsAfterId.Length);
+                    fields = fieldsAfterId;
                 }
                 // A selected row that is the grid's new-row placeholder gets its pending edit
                 // cancelled, and the line is added as a real DataRow instead.
-                if (row1 != null && row1.IsNewRow) { // Currently I don't know when this situation comes.
+                if (selectedRow != null && selectedRow.IsNewRow) { // Currently I don't know when this situation comes.
                     bool cancel = tableDataGridView.CancelEdit();
                     DataTable dataTable = m_DataSet.Tables[m_BindingSource.DataMember.ToString()];
-                    DataRow drow1 = dataTable.NewRow();
-                    for (int j = 0; j < drow1.ItemArray.Length; j++) {
+                    DataRow newRow = dataTable.NewRow();
+                    for (int j = 0; j < newRow.ItemArray.Length; j++) {
                         // An empty or missing field is stored as DBNull rather than an empty string,
                         // so typed columns do not reject it.
-                        if (j < bufCsvL.Length && bufCsvL[j] != "") {
-                            drow1[j] = bufCsvL[j];
+                        if (j < fields.Length && fields[j] != "") {
+                            newRow[j] = fields[j];
                         }
                         else {
-                            drow1[j] = DBNull.Value;
+                            newRow[j] = DBNull.Value;
                         }
                         // If this is a negative, adjust my variable.
                         if (dataTable.Columns[j].ColumnName == OurResources.GetColumnName("ColN_BP_ID_PARAM")) {
                             // Pre-decrement, so every pasted row gets a fresh negative Id whatever
                             // the clipboard held for that column.
-                            drow1[j] = (--m_autoNegativeNewId);
+                            newRow[j] = (--m_autoNegativeNewId);
                         }
                     }
-                    dataTable.Rows.Add(drow1);
-                    UpdateNewRowStatus(CurrentTableInfo(), drow1);
+                    dataTable.Rows.Add(newRow);
+                    UpdateNewRowStatus(CurrentTableInfo(), newRow);
                 }
                 else {
                     IList cells = null;
-                    if (row1 == null) {
+                    if (selectedRow == null) {
                         cells = tableDataGridView.SelectedCells;
                     }
                     else {
-                        cells = row1.Cells;
+                        cells = selectedRow.Cells;
                     }
-                    DataGridViewCell cell1 = null;
+                    DataGridViewCell cell = null;
                     // Fields are matched to cells by position. A line with fewer fields than the
                     // row has cells leaves the remaining cells as they are.
-                    for (int j = 0; j < cells.Count && j < bufCsvL.Length; j++) {
-                        cell1 = (DataGridViewCell)cells[j];
-                        if (cell1.OwningColumn.Name == "ColN_BP_ID_PARAM") {
+                    for (int j = 0; j < cells.Count && j < fields.Length; j++) {
+                        cell = (DataGridViewCell)cells[j];
+                        if (cell.OwningColumn.Name == "ColN_BP_ID_PARAM") {
                             // If the pasted Id differs from the one in the cell, the cell gets a
                             // new negative Id rather than the pasted one. Pasting the row's own Id
                             // leaves it unchanged.
-                            if (cell1.Value.ToString() != bufCsvL[j]) {
-                                cell1.Value = (--m_autoNegativeNewId);
+                            if (cell.Value.ToString() != fields[j]) {
+                                cell.Value = (--m_autoNegativeNewId);
                             }
                         }
                         else {
-                            if (bufCsvL[j] != "") {
-                                cell1.Value = bufCsvL[j];
+                            if (fields[j] != "") {
+                                cell.Value = fields[j];
                             }
                             else {
-                                cell1.Value = DBNull.Value;
+                                cell.Value = DBNull.Value;
                             }
                         }
                     }
@@ -476,34 +476,34 @@ namespace Talnelia.Revit {
             }
             // Clipboard lines beyond the selected rows are appended as new rows of the bound
             // table.
-            if (csvCt > selRowCt) {
-                for (int i2 = ct; i2 < csvCt; i2++) {
-                    string[] bufCsv2_1 = bufCsvArray[i2].Split(bufArray2, StringSplitOptions.None);
+            if (lineCount > selectedRowCount) {
+                for (int i2 = ct; i2 < lineCount; i2++) {
+                    string[] fields = lines[i2].Split(tab, StringSplitOptions.None);
                     DataTable dataTable = m_DataSet.Tables[m_BindingSource.DataMember.ToString()];
-                    DataRow drow1 = dataTable.NewRow();
+                    DataRow newRow = dataTable.NewRow();
                     if (itHasHeader) {
-                        string[] bufCsv3 = new string[bufCsv2_1.Length - 1];
-                        Array.Copy(bufCsv2_1, 1, bufCsv3, 0, bufCsv3.Length);
-                        bufCsv2_1 = bufCsv3;
+                        string[] fieldsAfterId = new string[fields.Length - 1];
+                        Array.Copy(fields, 1, fieldsAfterId, 0, fieldsAfterId.Length);
+                        fields = fieldsAfterId;
                     }
-                    for (int j = 0; j < drow1.ItemArray.Length; j++) {
-                        if (j < bufCsv2_1.Length && bufCsv2_1[j] != "") {
-                            drow1[j] = bufCsv2_1[j];
+                    for (int j = 0; j < newRow.ItemArray.Length; j++) {
+                        if (j < fields.Length && fields[j] != "") {
+                            newRow[j] = fields[j];
                         }
                         else {
-                            drow1[j] = DBNull.Value;
+                            newRow[j] = DBNull.Value;
                         }
                         // If this is a negative, adjust my variable.
                         if (dataTable.Columns[j].ColumnName == OurResources.GetColumnName("ColN_BP_ID_PARAM")) {
                             // The Id column never keeps the pasted value; it always gets the next
                             // negative number from the counter.
-                            drow1[j] = (--m_autoNegativeNewId);
+                            newRow[j] = (--m_autoNegativeNewId);
                         }
                     }
-                    dataTable.Rows.Add(drow1);
+                    dataTable.Rows.Add(newRow);
                     // Each added row is restyled at once, because UpdateNewRowStatus works on the
                     // row recorded by the RowsAdded handler and that is replaced by the next add.
-                    UpdateNewRowStatus(CurrentTableInfo(), drow1);
+                    UpdateNewRowStatus(CurrentTableInfo(), newRow);
                 }
             }
             tableDataGridView.Update();
