@@ -78,14 +78,14 @@ namespace Talnelia.Revit {
         }
 
         public DbEditForm(DataSet dataSet, TableInfoSet tableInfoSet, UIApplication revitApp,
-            Autodesk.Revit.DB.Document doc1, bool importing, CommandExportImport theCommand,string customLicenseData)
+            Autodesk.Revit.DB.Document doc, bool importing, CommandExportImport theCommand,string customLicenseData)
             : this() {
             this.m_DataSet = dataSet;
             this.m_tableInfoSet = tableInfoSet;
             this.m_RevitApp = revitApp;
             this.m_TheCommand = theCommand;
             this.m_Importing = importing;
-            this.m_RevitDoc = doc1;
+            this.m_RevitDoc = doc;
             if (this.m_RevitApp != null) {
                 m_UiDocument = this.m_RevitApp.ActiveUIDocument;
             }
@@ -311,14 +311,14 @@ namespace Talnelia.Revit {
             return status;
         }
 
-        string SafeCell(int row1, int col1) {
+        string SafeCell(int rowIndex, int columnIndex) {
             if (tableDataGridView != null) {
                 // Any index outside the grid gives a placeholder text instead of an exception.
-                if (row1 >= 0 && tableDataGridView.Rows.Count > row1) {
-                    DataGridViewRow row1Obj = tableDataGridView.Rows[row1];
-                    if (row1Obj != null) {
-                        if (col1 >= 0 && row1Obj.Cells.Count> col1) {
-                            return row1Obj.Cells[col1].ToString();
+                if (rowIndex >= 0 && tableDataGridView.Rows.Count > rowIndex) {
+                    DataGridViewRow row = tableDataGridView.Rows[rowIndex];
+                    if (row != null) {
+                        if (columnIndex >= 0 && row.Cells.Count> columnIndex) {
+                            return row.Cells[columnIndex].ToString();
                         }
                     }
                 }
@@ -517,37 +517,37 @@ namespace Talnelia.Revit {
             if (tableDataGridView.CurrentRow != null && tableDataGridView.CurrentRow.IsNewRow) {
                 bool cancel = tableDataGridView.CancelEdit();
             }
-            DataRow drow1 = dataTable.NewRow();
-            string colName1 = OurResources.GetColumnName("ColN_BP_ID_PARAM");
-            if (dataTable.Columns.Contains(colName1)) {
+            DataRow newRow = dataTable.NewRow();
+            string idColumnName = OurResources.GetColumnName("ColN_BP_ID_PARAM");
+            if (dataTable.Columns.Contains(idColumnName)) {
                 // Pre-decrement: with the counter at -2, this row gets -3 and the counter stays at
                 // -3 for the next row.
-                drow1[colName1] = (--m_autoNegativeNewId);
+                newRow[idColumnName] = (--m_autoNegativeNewId);
             }
 
             TableInfo tableInfo = GetTableInfoByName(dataTable.TableName);
             // The suffix is passed by reference, so default population can advance it while naming
             // the new element.
             int unnamedFilterNumber = tableInfo.ObjectList.NumberSuffix;
-            DataRow dRowPrevious = null;
+            DataRow previousRow = null;
             // The last existing row, if any, is passed in as the template for default values. An
             // empty table passes null.
             if (dataTable.Rows.Count > 0) {
-                dRowPrevious = dataTable.Rows[dataTable.Rows.Count - 1];
+                previousRow = dataTable.Rows[dataTable.Rows.Count - 1];
             }
             if (this.m_InitNewRecord) {
                 tableInfo.ObjectList.PopulateDefaultForNewElement(tableInfo,
-                                            dRowPrevious, ref drow1, ref unnamedFilterNumber);
+                                            previousRow, ref newRow, ref unnamedFilterNumber);
             }
-            dataTable.Rows.Add(drow1);
-            UpdateNewRowStatus(tableInfo, drow1);
+            dataTable.Rows.Add(newRow);
+            UpdateNewRowStatus(tableInfo, newRow);
             tableDataGridView.Update();
             // The new row is the grid row bound to it, wherever a sort places it. The focus goes to
             // the cell the object list picks, but only if that column is visible.
-            int row1 = m_NewDataGridViewRow.Index;
+            int rowIndex = m_NewDataGridViewRow.Index;
             bool tf = tableDataGridView.Focus();
-            if (row1 >= 0) {
-                var cellToStart = tableInfo.ObjectList.GetCellToStart(tableDataGridView.Rows[row1]);
+            if (rowIndex >= 0) {
+                var cellToStart = tableInfo.ObjectList.GetCellToStart(tableDataGridView.Rows[rowIndex]);
                 if (cellToStart.Visible) {
                     tableDataGridView.CurrentCell = cellToStart;
                 }
@@ -570,9 +570,9 @@ namespace Talnelia.Revit {
         }
 
         TableInfo CurrentTableInfo() {
-            DataTable dtable1 = m_DataSet.Tables[m_BindingSource.DataMember.ToString()];
-            if (dtable1 != null) {
-                return GetTableInfoByName(dtable1.TableName);
+            DataTable dataTable = m_DataSet.Tables[m_BindingSource.DataMember.ToString()];
+            if (dataTable != null) {
+                return GetTableInfoByName(dataTable.TableName);
             }
             else {
                 return null;
@@ -700,8 +700,8 @@ namespace Talnelia.Revit {
         }
 
         private void UpdateDataGridView() {
-            string tableName1 = SelectedTableName();
-            TableInfo currentTableInfo = GetTableInfoByName(tableName1);
+            string tableName = SelectedTableName();
+            TableInfo currentTableInfo = GetTableInfoByName(tableName);
             int ret1 = LoadData(currentTableInfo, false);
             // This must be set before display, because the sort lookup below reads
             // m_CurrentTableInfo rather than the argument.
@@ -710,12 +710,12 @@ namespace Talnelia.Revit {
         }
 
         private int LoadData(TableInfo tableInfo, bool forReference) {
-            int ret1 = 0;
+            int count = 0;
             if (tableInfo != null) {
                 // When importing, data comes from the sheet; otherwise read-only states are worked
                 // out from the first model element before export.
                 if (m_Importing) {
-                    ret1 = m_TheCommand.m_MyExcel.LoadSheet(tableInfo.TableName, ref tableInfo);
+                    count = m_TheCommand.m_MyExcel.LoadSheet(tableInfo.TableName, ref tableInfo);
                 }
                 else {
                     SetReadonlyInReality(tableInfo);
@@ -729,10 +729,10 @@ namespace Talnelia.Revit {
                     }
                 }
                 if (!m_Importing) {
-                    ret1 = PopulateDataTable(tableInfo, !forReference, forReference);
+                    count = PopulateDataTable(tableInfo, !forReference, forReference);
                 }
             }
-            return ret1;
+            return count;
         }
 
         private void DisplayTableInGridView(TableInfo tableInfo) {
@@ -803,13 +803,13 @@ namespace Talnelia.Revit {
                 InitializeAutoNegativeNewId();
                 if (!m_Importing) {
                     if (!string.IsNullOrEmpty(tableInfo.SortColumnId)) {
-                        ListSortDirection direction1 = ListSortDirection.Ascending;
+                        ListSortDirection direction = ListSortDirection.Ascending;
                         tableDataGridView.Columns[tableInfo.SortColumnId].HeaderCell.SortGlyphDirection
-                            = ToSortOrder(m_CurrentTableInfo.SortOrder,ref direction1);
+                            = ToSortOrder(m_CurrentTableInfo.SortOrder,ref direction);
                         if (tableDataGridView.Columns[tableInfo.SortColumnId].HeaderCell.SortGlyphDirection
                             != System.Windows.Forms.SortOrder.None) {
                             tableDataGridView.Sort(tableDataGridView.Columns[tableInfo.SortColumnId],
-                                direction1);
+                                direction);
                         }
                     }
                 }
@@ -865,19 +865,19 @@ namespace Talnelia.Revit {
             return tableInfo.ObjectList.Elements.Size;
         }
 
-        private TableInfo GetTableInfoByName(string tableName1) {
-            return m_tableInfoSet.GetTableInfoByName(tableName1);
+        private TableInfo GetTableInfoByName(string tableName) {
+            return m_tableInfoSet.GetTableInfoByName(tableName);
         }
 
         private void InitializeAutoNegativeNewId() {
             if (this.tableDataGridView.Columns.Contains("ColN_BP_ID_PARAM")) {
                 if (tableDataGridView.Rows.Count != 0) {
                     int negative = 0;
-                    foreach (DataGridViewRow row1 in tableDataGridView.Rows) {
+                    foreach (DataGridViewRow row in tableDataGridView.Rows) {
                         // The counter moves to the smallest Id among data rows, so new Ids stay
                         // below every Id already in the grid.
-                        negative = ToInt32(row1.Cells["ColN_BP_ID_PARAM"].Value);
-                        if (!row1.IsNewRow && m_autoNegativeNewId > negative) m_autoNegativeNewId = negative;
+                        negative = ToInt32(row.Cells["ColN_BP_ID_PARAM"].Value);
+                        if (!row.IsNewRow && m_autoNegativeNewId > negative) m_autoNegativeNewId = negative;
                     }
                 }
             }
@@ -949,14 +949,14 @@ namespace Talnelia.Revit {
                 return;
             }
             Font newFont = comboBoxViews.Font;
-            Brush brush1 = Brushes.Black;
+            Brush brush = Brushes.Black;
             bool isSeparator;
-            string text1 = GetViewAttribute(comboBoxViews.Items[e.Index], out isSeparator);
+            string viewName = GetViewAttribute(comboBoxViews.Items[e.Index], out isSeparator);
             if (isSeparator) {
                 newFont = new System.Drawing.Font(newFont, FontStyle.Bold | FontStyle.Italic);
-                brush1 = Brushes.DarkGreen;
+                brush = Brushes.DarkGreen;
             }
-            e.Graphics.DrawString(text1, newFont, brush1, e.Bounds);
+            e.Graphics.DrawString(viewName, newFont, brush, e.Bounds);
         }
 
         private void SetReadonlyInReality(TableInfo tableInfo) {
@@ -965,14 +965,14 @@ namespace Talnelia.Revit {
             if (tableInfo.ColumnReadonlyInRealityEvaluated) {
                 return;
             }
-            Autodesk.Revit.DB.Element ele1 = null;
+            Autodesk.Revit.DB.Element firstElement = null;
             if (tableInfo.ObjectList != null) {
                 IEnumerator eleEnum=tableInfo.ObjectList.Elements.GetEnumerator();
                 if (eleEnum.MoveNext()) {
-                    ele1 = (Autodesk.Revit.DB.Element)eleEnum.Current;
+                    firstElement = (Autodesk.Revit.DB.Element)eleEnum.Current;
                 }
             }
-            tableInfo.ValidateColumnReadonlyInReality(ele1, true);
+            tableInfo.ValidateColumnReadonlyInReality(firstElement, true);
         }
 
         private void SetReadonlyColumns(TableInfo tableInfo) {
@@ -1134,20 +1134,20 @@ namespace Talnelia.Revit {
 
         private List<string> GetNameListFromTable(string tableId, string tableName, string nameColumnName,
                                                   bool combineFamilyName) {
-            DataTable ItemDataTable = m_DataSet.Tables[tableName];
+            DataTable referencedTable = m_DataSet.Tables[tableName];
             // Names follow the row order of the referenced DataTable.
             List<string> nameList = new List<string>();
             // The combined family and type form is used only when the referenced table has this
             // column and the column asks for combined names.
             string typeNameColumn = ColumnRes("ColN_Net_Name"); // Data table columns go by their names.
-            bool hasTypeName=ItemDataTable.Columns.Contains(typeNameColumn); // default exists
-            foreach (DataRow row1 in ItemDataTable.Rows) {
+            bool hasTypeName=referencedTable.Columns.Contains(typeNameColumn); // default exists
+            foreach (DataRow row in referencedTable.Rows) {
                 if (hasTypeName && combineFamilyName) {
-                    nameList.Add(IdNamePair.FormatName(row1[nameColumnName].ToString(),
-                        row1[typeNameColumn].ToString()));
+                    nameList.Add(IdNamePair.FormatName(row[nameColumnName].ToString(),
+                        row[typeNameColumn].ToString()));
                 }
                 else {
-                    nameList.Add(row1[nameColumnName].ToString());
+                    nameList.Add(row[nameColumnName].ToString());
                 }
             }
             // An empty referenced table falls back to names from the validation tables, so the
@@ -1172,15 +1172,15 @@ namespace Talnelia.Revit {
         }
 
         private void selectAllNone_CheckedChanged(object sender, EventArgs e) {
-            bool tf = false;
+            bool checkAll = false;
             if (selectAllNone.Checked) {
-                tf = true;
+                checkAll = true;
                 selectAllNone.Text = "None";
             }
             else {
                 selectAllNone.Text = "Select All";
             }
-            this.SetCheckAllTables(tf);
+            this.SetCheckAllTables(checkAll);
         }
 
         private void SetCheckAllTables(bool setChecked) {
@@ -1216,10 +1216,10 @@ namespace Talnelia.Revit {
         private void comboBoxViews_SelectedIndexChanged(object sender, System.EventArgs e) {
             // SelectedIndex -1 is set by code when clearing the combo and is ignored.
             if (this.comboBoxViews.CanSelect && comboBoxViews.SelectedIndex != -1) {
-                NameAndView nView1 = comboBoxViews.SelectedItem as NameAndView;
+                NameAndView selectedView = comboBoxViews.SelectedItem as NameAndView;
                 // A real view clears the other scope options. A separator falls back to the
                 // general enable check.
-                if (nView1 != null && nView1.RevitView != null) {
+                if (selectedView != null && selectedView.RevitView != null) {
                     checkBoxExportCurrentView.Checked = false;
                     checkBoxExportProject.Checked = false;
                     checkBoxNoneAbove.Checked = false;
@@ -1350,14 +1350,14 @@ namespace Talnelia.Revit {
             }
             buttonSaveSelectedTablesToRevit.Enabled = false;
             okButton.Enabled = false;
-            DataSet dataset1 = m_TheCommand.GenerateExportDataSet(collector, null);
-            ValidationTables.Init(m_TheCommand.m_MyExcel, dataset1, this.m_RevitDoc);
-            m_DataSet = dataset1;
+            DataSet dataSet = m_TheCommand.GenerateExportDataSet(collector, null);
+            ValidationTables.Init(m_TheCommand.m_MyExcel, dataSet, this.m_RevitDoc);
+            m_DataSet = dataSet;
             APIObjectList.SetDataSet(m_DataSet);
             // Tables are listed only after the new data set is in place, since Initialize reads
             // table contents from m_DataSet.
             Initialize(!nonModel);
-            m_BindingSource.DataSource = dataset1;
+            m_BindingSource.DataSource = dataSet;
         }
 
         private void MergeModelAndNonModelData(ref Autodesk.Revit.DB.FilteredElementCollector elementCollector, bool includeOtherNonModel) {
@@ -1395,15 +1395,15 @@ namespace Talnelia.Revit {
         private int AppendViewList<V>(ref List<NameAndView> viewList, bool isCeiling = false) where V : Autodesk.Revit.DB.View{
             Autodesk.Revit.DB.FilteredElementCollector collector = new Autodesk.Revit.DB.FilteredElementCollector(m_RevitDoc)
                     .OfClass(typeof(V));
-            Autodesk.Revit.DB.View view1 = null;
+            Autodesk.Revit.DB.View view = null;
             int ct=0;
             foreach (Autodesk.Revit.DB.Element ele in collector) {
                 if (ele == null) continue;
-                view1 = ele as Autodesk.Revit.DB.View;
+                view = ele as Autodesk.Revit.DB.View;
                 // Templates are never listed.
-                if (!view1.IsTemplate) {
-                    if (DistinguishCeilingPlan(view1, isCeiling)){
-                        viewList.Add(new NameAndView(view1.Name,view1));
+                if (!view.IsTemplate) {
+                    if (DistinguishCeilingPlan(view, isCeiling)){
+                        viewList.Add(new NameAndView(view.Name,view));
                         ct++;
                     }
                 }
@@ -1411,13 +1411,13 @@ namespace Talnelia.Revit {
             return ct;
         }
 
-        bool DistinguishCeilingPlan(Autodesk.Revit.DB.View view1,bool isCeiling) {
-            ViewPlan planView1 = view1 as ViewPlan;
-            if (planView1 != null) {
+        bool DistinguishCeilingPlan(Autodesk.Revit.DB.View view,bool isCeiling) {
+            ViewPlan planView = view as ViewPlan;
+            if (planView != null) {
                 // Plans are kept only when their type matches the flag: ceiling plans for true,
                 // floor plans for false.
-                if (planView1.ViewType == ViewType.CeilingPlan && isCeiling) return true;
-                if (planView1.ViewType == ViewType.FloorPlan && !isCeiling) return true;
+                if (planView.ViewType == ViewType.CeilingPlan && isCeiling) return true;
+                if (planView.ViewType == ViewType.FloorPlan && !isCeiling) return true;
                 return false;
             }
             return true;
@@ -1439,10 +1439,10 @@ namespace Talnelia.Revit {
         }
 
         void InitDisciplineSelection() {
-            Autodesk.Revit.DB.Parameter para1 = m_RevitDoc.ActiveView.get_Parameter(BuiltInParameter.VIEW_DISCIPLINE);
+            Autodesk.Revit.DB.Parameter disciplineParameter = m_RevitDoc.ActiveView.get_Parameter(BuiltInParameter.VIEW_DISCIPLINE);
             int disciplineInt = 0;
-            if (para1 != null) {
-                disciplineInt = para1.AsInteger();
+            if (disciplineParameter != null) {
+                disciplineInt = disciplineParameter.AsInteger();
             }
             int bit = 1;
             for (int i = 0; i < 5; i++) {
@@ -1472,8 +1472,8 @@ namespace Talnelia.Revit {
 
         bool SameViewSelection() {
             bool currentView = false, entireProject = false;
-            var viewOption1 = GetViewSelection(ref currentView, ref entireProject);
-            if (m_ViewIndex != viewOption1 || m_IsCurrentView != currentView
+            var viewIndex = GetViewSelection(ref currentView, ref entireProject);
+            if (m_ViewIndex != viewIndex || m_IsCurrentView != currentView
                 || m_IsEntireProject != entireProject
                 || m_IncludeElementType != checkBoxIncludeElementType.Checked
                 || m_IncludeOtherNonModel != checkBoxIncludeOtherNonModel.Checked) {
@@ -1497,15 +1497,15 @@ namespace Talnelia.Revit {
         private void CategorizeElements() {
             bool includeOtherNonModel=checkBoxIncludeOtherNonModel.Checked;
             // radioButtonToMicrosoftExcel, radioButtonToDatabase
-            bool toTextFile1 = radioButtonToMicrosoftExcel.Checked;
+            bool toExcel = radioButtonToMicrosoftExcel.Checked;
             bool goOn = true;
             m_SelectedTableIndex = -1;
             tableDataGridView.Columns.Clear();
-            Autodesk.Revit.DB.View view1 = null;
+            Autodesk.Revit.DB.View view = null;
             if (checkBoxExportCurrentView.Checked) {
-                if ((view1=m_RevitDoc.ActiveView)!=null) {
+                if ((view=m_RevitDoc.ActiveView)!=null) {
                     goOn = false;
-                    ExportView(view1.Id, goOn, includeOtherNonModel);
+                    ExportView(view.Id, goOn, includeOtherNonModel);
                 }
             }
             else if (checkBoxExportProject.Checked) {
@@ -1513,9 +1513,9 @@ namespace Talnelia.Revit {
                 ExportView(ElementId.InvalidElementId, goOn, includeOtherNonModel);
             }
             else if (comboBoxViews.Enabled) {
-                if ((view1=GetSelectedView())!=null) {
+                if ((view=GetSelectedView())!=null) {
                     goOn = false;
-                    ExportView(view1.Id, goOn, includeOtherNonModel);
+                    ExportView(view.Id, goOn, includeOtherNonModel);
                 }
             }
             // Nothing chosen, or a chosen view that is missing: export as non-model data across
@@ -1560,8 +1560,8 @@ namespace Talnelia.Revit {
         void ValidateOkToGo() {
             bool viewIsSelected = false;
             if (comboBoxViews.SelectedIndex != -1) {
-                NameAndView nv1 = comboBoxViews.SelectedItem as NameAndView;
-                if (nv1 != null && nv1.RevitView != null) {
+                NameAndView selectedView = comboBoxViews.SelectedItem as NameAndView;
+                if (selectedView != null && selectedView.RevitView != null) {
                     viewIsSelected = true;
                 }
             }
@@ -1620,12 +1620,12 @@ namespace Talnelia.Revit {
                 && tableDataGridView.Columns.Contains("ColN_BP_ID_PARAM")) {
                 int count = tableDataGridView.SelectedRows.Count;
                 List<ElementId2> elementIdList = new List<ElementId2>(count);
-                int id1 = -1;
+                int id = -1;
                 for (int i = 0; i < count; i++) {
                     // Each selected row must have a number in the Id column; new rows give
                     // negative Ids.
-                    id1 = ToInt32(tableDataGridView.SelectedRows[i].Cells["ColN_BP_ID_PARAM"].Value);
-                    elementIdList.Add(new ElementId2(id1));
+                    id = ToInt32(tableDataGridView.SelectedRows[i].Cells["ColN_BP_ID_PARAM"].Value);
+                    elementIdList.Add(new ElementId2(id));
                 }
                 return elementIdList;
             }
@@ -1710,16 +1710,16 @@ namespace Talnelia.Revit {
             // Validation runs only after an add or an edit of the current row. A rejected row with
             // the cancel flag set is removed by cancelling its edit.
             if (this.m_JustAdded || tableDataGridView.IsCurrentRowDirty) {
-                DataTable dTable1 = m_DataSet.Tables[m_BindingSource.DataMember];
+                DataTable dataTable = m_DataSet.Tables[m_BindingSource.DataMember];
                 TableInfo tableInfo = CurrentTableInfo();
-                bool cancel1 = false;
+                bool cancel = false;
                 if (tableInfo.ObjectList.ValidatingFamilyNameTypeName(
-                    tableDataGridView.CurrentRow, m_DataSet.Tables[m_BindingSource.DataMember],ref cancel1)) {
+                    tableDataGridView.CurrentRow, m_DataSet.Tables[m_BindingSource.DataMember],ref cancel)) {
                     this.m_JustAdded = false;
                     return true;
                 }
                 else {
-                    if (cancel1) {
+                    if (cancel) {
                         tableDataGridView.CancelEdit(); //Remove current row that contains negative Id
                     }
                     return false;
@@ -1730,8 +1730,8 @@ namespace Talnelia.Revit {
         }
 
         private void tableDataGridView_RowValidating(object sender, DataGridViewCellCancelEventArgs e) {
-            int row1 = e.RowIndex;
-            if (row1 == this.m_LeavingRowIndex) {
+            int rowIndex = e.RowIndex;
+            if (rowIndex == this.m_LeavingRowIndex) {
                 if (this.m_JustAdded || tableDataGridView.IsCurrentRowDirty) {
                 }
             }
@@ -1747,43 +1747,43 @@ namespace Talnelia.Revit {
         }
 
         private bool MyCellValidate(string idStr, string familyName, string typeName) {
-            bool cancel1 = false;
-            return cancel1;
+            bool cancel = false;
+            return cancel;
         }
 
         private bool MyCellValidate() {
-            bool cancel1 = false;
-            DataTable dTable1 = m_DataSet.Tables[m_BindingSource.DataMember];
+            bool cancel = false;
+            DataTable dataTable = m_DataSet.Tables[m_BindingSource.DataMember];
             TableInfo tableInfo = CurrentTableInfo();
-            bool rejected1 = false;
+            bool rejected = false;
             if ((tableInfo is SymbolTableInfo)) {
                 if (!tableInfo.ObjectList.ValidatingFamilyNameTypeName(
-                    tableDataGridView.CurrentRow, dTable1, ref rejected1)) {
-                    if (rejected1) {
-                        string familyName1 = "";
-                        if (CurrentRowFamilyName(ref familyName1)) {
+                    tableDataGridView.CurrentRow, dataTable, ref rejected)) {
+                    if (rejected) {
+                        string familyName = "";
+                        if (CurrentRowFamilyName(ref familyName)) {
                             // A rejected row with an empty family name is the blank row left by an
                             // add. It is cancelled only if it was not just added, and the cell may
                             // be left.
-                            if (familyName1 == string.Empty) { // My last row initialized by AddRow has no data.
+                            if (familyName == string.Empty) { // My last row initialized by AddRow has no data.
                                 if (m_JustAdded) {
                                 }
                                 else {
                                     bool result = tableDataGridView.CancelEdit();
                                 }
-                                cancel1 = false;
+                                cancel = false;
                             }
                             else {
                                 tableDataGridView.CancelEdit();
-                                cancel1 = true;
+                                cancel = true;
                             }
                         }
                         else {
-                            cancel1 = false;
+                            cancel = false;
                         }
                     }
                     else {
-                        cancel1 = true;
+                        cancel = true;
                     }
                 }
                 else {
@@ -1794,16 +1794,16 @@ namespace Talnelia.Revit {
                     bool committed = tableDataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit);
                     bool result = tableDataGridView.EndEdit();
                     m_BindingSource.EndEdit();
-                    cancel1 = false;
+                    cancel = false;
                 }
             }
-            return cancel1;
+            return cancel;
         }
 
         private bool CurrentRowFamilyName(ref string familyName) {
-            DataGridViewCell idFamilyName1 = MyExtension.SafeCellByColumn(tableDataGridView.CurrentRow, IdColumnResFamilyName);
-            if (idFamilyName1 != null) {
-                familyName = idFamilyName1.Value.ToString();
+            DataGridViewCell familyNameCell = MyExtension.SafeCellByColumn(tableDataGridView.CurrentRow, IdColumnResFamilyName);
+            if (familyNameCell != null) {
+                familyName = familyNameCell.Value.ToString();
                 return true;
             }
             return false;
@@ -1819,17 +1819,17 @@ namespace Talnelia.Revit {
 
         private void tableDataGridView_RowValidated(object sender, DataGridViewCellEventArgs e) {
             if (m_JustAdded) {
-                string s1 = "";
-                if (CurrentRowFamilyName(ref s1)) {
-                    if (s1 == string.Empty) {
+                string familyName = "";
+                if (CurrentRowFamilyName(ref familyName)) {
+                    if (familyName == string.Empty) {
                         // After a just-added row is left with no family name, the last row of the
                         // table is deleted. This happens only when the grid has at least two rows,
                         // and a failure is ignored.
                         if (tableDataGridView.Rows.Count >= 2) {
                             try {
-                                DataTable dataT1 = m_DataSet.Tables[m_BindingSource.DataMember];
-                                if (dataT1.Rows.Count >= 1) {
-                                    dataT1.Rows[dataT1.Rows.Count - 1].Delete();
+                                DataTable dataTable = m_DataSet.Tables[m_BindingSource.DataMember];
+                                if (dataTable.Rows.Count >= 1) {
+                                    dataTable.Rows[dataTable.Rows.Count - 1].Delete();
                                 }
                             }
                             catch (System.Exception ex) {
@@ -1850,8 +1850,8 @@ namespace Talnelia.Revit {
                 if (CurrentCellReallyDirty() && ColNeedsValidation(e.ColumnIndex) && IsTypicalTypeTable()) {
                     m_CellValidating = true;
                     try {
-                        bool cancel1 = MyCellValidate();
-                        e.Cancel = cancel1;
+                        bool cancel = MyCellValidate();
+                        e.Cancel = cancel;
                     }
                     finally {
                         m_CellValidating = false;
@@ -1875,21 +1875,21 @@ namespace Talnelia.Revit {
 
         bool IsTypicalTypeTable() {
             int ii = 0;
-            string ColName1=null;
-            bool find1 = false;
-            bool find2 = false;
+            string columnName=null;
+            bool typeNameFound = false;
+            bool familyNameFound = false;
             // The loop stops as soon as both kinds of column are found.
-            for (ii = 0; ii < tableDataGridView.Columns.Count && (!(find1 & find2)); ii++) {
-                ColName1 = tableDataGridView.Columns[ii].Name;
-                if (ColName1 == "ColN_BP_ALL_MODEL_FAMILY_NAME") {
-                    find2 = true;
+            for (ii = 0; ii < tableDataGridView.Columns.Count && (!(typeNameFound & familyNameFound)); ii++) {
+                columnName = tableDataGridView.Columns[ii].Name;
+                if (columnName == "ColN_BP_ALL_MODEL_FAMILY_NAME") {
+                    familyNameFound = true;
                 }
-                else if (ColName1 == "ColN_BP_ALL_MODEL_TYPE_NAME" 
-                    || ColName1=="ColN_Net_Name") {
-                    find1 = true;
+                else if (columnName == "ColN_BP_ALL_MODEL_TYPE_NAME" 
+                    || columnName=="ColN_Net_Name") {
+                    typeNameFound = true;
                 }
             }
-            return (find1 & find2);
+            return (typeNameFound & familyNameFound);
         }
 
         private void ParametersToolStripMenuItem_Click(object sender, EventArgs e) {
@@ -1943,19 +1943,19 @@ namespace Talnelia.Revit {
             ValidateOkToGo();
         }
 
-        bool IsTableNode(object tag1) {
-            return tag1 is int;
+        bool IsTableNode(object tag) {
+            return tag is int;
         }
 
         private void treeViewTables_BeforeExpand(object sender, TreeViewCancelEventArgs e) {
             TreeNode parentNode = e.Node;
-            string parentName1 = parentNode.Text;
+            string tableName = parentNode.Text;
             int tableIndex = (IsTableNode(parentNode)) ? ((int)parentNode.Tag) : (-1);
             // Two or more children mean the column nodes are already built. A table has one child,
             // the loading placeholder, until it is first expanded.
             if (parentNode.Nodes.Count >= 2) return;// To avoid unneccesary initialization.
             parentNode.Nodes.Clear();
-            m_CurrentTableInfo = GetTableInfoByName(parentName1);
+            m_CurrentTableInfo = GetTableInfoByName(tableName);
             if (m_CurrentTableInfo != null) {
                 bool columnSelectionIntact = ColumnSelectionIntact(m_CurrentTableInfo);
                 AddColumnNodes(parentNode, columnSelectionIntact);
@@ -2003,22 +2003,22 @@ namespace Talnelia.Revit {
 
         //Required columns appear at the beginning of list in most cases. So, this algorithm is not much urgent.
         bool IsRequiredColumn(string tableName,string columnName) {
-            TableInfo tableInfo1 = GetTableInfoByName(tableName);
+            TableInfo tableInfo = GetTableInfoByName(tableName);
             // A column not found in the table counts as not required.
-            ColumnInfo columnInfo1 = tableInfo1.Find(x => x.Name == columnName);
-            if (columnInfo1 != null) {
-                return columnInfo1.Required;
+            ColumnInfo columnInfo = tableInfo.Find(x => x.Name == columnName);
+            if (columnInfo != null) {
+                return columnInfo.Required;
             }
             return false;
         }
 
-        bool IsColumnNode(TreeNode node1) {
-            return (node1 != null && node1.Tag is ColumnNodeTag);
+        bool IsColumnNode(TreeNode node) {
+            return (node != null && node.Tag is ColumnNodeTag);
         }
 
-        bool IsTableNode(TreeNode node1) {
-            if (node1 != null && node1.Tag is int) {
-                int tableIndex = ((int)node1.Tag);
+        bool IsTableNode(TreeNode node) {
+            if (node != null && node.Tag is int) {
+                int tableIndex = ((int)node.Tag);
                 return tableIndex >= 0;
             }
             return false;
@@ -2028,10 +2028,10 @@ namespace Talnelia.Revit {
             // Unknown action means the selection was made by code, so only user selection loads a
             // table.
             if (!m_ControlInitializing && IsTableNode(e.Node) && e.Action != TreeViewAction.Unknown) { // To avoid error initializing
-                int selectedTableIndex1 = ((int)e.Node.Tag);
+                int selectedTableIndex = ((int)e.Node.Tag);
                 // Picking the table already shown does nothing, so edits in the grid are kept.
-                if (selectedTableIndex1 != this.m_SelectedTableIndex) {
-                    m_SelectedTableIndex = selectedTableIndex1;
+                if (selectedTableIndex != this.m_SelectedTableIndex) {
+                    m_SelectedTableIndex = selectedTableIndex;
                     //initializing
                     m_IgnoreDataError = false;
                     // Error prompting and first-edit checks start over for each table.
@@ -2069,26 +2069,26 @@ namespace Talnelia.Revit {
             if (MessageBox.Show("Profile " + Profile.GetFile() + " will be overwritten. Continue?",
                 "Exporting and Updating Profile",
                 MessageBoxButtons.OKCancel) == DialogResult.OK) {
-                int viewIndex1=0;
-                bool isCurrentView1=false;
-                bool isEntireProject1=false;
-                bool includeType1 = false;
+                int viewIndex=0;
+                bool isCurrentView=false;
+                bool isEntireProject=false;
+                bool includeType = false;
                 bool includeOtherViewIndependent = false;
-                GetViewSelection(ref viewIndex1, ref isCurrentView1, ref isEntireProject1, ref includeType1,
+                GetViewSelection(ref viewIndex, ref isCurrentView, ref isEntireProject, ref includeType,
                     ref includeOtherViewIndependent);
-                Profile.Save(m_tableInfoSet, treeViewTables.Nodes, viewIndex1,
-                    isCurrentView1, isEntireProject1, includeType1, includeOtherViewIndependent,true);
+                Profile.Save(m_tableInfoSet, treeViewTables.Nodes, viewIndex,
+                    isCurrentView, isEntireProject, includeType, includeOtherViewIndependent,true);
             }
         }
 
         private void openToolStripMenuItem_Click(object sender, EventArgs e) {
-            using OpenFileDialog fileOpen1 = new OpenFileDialog();
-            fileOpen1.InitialDirectory = Profile.GetPath();
-            fileOpen1.Filter = OurNames.GetName("NA_Profile") + " | *." + OurNames.GetName("ProfileExtension");
-            fileOpen1.Title = "Open an " + OurNames.GetName("NA_Profile") + " file";
-            if (fileOpen1.ShowDialog() == DialogResult.OK) {
-                if (System.IO.File.Exists(fileOpen1.FileName)) {
-                    UseProfile(fileOpen1.FileName,false);
+            using OpenFileDialog openFileDialog = new OpenFileDialog();
+            openFileDialog.InitialDirectory = Profile.GetPath();
+            openFileDialog.Filter = OurNames.GetName("NA_Profile") + " | *." + OurNames.GetName("ProfileExtension");
+            openFileDialog.Title = "Open an " + OurNames.GetName("NA_Profile") + " file";
+            if (openFileDialog.ShowDialog() == DialogResult.OK) {
+                if (System.IO.File.Exists(openFileDialog.FileName)) {
+                    UseProfile(openFileDialog.FileName,false);
                     this.saveToolStripMenuItem.Enabled = Profile.HasFileName();
                     this.labelProfileCaption.Visible = true;
                     this.labelProfile.Visible = true;
@@ -2097,13 +2097,13 @@ namespace Talnelia.Revit {
             }
         }
 
-        private void UseProfile(string filePath1,bool automationCall) {
+        private void UseProfile(string filePath,bool automationCall) {
             int viewOption = -1;
             bool isCurrentView = false;
             bool isEntireProject = false;
             bool isSelectView = false;
             bool buttonNoneAbove = false;
-            bool tf = Profile.OpenProfile(filePath1, ref m_tableInfoSet,
+            bool tf = Profile.OpenProfile(filePath, ref m_tableInfoSet,
                 ref viewOption, ref isCurrentView, ref isEntireProject, ref isSelectView,ref buttonNoneAbove);
             if (!automationCall) {
                 CommandMgrBase.Usage("Export_Menu_Import_Export_Profile");
@@ -2157,15 +2157,15 @@ namespace Talnelia.Revit {
         }
 
         private void saveasToolStripMenuItem_Click(object sender, EventArgs e) {
-            int viewIndex1 = 0;
-            bool isCurrentView1 = false;
-            bool isEntireProject1 = false;
-            bool includeType1 = false;
+            int viewIndex = 0;
+            bool isCurrentView = false;
+            bool isEntireProject = false;
+            bool includeType = false;
             bool includeOtherViewIndependent = false;
-            GetViewSelection(ref viewIndex1, ref isCurrentView1, ref isEntireProject1, 
-                ref includeType1,ref includeOtherViewIndependent);
-            if (Profile.SaveAs(m_tableInfoSet, treeViewTables.Nodes, viewIndex1,
-                isCurrentView1, isEntireProject1, includeType1,includeOtherViewIndependent)) {
+            GetViewSelection(ref viewIndex, ref isCurrentView, ref isEntireProject, 
+                ref includeType,ref includeOtherViewIndependent);
+            if (Profile.SaveAs(m_tableInfoSet, treeViewTables.Nodes, viewIndex,
+                isCurrentView, isEntireProject, includeType,includeOtherViewIndependent)) {
                 this.saveToolStripMenuItem.Enabled = Profile.HasFileName();
                 this.labelProfileCaption.Visible = true;
                 this.labelProfile.Visible = true;
@@ -2218,11 +2218,11 @@ namespace Talnelia.Revit {
             }
         }
 
-        void CheckAllSubNodes(TreeNode node1) {
-            if (node1 != null && node1.Nodes != null) {
-                foreach (TreeNode node2 in node1.Nodes) {
-                    if (node2.Text != "Empty") { // There is no Column named Empty.
-                        node2.Checked = true;
+        void CheckAllSubNodes(TreeNode tableNode) {
+            if (tableNode != null && tableNode.Nodes != null) {
+                foreach (TreeNode columnNode in tableNode.Nodes) {
+                    if (columnNode.Text != "Empty") { // There is no Column named Empty.
+                        columnNode.Checked = true;
                     }
                 }
                 if (m_CurrentTableInfo != null) {
@@ -2286,11 +2286,11 @@ namespace Talnelia.Revit {
                 // table reopens with it. The tree's handlers point m_CurrentTableInfo at the table
                 // they touch, so it is set to the table in the grid first.
                 m_CurrentTableInfo = CurrentTableInfo();
-                ColumnInfo columnInfo1 = m_CurrentTableInfo[columnIndex];
-                SortOrder order1 = tableDataGridView.SortOrder;
-                m_CurrentTableInfo.SortOrder = ToSqlSortOrder(order1);
-                m_DataSet.Tables[m_CurrentTableInfo.TableName].DefaultView.Sort = columnInfo1.Name + " " + m_CurrentTableInfo.SortOrder;
-                m_CurrentTableInfo.SortColumnId = columnInfo1.ColumnId;
+                ColumnInfo columnInfo = m_CurrentTableInfo[columnIndex];
+                SortOrder sortOrder = tableDataGridView.SortOrder;
+                m_CurrentTableInfo.SortOrder = ToSqlSortOrder(sortOrder);
+                m_DataSet.Tables[m_CurrentTableInfo.TableName].DefaultView.Sort = columnInfo.Name + " " + m_CurrentTableInfo.SortOrder;
+                m_CurrentTableInfo.SortColumnId = columnInfo.ColumnId;
             }
         }
 
@@ -3092,9 +3092,9 @@ namespace Talnelia.Revit {
 
         bool IsRequiredColumn(TreeNode columnNode) {
             if (columnNode != null) {
-                ColumnNodeTag colNodeTag1 = columnNode.Tag as ColumnNodeTag;
-                if (colNodeTag1 != null) {
-                    return colNodeTag1.IsRequired;
+                ColumnNodeTag columnNodeTag = columnNode.Tag as ColumnNodeTag;
+                if (columnNodeTag != null) {
+                    return columnNodeTag.IsRequired;
                 }
             }
             return false;
