@@ -24,11 +24,11 @@ public class CommandExport : CommandMgrBase, IExternalCommand
 
 	public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
 	{
-		string text = "";
+		string installedPath = "";
 		CommandExportImport.m_LogFile = ShanghaiApp.LogFile;
 		Assembly executingAssembly = Assembly.GetExecutingAssembly();
 		CommandExportImport.m_LogFile.WriteLine("BimConnectTalnelia v" + executingAssembly.GetName().Version);
-		text = Path.GetDirectoryName(executingAssembly.Location);
+		installedPath = Path.GetDirectoryName(executingAssembly.Location);
 		// A failed licence check ends the command as Cancelled before any export work or
 		// application capture happens.
 		if (!CommandMgrBase.License.IsLicenseStatusOK(true, true))
@@ -38,11 +38,11 @@ public class CommandExport : CommandMgrBase, IExternalCommand
 		string customData = CommandMgrBase.License.CustomData;
 		m_TheApplication = commandData.Application.Application;
 		CommandExportImport commandExportImport = new CommandExportImport(importOnly: false);
-		bool userCanceled = false;
+		bool savedBackToRevit = false;
 		// Export passes the licence custom data and asks for a target file name; usage is reported
 		// unless the edit form's grid was saved back to Revit instead.
-		Result result = commandExportImport.DoWork(commandData, text, ref message, exporting: true, customData, ref userCanceled);
-		if (!userCanceled)
+		Result result = commandExportImport.DoWork(commandData, installedPath, ref message, exporting: true, customData, ref savedBackToRevit);
+		if (!savedBackToRevit)
 		{
 			CommandMgrBase.Usage("ExportToExcel");
 		}

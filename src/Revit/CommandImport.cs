@@ -21,11 +21,11 @@ public class CommandImport : CommandMgrBase, IExternalCommand
 
 	public Result Execute(ExternalCommandData commandData, ref string message, ElementSet elements)
 	{
-		string text = "";
+		string installedPath = "";
 		CommandExportImport.m_LogFile = ShanghaiApp.LogFile;
 		Assembly executingAssembly = Assembly.GetExecutingAssembly();
 		CommandExportImport.m_LogFile.WriteLine("BimConnectTalnelia v" + executingAssembly.GetName().Version);
-		text = Path.GetDirectoryName(executingAssembly.Location);
+		installedPath = Path.GetDirectoryName(executingAssembly.Location);
 		// Same licence gate as export; an unlicensed run returns Cancelled with nothing imported.
 		if (!CommandMgrBase.License.IsLicenseStatusOK(true, true))
 		{
@@ -33,8 +33,8 @@ public class CommandImport : CommandMgrBase, IExternalCommand
 		}
 		m_TheApplication = commandData.Application.Application;
 		CommandExportImport commandExportImport = new CommandExportImport(importOnly: true);
-		bool userCanceled = false;
+		bool savedBackToRevit = false;
 		// Import asks for no file name, passes empty custom data and never reports usage.
-		return commandExportImport.DoWork(commandData, text, ref message, exporting: false, "", ref userCanceled);
+		return commandExportImport.DoWork(commandData, installedPath, ref message, exporting: false, "", ref savedBackToRevit);
 	}
 }
