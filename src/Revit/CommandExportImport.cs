@@ -88,7 +88,7 @@ namespace Talnelia.Revit
     /// Runs without a UI application, so DoWork2 skips saving the user name, and the profile drives
     /// unattended export.
     /// </summary>
-    public static void DoAutomationFromCommandLine(Document doc1, string installedPath,
+    public static void DoAutomationFromCommandLine(Document doc, string installedPath,
       string exportProfile, string exportDestination,
       ref string message, bool exporting, string customLicenseData)
     {
@@ -100,7 +100,7 @@ namespace Talnelia.Revit
       command.ExportProfile = exportProfile;
       command.ExportDestinationFolder = exportDestination;
       bool saveBackToRevit = false;
-      Result result = command.DoWork2(null, doc1,
+      Result result = command.DoWork2(null, doc,
         installedPath, ref message, exporting, customLicenseData, true, ref saveBackToRevit);
     }
 
@@ -119,7 +119,7 @@ namespace Talnelia.Revit
       }
     }
 
-    public Result DoWork2(UIApplication app1, Document doc1, string installedPath, ref string message, bool exporting, string customLicenseData, bool fromCommandLine, ref bool saveBackToRevit)
+    public Result DoWork2(UIApplication app, Document doc, string installedPath, ref string message, bool exporting, string customLicenseData, bool fromCommandLine, ref bool saveBackToRevit)
     {
       // A non-empty ExportProfile means the run is unattended: the edit dialog is not shown and
       // the export is taken as confirmed.
@@ -129,15 +129,15 @@ namespace Talnelia.Revit
 
       Result result = Result.Failed;  // default is failed
 
-      m_app = app1;
+      m_app = app;
 
       if (!fromCommandLine)
       {
         ShanghaiApp.SaveUserName(m_app);
       }
 
-      m_doc = doc1;
-      APIObjectList.ActiveDocument = doc1;
+      m_doc = doc;
+      APIObjectList.ActiveDocument = doc;
 
       Thread.CurrentThread.CurrentUICulture = CultureInfo.CurrentCulture;
 
@@ -225,9 +225,9 @@ namespace Talnelia.Revit
 
                 if (String.IsNullOrEmpty(ExportProfile))
                 {
-                  DialogResult dlgRsult = frmDbEdit.ShowDialog();
+                  DialogResult dialogResult = frmDbEdit.ShowDialog();
 
-                  exportConfirm = dlgRsult == DialogResult.OK || dlgRsult == DialogResult.Yes;
+                  exportConfirm = dialogResult == DialogResult.OK || dialogResult == DialogResult.Yes;
                   saveBackToRevit = frmDbEdit.SaveBackToRevitClicked;
 
                   closeButtonClicked = frmDbEdit.CloseButtonClicked;
@@ -550,9 +550,9 @@ namespace Talnelia.Revit
       }
     }
 
-    string[] GetNameList(DataTable table1)
+    string[] GetNameList(DataTable table)
     {
-      EnumerableRowCollection<string> objectNames = from myRow in table1.AsEnumerable() select myRow.Field<string>("ObjectName");
+      EnumerableRowCollection<string> objectNames = from myRow in table.AsEnumerable() select myRow.Field<string>("ObjectName");
 
       if (objectNames != null)
       {
@@ -776,7 +776,7 @@ namespace Talnelia.Revit
       txtLog.WriteLine("<html>");
       txtLog.WriteLine(htmlHeaderText);
       txtLog.WriteLine("<body>");
-      txtLog.WriteLine(FontStyle());
+      txtLog.WriteLine(StatusLegend());
 
       txtLog.WriteLine("<table>");
       List<ImportResult> notSupportedList = new List<ImportResult>();
@@ -863,7 +863,7 @@ namespace Talnelia.Revit
       return "<head><title>" + ShanghaiApp.MyName + " Import Table Report @ " + System.DateTime.Now.ToString() + "</title></head>";
     }
 
-    string FontStyle()
+    string StatusLegend()
     {
       return "<tr><th>" + OurResources.GetString("IMPORT_RESULT_ROW_STATUS") + "</th></tr>" +
         "<tr><td>" + OurResources.GetString("IMPORT_RESULT_SUCCESS_UPDATING") + "</td></tr>" +
@@ -1249,7 +1249,7 @@ namespace Talnelia.Revit
       TraceTime();
     }
 
-    private void FinalizeTableInfo(List<string> tableIds, Category category1)
+    private void FinalizeTableInfo(List<string> tableIds, Category category)
     {
       TableInfo finalTableInfo = null;
       if (tableIds != null && tableIds.Count > 0)
@@ -1259,7 +1259,7 @@ namespace Talnelia.Revit
           finalTableInfo = m_TableInfoSet[tableIds[0]];
           if (!finalTableInfo.m_ColumnFinalized)
           {
-            FinalizeTableColumn(ref finalTableInfo, category1 != null && category1.CategoryType == CategoryType.Model);
+            FinalizeTableColumn(ref finalTableInfo, category != null && category.CategoryType == CategoryType.Model);
           }
         }
       }
