@@ -68,8 +68,8 @@ namespace Talnelia.Revit
         static string m_Username = "";
         static string m_InstalledPath = "";
         public static bool m_Testing = false;
-        static Document m_Doc1 = null;
-        static System.Timers.Timer m_Timer1 = null;
+        static Document m_OpenedDocument = null;
+        static System.Timers.Timer m_CloseTimer = null;
         /// <summary>
         /// Win32 WM_CLOSE message id.
         /// </summary>
@@ -131,20 +131,20 @@ namespace Talnelia.Revit
 
         private void ControlledApplication_DocumentOpened(object sender, DocumentOpenedEventArgs e)
         {
-            m_Doc1 = e.Document;
+            m_OpenedDocument = e.Document;
             // Without a valid license nothing is exported and the host is not closed.
             if (ValidProLicense())
             {
-                LogFile.WriteLine("Open document for command line automation: " + m_Doc1.PathName);
+                LogFile.WriteLine("Open document for command line automation: " + m_OpenedDocument.PathName);
 
                 string retMessage = "";
-                CommandExportImport.DoAutomationFromCommandLine(m_Doc1, InstalledPath(), profile, exportDestination, ref retMessage, true, new TheLicensing().CustomData);
+                CommandExportImport.DoAutomationFromCommandLine(m_OpenedDocument, InstalledPath(), profile, exportDestination, ref retMessage, true, new TheLicensing().CustomData);
                 // The close is posted from a timer 100 ms later rather than from inside the
                 // DocumentOpened handler; PostMessage only queues the message.
-                m_Timer1 = new System.Timers.Timer(100);
-                m_Timer1.Elapsed += PostWindowCloseMessage;
-                m_Timer1.Enabled = true;
-                m_Timer1.Start();
+                m_CloseTimer = new System.Timers.Timer(100);
+                m_CloseTimer.Elapsed += PostWindowCloseMessage;
+                m_CloseTimer.Enabled = true;
+                m_CloseTimer.Start();
             }
         }
 
@@ -171,8 +171,8 @@ namespace Talnelia.Revit
         {
             // Timer ticks run on a pool thread and repeat; disabling first limits this to a single
             // close message.
-            m_Timer1.Enabled = false;
-            m_Timer1.Stop();
+            m_CloseTimer.Enabled = false;
+            m_CloseTimer.Stop();
 
             LogFile.WriteLine("PostMessage(close)");
             IntPtr ret = PostMessage(RevitWndHandle, WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
@@ -480,25 +480,25 @@ namespace Talnelia.Revit
         /// <summary>
         /// Static, so every LogWriter writes to the logger passed to the most recent constructor.
         /// </summary>
-        static Logger TheLogWriter;
+        static Logger TheLogger;
 
-        public LogWriter(Logger iLog)
+        public LogWriter(Logger logger)
         {
-            TheLogWriter = iLog;
+            TheLogger = logger;
         }
 
         public void WriteLine(string format, params object [] arg) // Dangerous--could manipulate the string
         {
-            TheLogWriter.InfoFormat(format, arg);
+            TheLogger.InfoFormat(format, arg);
         }
         public void WriteLine()
         {
-            TheLogWriter.InfoFormat("");
+            TheLogger.InfoFormat("");
         }
 
         public void WriteWarn(string format, params object[] arg) // Dangerous--could manipulate the string
         {
-            TheLogWriter.WarnFormat(format, arg);
+            TheLogger.WarnFormat(format, arg);
         }
         public void Close()
         {
