@@ -138,9 +138,9 @@ namespace Talnelia.Revit
             allSheets[1].Name = tableInfo.TableName;
             currentSheet = allSheets[1];
 
-            var visibledColumnCount = VisibleColumnCount(tableInfo);
-            var columnNames = new string[visibledColumnCount];
-            var typeNames = new string[visibledColumnCount];
+            var visibleColumnCount = VisibleColumnCount(tableInfo);
+            var columnNames = new string[visibleColumnCount];
+            var typeNames = new string[visibleColumnCount];
             
             // i walks over all columns, while j counts only the visible ones. The visibility test
             // must match VisibleColumnCount and SetValidation, or the header cells and the
@@ -159,26 +159,26 @@ namespace Talnelia.Revit
             SetRowInternal(2, typeNames);
 
             // With 3 visible columns the range is A1:C2, the two header rows.
-            Excel.Range range1 = currentSheet.Range[$"A1", $"{ToExcelColumnName(visibledColumnCount)}2"];
-            range1.Columns.AutoFit();
+            Excel.Range headerRange = currentSheet.Range[$"A1", $"{ToExcelColumnName(visibleColumnCount)}2"];
+            headerRange.Columns.AutoFit();
 
-            GreyTheRange(ref range1);
+            GreyTheRange(ref headerRange);
 
             m_LastDataRowIndex = -1;
         }
 
         private int VisibleColumnCount(TableInfo tableInfo)
         {
-            var result1 = 0;
+            var count = 0;
             for (int i = 0; i < tableInfo.Count; i++)
             {
                 if (tableInfo[i].ToDisplay || !tableInfo.ColumnSelectionEdited)
                 {
-                    result1++;
+                    count++;
                 }
             }
 
-            return result1;
+            return count;
         }
 
         /// <summary>
@@ -188,7 +188,7 @@ namespace Talnelia.Revit
         /// </summary>
         public void SetValidation(TableInfo tableInfo, int rowCount)
         {
-            string name1 = ""; //Column Name
+            string columnLetter = ""; //Column Name
             if (rowCount <= 0)
             {
                 return;
@@ -196,17 +196,17 @@ namespace Talnelia.Revit
 
             var supportCreate = tableInfo.ObjectList.SupportCreate;
 
-            var binding1 = 0;
+            var lastRow = 0;
             // For tables that allow new objects, the validation runs down to the last row of the
             // sheet. Otherwise it stops at rowCount + 2, the last written data row: with 10 rows
             // the data fills rows 3 to 12.
             if (supportCreate)
             {
-                binding1 = currentSheet.Rows.Count;
+                lastRow = currentSheet.Rows.Count;
             }
             else
             {
-                binding1 = rowCount + 2;
+                lastRow = rowCount + 2;
             }
 
             bool bHasDropdown = false;
@@ -218,7 +218,7 @@ namespace Talnelia.Revit
                 {
                     bHasDropdown = false;
                     j++;
-                    name1 = ToExcelColumnName(j);
+                    columnLetter = ToExcelColumnName(j);
 
                     // The formula text has no leading "=", so Excel reads it as a literal list of
                     // the two values a boolean column is written and read back with.
@@ -228,7 +228,7 @@ namespace Talnelia.Revit
                         if (!tableInfo[i].ReadonlyFinal)
                         {
                             bHasDropdown = true;
-                            markedRows = $"{name1}{DataRowStartIndex}";
+                            markedRows = $"{columnLetter}{DataRowStartIndex}";
                         }
                         else
                         {
@@ -238,7 +238,7 @@ namespace Talnelia.Revit
                                 // A column that is read-only for existing rows but editable for
                                 // new rows starts its dropdown one row past the data. With 10 rows
                                 // that is row 13.
-                                markedRows = $"{name1}{rowCount + DataRowStartIndex}";
+                                markedRows = $"{columnLetter}{rowCount + DataRowStartIndex}";
                             }
                         }
                     }
@@ -256,14 +256,14 @@ namespace Talnelia.Revit
                             if (!tableInfo[i].ReadonlyFinal)
                             {
                                 bHasDropdown = true;
-                                markedRows = $"{name1}{DataRowStartIndex}";
+                                markedRows = $"{columnLetter}{DataRowStartIndex}";
                             }
                             else
                             {
                                 if (tableInfo[i].EditableAtNew)
                                 {
                                     bHasDropdown = true;
-                                    markedRows = $"{name1}{rowCount + DataRowStartIndex}";
+                                    markedRows = $"{columnLetter}{rowCount + DataRowStartIndex}";
                                 }
                             }
                         }
@@ -275,7 +275,7 @@ namespace Talnelia.Revit
                         {
                             // A failure here, for example a name that was never created, is only
                             // logged, so the export still completes without that dropdown.
-                            currentSheet.Range[markedRows, $"{name1}{binding1}"].Validation.Add(
+                            currentSheet.Range[markedRows, $"{columnLetter}{lastRow}"].Validation.Add(
                                 Excel.XlDVType.xlValidateList,
                                 Excel.XlDVAlertStyle.xlValidAlertStop,
                                 Excel.XlFormatConditionOperator.xlBetween, listNameInFormulae, Type.Missing);
@@ -288,7 +288,7 @@ namespace Talnelia.Revit
                                 "Exception in MyExcel.SetValidation. Was trying Validation.Add({0},{1},{2}, {3}, )",
                                 ex.Message,
                                 listNameInFormulae,
-                                tableInfo[i].Name, tableInfo.TableName, binding1);
+                                tableInfo[i].Name, tableInfo.TableName, lastRow);
                         }
                     }
                 }
@@ -339,8 +339,8 @@ namespace Talnelia.Revit
                     j++;
                     if (tableInfo[i].ReadonlyFinal && m_LastDataRowIndex >= 0)
                     {
-                        var name1 = ToExcelColumnName(j);
-                        currentSheet.Range[$"{name1}{DataRowStartIndex}", $"{name1}{m_LastDataRowIndex + DataRowStartIndex}"].Locked = true;
+                        var columnLetter = ToExcelColumnName(j);
+                        currentSheet.Range[$"{columnLetter}{DataRowStartIndex}", $"{columnLetter}{m_LastDataRowIndex + DataRowStartIndex}"].Locked = true;
                     }
                 }
             }
@@ -740,28 +740,28 @@ namespace Talnelia.Revit
 
         private string GetExportFile(string defaultFileName)
         {
-            string defaultDirectory1 = SettingsForm.GetLastExportPath();
-            var file1 = ShanghaiApp.OurSaveAs("文件导出", "(Excel 能打开的所有文件)|*.xlsx;*.xlsm;*.xls;*.xlsb;*.xlsx;*.xltx;*.xltm;*.xlt;*.xlam;*.xla", 
-                defaultFileName, defaultDirectory1);
+            string defaultDirectory = SettingsForm.GetLastExportPath();
+            var fileName = ShanghaiApp.OurSaveAs("文件导出", "(Excel 能打开的所有文件)|*.xlsx;*.xlsm;*.xls;*.xlsb;*.xlsx;*.xltx;*.xltm;*.xlt;*.xlam;*.xla", 
+                defaultFileName, defaultDirectory);
 
             // An empty result means the dialog was cancelled. The last export path is stored only
             // when the chosen folder differs.
-            if (file1 != "")
+            if (fileName != "")
             {
-                var temp1 = Path.GetDirectoryName(file1);
-                if (temp1 != defaultDirectory1)
+                var folder = Path.GetDirectoryName(fileName);
+                if (folder != defaultDirectory)
                 {
-                    var ok1 = SettingsForm.SetLastExportPath(temp1);
+                    var ok1 = SettingsForm.SetLastExportPath(folder);
                 }
             }
 
-            return file1;
+            return fileName;
         }
 
-        private void OpenTheFile(string file1)
+        private void OpenTheFile(string fileName)
         {
             Process myProcess = new Process();
-            myProcess.StartInfo.FileName = file1;
+            myProcess.StartInfo.FileName = fileName;
             myProcess.Start();
         }
 
@@ -777,12 +777,12 @@ namespace Talnelia.Revit
         {
             m_DataSet = dataSet;
             // When OpenABook fails, the data set gets no tables.
-            var result1 = OpenABook(activeProjectGuid, revitVersion) && allSheets != null;
+            var opened = OpenABook(activeProjectGuid, revitVersion) && allSheets != null;
 
-            if (result1)
+            if (opened)
             {
                 var count = allSheets.Count;
-                DataTable datatable1 = null;
+                DataTable dataTable = null;
                 string sheetName = "";
                 for (var index = 1;
                      index <= count;
@@ -795,19 +795,19 @@ namespace Talnelia.Revit
                     // later by LoadSheet.
                     if (index < count || !IsControlSheet(sheetName))
                     {
-                        datatable1 = SheetToDataTable(sheetName);
-                        dataSet.Tables.Add(datatable1);
+                        dataTable = SheetToDataTable(sheetName);
+                        dataSet.Tables.Add(dataTable);
                     }
                 }
             }
 
-            return result1;
+            return opened;
         }
 
-        private Excel._Worksheet SafeNamedSheet1(string sheetName2)
+        private Excel._Worksheet SafeNamedSheet(string sheetName)
         {
             return officeBook.Sheets.OfType<Excel._Worksheet>()
-                .FirstOrDefault(sheet1 => sheet1.Name == sheetName2);
+                .FirstOrDefault(sheet => sheet.Name == sheetName);
         }
 
         /// <summary>
@@ -819,13 +819,13 @@ namespace Talnelia.Revit
         public int LoadSheet(string sheetName, ref TableInfo tableInfo)
         {
             // The DataTable must already exist in m_DataSet, so Import must have run first.
-            var dataTable1 = m_DataSet.Tables[sheetName];
+            var dataTable = m_DataSet.Tables[sheetName];
 
-            var theSheet = SafeNamedSheet1(sheetName);
+            var theSheet = SafeNamedSheet(sheetName);
 
-            if (theSheet != null && CreateColumns(ref dataTable1, theSheet, ref tableInfo) > 0)
+            if (theSheet != null && CreateColumns(ref dataTable, theSheet, ref tableInfo) > 0)
             {
-                return PopulateTable(theSheet, ref dataTable1);
+                return PopulateTable(theSheet, ref dataTable);
             }
 
             return 0;
@@ -929,34 +929,34 @@ namespace Talnelia.Revit
         }
 
 
-        private int CreateColumns(ref DataTable table1,
+        private int CreateColumns(ref DataTable dataTable,
             Excel._Worksheet theSheet, ref TableInfo tableInfo)
         {
-            var result1 = 0;
+            var count = 0;
             // Columns are built only once per table. Every ColumnInfo is hidden first, then shown
             // again only if its name appears in header row 1.
-            if (table1.Columns.Count == 0)
+            if (dataTable.Columns.Count == 0)
             {
                 var columnNames = new List<string>();
-                result1 = GetColumnNames(ref columnNames, theSheet);
+                count = GetColumnNames(ref columnNames, theSheet);
 
-                foreach (ColumnInfo columnInfo1 in tableInfo)
+                foreach (ColumnInfo columnInfo in tableInfo)
                 {
-                    columnInfo1.Hidden = true;
+                    columnInfo.Hidden = true;
                 }
 
                 foreach (var columnName in columnNames)
                 {
-                    table1.Columns.Add(columnName);
-                    var columnInfo2 = tableInfo.Find(x => x.Name == columnName);
-                    if (columnInfo2 != null)
+                    dataTable.Columns.Add(columnName);
+                    var columnInfo = tableInfo.Find(x => x.Name == columnName);
+                    if (columnInfo != null)
                     {
-                        columnInfo2.Hidden = false;
+                        columnInfo.Hidden = false;
                     }
                 }
             }
 
-            return result1;
+            return count;
         }
 
         /// <summary>
@@ -970,13 +970,13 @@ namespace Talnelia.Revit
             var bEnd = false;
             for (int i = 0; !bEnd; i++)
             {
-                var ob1 = theSheet.Range[ToExcelColumnName(i + 1) + "1", Type.Missing].Value2;
-                if (ob1 != null)
+                var value = theSheet.Range[ToExcelColumnName(i + 1) + "1", Type.Missing].Value2;
+                if (value != null)
                 {
-                    var str1 = ob1.ToString().Trim();
-                    if ((str1).Length > 0)
+                    var name = value.ToString().Trim();
+                    if ((name).Length > 0)
                     {
-                        columnNames.Add(str1);
+                        columnNames.Add(name);
                         continue;
                     }
                 }
