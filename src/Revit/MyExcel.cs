@@ -616,11 +616,9 @@ namespace Talnelia.Revit
         {
             index--;
 
-            var result1 = index / 26 > 0
+            return index / 26 > 0
                 ? ToExcelColumnName(index / 26) + ((char) (index % 26 + 'A')).ToString()
                 : ((char) (index % 26 + 'A')).ToString();
-
-            return result1;
         }
 
         /// <summary>
@@ -833,9 +831,7 @@ namespace Talnelia.Revit
 
         private DataTable SheetToDataTable(string sheetName)
         {
-            DataTable result1 = null;
-            result1 = new DataTable(sheetName);
-            return result1;
+            return new DataTable(sheetName);
         }
 
         private int PopulateTable(Excel._Worksheet theSheet, ref DataTable theTable)
