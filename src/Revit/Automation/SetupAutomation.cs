@@ -53,13 +53,13 @@ namespace Talnelia.Revit.Automation {
             var taskCmd = new Talnelia.App.TaskScheduler.TaskCommand();
             taskCmd.Executable = AutomationUtil.GetRevitPath();
             taskCmd.Parameters = journalBrief.GetArguments();
-            var tje = new Talnelia.App.TaskScheduler.TaskJobEditor(taskName, GetScheduleGroup(), taskCmd, true, false);
+            var editor = new Talnelia.App.TaskScheduler.TaskJobEditor(taskName, GetScheduleGroup(), taskCmd, true, false);
             if(!readOnly) { // Do edit
-                var dr = tje.ShowDialog();
+                var dr = editor.ShowDialog();
             }
             // TaskEnabled is read whether or not the dialog was shown. In read-only mode this is
             // just the current state of the existing task, which IsJobScheduled relies on.
-            return tje.TaskEnabled;
+            return editor.TaskEnabled;
         }
         /// <summary>
         /// Append Revit version to "BIMConnect Export".
@@ -164,16 +164,16 @@ namespace Talnelia.Revit.Automation {
         /// <summary>
         /// Remove quotation mark for string before and end.
         /// </summary>
-        /// <param name="str0"></param>
+        /// <param name="text"></param>
         /// <returns></returns>
-        private string StripQuotation(string str0) {
+        private string StripQuotation(string text) {
             int sLen = 0;
             // A string of two or more characters that starts with a quote loses its first and last
             // character, so "\"a.rvt\"" becomes a.rvt. Null, single-character and unquoted strings
             // are returned unchanged.
-            if (str0 != null && (sLen = str0.Length) > 1 && str0[0] == '\"') {
-                return str0.Substring(1, sLen - 2);
-            } else return str0;
+            if (text != null && (sLen = text.Length) > 1 && text[0] == '\"') {
+                return text.Substring(1, sLen - 2);
+            } else return text;
 
         }
         /*
@@ -188,16 +188,16 @@ namespace Talnelia.Revit.Automation {
             string rvt = "";
             string exportProfile = "";
             string exportTo = "";
-            Talnelia.App.TaskScheduler.TaskJobEditor tje = null;
+            Talnelia.App.TaskScheduler.TaskJobEditor editor = null;
             string taskArgs = null;
             bool isEnabled = false;
 
             if (allTasks != null) {
                 foreach (var task in allTasks) {
                     // Check if legit job.
-                    tje = new Talnelia.App.TaskScheduler.TaskJobEditor(task, GetScheduleGroup(), null, true, false);
-                    taskArgs = tje.TaskCommandToExecute.Parameters;
-                    isEnabled = tje.TaskEnabled;
+                    editor = new Talnelia.App.TaskScheduler.TaskJobEditor(task, GetScheduleGroup(), null, true, false);
+                    taskArgs = editor.TaskCommandToExecute.Parameters;
+                    isEnabled = editor.TaskEnabled;
                     if (ParseTaskArgs(taskArgs, ref rvt, ref exportProfile, ref exportTo)) {
                         var journalBrief = new JournalBrief(rvt, exportProfile, exportTo);
                         // isEnabled is passed as justScheduled. A disabled task causes NewRow to
@@ -405,25 +405,25 @@ namespace Talnelia.Revit.Automation {
             // This guard covers an index past the last row, for example after the grid was
             // emptied.
             if (dataGridViewJournal.Rows.Count > rowIndex) { // In some rare events the datagridview becomes empty by user action somehow.
-                var cell1 = dataGridViewJournal.Rows[rowIndex].Cells[ScheduledColIndex];
-                UpdateScheduleStatus(ref cell1, scheduled);
+                var cell = dataGridViewJournal.Rows[rowIndex].Cells[ScheduledColIndex];
+                UpdateScheduleStatus(ref cell, scheduled);
             }
         }
 
         /// <summary>
         /// Preset 2 options for scheduler status byu reference.
         /// </summary>
-        /// <param name="cell1"></param>
+        /// <param name="cell"></param>
         /// <param name="scheduled"></param>
-        private void UpdateScheduleStatus(ref DataGridViewCell cell1, bool scheduled) {
+        private void UpdateScheduleStatus(ref DataGridViewCell cell, bool scheduled) {
             if (scheduled) {
-                cell1.Value = "✔";
-                cell1.Style.BackColor = Color.Aqua; ;
+                cell.Value = "✔";
+                cell.Style.BackColor = Color.Aqua; ;
             } else {
-                cell1.Value = "⧖";
+                cell.Value = "⧖";
                 // The back colour is reset to the grid default so a row that was scheduled earlier
                 // does not keep its aqua colour.
-                cell1.Style.BackColor = dataGridViewJournal.DefaultCellStyle.BackColor;
+                cell.Style.BackColor = dataGridViewJournal.DefaultCellStyle.BackColor;
             }
         }
 
