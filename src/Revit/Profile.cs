@@ -211,34 +211,34 @@ namespace Talnelia.Revit
         /// <summary>
         /// Save a TableInfo of TableInfoSet
         /// </summary>
-        private static TableProfile SaveTable(TableInfo table1)
+        private static TableProfile SaveTable(TableInfo table)
         {
             // A field is left out when it is required, or when it is hidden and the table is
             // either unselected or column-edited. For example, a selected, unedited table still
             // lists its hidden optional fields.
-            TableProfile tableProfile1 = new TableProfile(table1.TableName, table1.Selected, table1.SortColumnId, table1.SortOrder);
-            tableProfile1.Columns = new List<string>();
-            foreach (var field in table1)
+            TableProfile tableProfile = new TableProfile(table.TableName, table.Selected, table.SortColumnId, table.SortOrder);
+            tableProfile.Columns = new List<string>();
+            foreach (var field in table)
             {
-                if (field.Hidden && (!table1.Selected || table1.ColumnSelectionEdited)
+                if (field.Hidden && (!table.Selected || table.ColumnSelectionEdited)
                     || field.Required)
                 {
                     // do not save this field
                 }
                 else
                 {
-                    tableProfile1.Columns.Add(field.Name);
+                    tableProfile.Columns.Add(field.Name);
                 }
             }
-            return tableProfile1;
+            return tableProfile;
         }
 
-        private static int SelectedColumnCount(TableInfo table1)
+        private static int SelectedColumnCount(TableInfo table)
         {
             int count = 0;
-            foreach (var field in table1)
+            foreach (var field in table)
             {
-                if (field.Hidden && (!table1.Selected || table1.ColumnSelectionEdited)
+                if (field.Hidden && (!table.Selected || table.ColumnSelectionEdited)
                     || field.Required)
                 {
                     // skip this field
