@@ -9,10 +9,10 @@ namespace Talnelia.Revit
         private string m_Name;
         private Autodesk.Revit.DB.View m_View;
 
-        public NameAndView(string name1, Autodesk.Revit.DB.View view1)
+        public NameAndView(string name, Autodesk.Revit.DB.View view)
         {
-            this.m_Name = name1;
-            this.m_View = view1;
+            this.m_Name = name;
+            this.m_View = view;
         }
         public String Name
         {

@@ -45,10 +45,10 @@ namespace Talnelia.Revit
         /// items make up one percent: 250 items gives 2, and 40 items gives 1 (clamped), so with
         /// fewer than 200 items the bar fills early or stops at 100.
         /// </summary>
-        public int Init(int max1)
+        public int Init(int itemCount)
         {
             progressBar1.Maximum = 100;
-            int div = max1 / 100;
+            int div = itemCount / 100;
             if (div < 1)
             {
                 div = 1;
@@ -69,9 +69,9 @@ namespace Talnelia.Revit
         /// Advances bar 1 only when the position is a multiple of its step. With the step of 1 set
         /// by Init, every call advances it.
         /// </summary>
-        public bool ValidateStep(int position1)
+        public bool ValidateStep(int position)
         {
-            if (position1 % progressBar1.Step == 0)
+            if (position % progressBar1.Step == 0)
             {
                 PerformBar1Step();
                 return true;
@@ -97,17 +97,17 @@ namespace Talnelia.Revit
         }
         public void PerformBar1Step()
         {
-            int position2 = progressBar1.Value;
+            int position = progressBar1.Value;
             // Bars never pass Maximum. Once a further step would overflow, the value stays put and
             // only the label is refreshed.
-            if (position2 + progressBar1.Step <= progressBar1.Maximum)
+            if (position + progressBar1.Step <= progressBar1.Maximum)
             {
                 // The value is raised, lowered back, then raised again. A decrease is drawn
                 // immediately by the Windows progress bar, so the bar shows the new position
                 // without waiting for its animation.
-                progressBar1.Value = position2 + progressBar1.Step;
-                progressBar1.Value = position2;
-                progressBar1.Value = position2 + progressBar1.Step;
+                progressBar1.Value = position + progressBar1.Step;
+                progressBar1.Value = position;
+                progressBar1.Value = position + progressBar1.Step;
                 progressBar1.Update();
             }
             // The label reports the bar value, which is a percentage after Init rather than a
@@ -127,10 +127,10 @@ namespace Talnelia.Revit
         /// Starts a new step. Bar 2 is reset to 0..100 with step 10 until InitProgressBar2 sets its
         /// real range.
         /// </summary>
-        public void PerformStep(string note1, string title = "Exporting data ... ")
+        public void PerformStep(string note, string title = "Exporting data ... ")
         {
             progressBar1.PerformStep();
-            label1.Text = title + note1;
+            label1.Text = title + note;
             label1.Update();
             progressBar1.Update();
             progressBar2.Value = 0;
