@@ -153,8 +153,7 @@ namespace Talnelia.Revit
                 using RegistryKey keyCurrentUserApp = keyCurrentUser.CreateSubKey(OurCompanyName);
                 if (keyCurrentUserApp != null)
                 {
-                    RegistryKey keyCurrentUserSettings = keyCurrentUserApp.CreateSubKey(m_ProductNameStr);
-                    return keyCurrentUserSettings;
+                    return keyCurrentUserApp.CreateSubKey(m_ProductNameStr);
                 }
             }
             return null;
