@@ -58,8 +58,8 @@ namespace Talnelia.Revit
         /// </summary>
         private void buttonOk_Click(object sender, System.EventArgs e)
         {
-            string erorMessage = "";
-            bool succeed = MyRegistrations.SetCustomProfilePath(erorMessage, ref erorMessage);
+            string errorMessage = "";
+            bool succeed = MyRegistrations.SetCustomProfilePath(errorMessage, ref errorMessage);
         }
 
         private void buttonCancel_Click(object sender, System.EventArgs e)
