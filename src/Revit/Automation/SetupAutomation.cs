@@ -438,8 +438,7 @@ namespace Talnelia.Revit.Automation {
             var extractTo = textBoxExportFolder.Text;
             // The argument order must stay as ParseTaskArgs reads it. For example:
             // "C:\R\Revit.exe" "C:\p\Tower.rvt" profile "D:\x\Rooms.xml" "E:\out".
-            var bc = $"\"{revitPath}\" \"{rvt}\" {OurCommand} \"{exportProfile}\" \"{extractTo}\"";
-            return bc;
+            return $"\"{revitPath}\" \"{rvt}\" {OurCommand} \"{exportProfile}\" \"{extractTo}\"";
         }
         /// <summary>
         /// Build the exported spreadsheet file name.
