@@ -463,27 +463,27 @@ namespace Talnelia.Revit.Automation {
             // Directory.GetFiles throws if the Journals folder does not exist.
             var journalFiles = Directory.GetFiles(localFolder, "journal*.txt");
             string fileLatest = "";
-            string fileRuberLatest = "";
+            string fileRunnerUp = "";
             // Starting from MinValue lets any file's write time become the first latest.
             DateTime dtFileLatest = DateTime.MinValue;
-            DateTime dtFileRuberLatest = DateTime.MinValue;
+            DateTime dtFileRunnerUp = DateTime.MinValue;
             foreach (var f in journalFiles) {
                 var dtF = File.GetLastWriteTime(f);
                 if (dtF > dtFileLatest) {
-                    dtFileRuberLatest = dtFileLatest;
+                    dtFileRunnerUp = dtFileLatest;
                     dtFileLatest = dtF;
                     // The previous latest becomes the runner-up when a newer file is found, and a
                     // file between the two replaces the runner-up.
                     // With no files or one file, the result is an empty string.
-                    fileRuberLatest = fileLatest;
+                    fileRunnerUp = fileLatest;
                     fileLatest = f;
                 }
-                else if (dtF > dtFileRuberLatest) {
-                    dtFileRuberLatest = dtF;
-                    fileRuberLatest = f;
+                else if (dtF > dtFileRunnerUp) {
+                    dtFileRunnerUp = dtF;
+                    fileRunnerUp = f;
                 }
             }
-            return fileRuberLatest;
+            return fileRunnerUp;
         }
 
         private void textBoxRevitFile_Validating(object sender, CancelEventArgs e) {
@@ -501,12 +501,12 @@ namespace Talnelia.Revit.Automation {
         }
 
         private void textBoxExportProfile_Validating(object sender, CancelEventArgs e) {
-            var revitPath = textBoxExportProfile.Text.Trim();
+            var profilePath = textBoxExportProfile.Text.Trim();
             var activeButton1 = this.ActiveControl as Button;
             if (activeButton1 == null || activeButton1.Name != buttonSelectExportProfile.Name) { // Disallow pressing exit button to proceed with validation
-                if (String.IsNullOrEmpty(revitPath) || !File.Exists(revitPath)) {
+                if (String.IsNullOrEmpty(profilePath) || !File.Exists(profilePath)) {
                     e.Cancel = true;
-                    var dr0 = MessageBox.Show("Invalid filter file path; please supply an existing filter: " + revitPath);
+                    var dr0 = MessageBox.Show("Invalid filter file path; please supply an existing filter: " + profilePath);
                 }
             }
         }
