@@ -57,13 +57,13 @@ namespace Talnelia.Revit
                             // the check without the base handling.
                             if (MyLParam(m.LParam) <= left)
                             {
-                                Int32 x = MyHParam(m.LParam) / this.ItemHeight + this.TopIndex;
+                                Int32 itemIndex = MyHParam(m.LParam) / this.ItemHeight + this.TopIndex;
                                 // A click below the last item gives an index of Items.Count or
                                 // more and is ignored.
-                                if (x >= 0 && x < this.Items.Count)
+                                if (itemIndex >= 0 && itemIndex < this.Items.Count)
                                 {
-                                    bool value = this.GetItemChecked(x);
-                                    this.SetItemChecked(x, !value);
+                                    bool value = this.GetItemChecked(itemIndex);
+                                    this.SetItemChecked(itemIndex, !value);
                                 }
                             }
                             else
