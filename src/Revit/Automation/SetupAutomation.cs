@@ -488,11 +488,11 @@ namespace Talnelia.Revit.Automation {
 
         private void textBoxRevitFile_Validating(object sender, CancelEventArgs e) {
             var revitPath = textBoxRevitFile.Text.Trim();
-            var activeButton1 = this.ActiveControl as Button;
+            var activeButton = this.ActiveControl as Button;
             // Validation is skipped while focus moves to the matching browse button, so the user
             // can still pick a file. Otherwise, setting Cancel keeps focus in the box until it
             // holds an existing file.
-            if (activeButton1 == null || activeButton1.Name != buttonSelectRevitFile.Name) { // Disallow pressing exit button to proceed with validation
+            if (activeButton == null || activeButton.Name != buttonSelectRevitFile.Name) { // Disallow pressing exit button to proceed with validation
                 if (String.IsNullOrEmpty(revitPath) || !File.Exists(revitPath)) {
                     e.Cancel = true;
                     DialogResult dr = MessageBox.Show("Invalid Revit file path; please supply an existing Revit file: " + revitPath);
@@ -502,8 +502,8 @@ namespace Talnelia.Revit.Automation {
 
         private void textBoxExportProfile_Validating(object sender, CancelEventArgs e) {
             var profilePath = textBoxExportProfile.Text.Trim();
-            var activeButton1 = this.ActiveControl as Button;
-            if (activeButton1 == null || activeButton1.Name != buttonSelectExportProfile.Name) { // Disallow pressing exit button to proceed with validation
+            var activeButton = this.ActiveControl as Button;
+            if (activeButton == null || activeButton.Name != buttonSelectExportProfile.Name) { // Disallow pressing exit button to proceed with validation
                 if (String.IsNullOrEmpty(profilePath) || !File.Exists(profilePath)) {
                     e.Cancel = true;
                     var dr0 = MessageBox.Show("Invalid filter file path; please supply an existing filter: " + profilePath);
@@ -529,8 +529,8 @@ namespace Talnelia.Revit.Automation {
 
         private void textBoxExportFolder_Validating(object sender, CancelEventArgs e) {
             var exportFolder = textBoxExportFolder.Text.Trim();
-            var activeButton1 = this.ActiveControl as Button;
-            if (activeButton1 == null || activeButton1.Name != buttonSelectExportFolder.Name) { // Disallow pressing exit button to proceed with validation
+            var activeButton = this.ActiveControl as Button;
+            if (activeButton == null || activeButton.Name != buttonSelectExportFolder.Name) { // Disallow pressing exit button to proceed with validation
                 // An empty or missing folder blocks leaving the box, just as the file boxes do.
                 if (String.IsNullOrEmpty(exportFolder) || !Directory.Exists(exportFolder)) {
                     e.Cancel = true;
