@@ -23,13 +23,11 @@ namespace Talnelia.Revit
             if (IsColumnNode(node1)) return IsColumnNode(node2) ? 0 : -1;
             if (IsColumnNode(node2)) return 1;
 
-            var order = string.Compare(node1.Text, node2.Text);
-
-            return order;
+            return string.Compare(node1.Text, node2.Text);
         }
-        private bool IsColumnNode(TreeNode node1)
+        private bool IsColumnNode(TreeNode node)
         {
-            return node1 != null && node1.Tag is ColumnNodeTag;
+            return node != null && node.Tag is ColumnNodeTag;
         }
     }
 }
