@@ -28,7 +28,7 @@ namespace Talnelia.Revit
             SafeSetIdDbValue(ref dataRow, CodeElements.ELEMENTID, element);
             SafeSetNameDbValue(ref dataRow, CodeElements.ELEMENT_NAME, element);
             SafeSetIdDbValue(ref dataRow, CodeElements.HOST_ID, host);
-            bool b1 = SafeSetNameDbValue(ref dataRow, CodeElements.HOST_TYPE, host);
+            SafeSetNameDbValue(ref dataRow, CodeElements.HOST_TYPE, host);
         }
         /// <summary>
         ///Add a value of a call on an element's Id property to the given row data by column
@@ -81,16 +81,16 @@ namespace Talnelia.Revit
             return AssignElementPropertyToColumn(ref dataRow, columnId, GetNameDbValue, elementId);
         }
         /// <summary>
-        ///Set a value in in a given row, by column, with given value1
+        ///Set a value in in a given row, by column, with given value
         /// </summary>
         /// <returns>true if column is set</returns>
-        protected bool SafeSetColumn(ref System.Data.DataRow dataRow, string columnId, string value1)
+        protected bool SafeSetColumn(ref System.Data.DataRow dataRow, string columnId, string value)
         {
             string columnName = APIObjectList.ColumnRes(columnId);
             if (ColumnExists(columnName))
             {
                 // An empty string is stored as is, not as DBNull.
-                dataRow[columnName] = (object)value1;
+                dataRow[columnName] = value;
                 return true;
             }
             return false;
@@ -117,8 +117,8 @@ namespace Talnelia.Revit
         protected override void PopulateDbRow(Autodesk.Revit.DB.Element element, ref System.Data.DataRow dataRow, bool isFirstRow, ref bool typeCompatible, int rowIndex, ref bool toSkip, bool forExporting)
         {
             SafeSetIdDbValue(ref dataRow, CodeElements.ELEMENTID, element);
-            bool b1 = SafeSetNameDbValue(ref dataRow, CodeElements.ELEMENT_NAME, element);
-            bool b2 = SafeSetIdDbValue(ref dataRow, CodeElements.LEVEL_ID, element.LevelId);
+            SafeSetNameDbValue(ref dataRow, CodeElements.ELEMENT_NAME, element);
+            SafeSetIdDbValue(ref dataRow, CodeElements.LEVEL_ID, element.LevelId);
             // Host id comes from the opening's host element, and level id from the opening's own
             // LevelId.
             SafeSetIdDbValue(ref dataRow, CodeElements.HOST_ID, (element as Autodesk.Revit.DB.Opening).Host);
@@ -183,12 +183,12 @@ namespace Talnelia.Revit
         }
         protected override void PopulateDbRow(Autodesk.Revit.DB.Element element, ref System.Data.DataRow dataRow, bool isFirstRow, ref bool typeCompatible, int rowIndex, ref bool toSkip, bool forExporting)
         {
-            bool b1 = SafeSetIdDbValue(ref dataRow, CodeElements.ELEMENTID, element);
-            bool b2 = SafeSetIdDbValue(ref dataRow, CodeElements.CREATED_PHASE_ID, (element.CreatedPhaseId));
+            SafeSetIdDbValue(ref dataRow, CodeElements.ELEMENTID, element);
+            SafeSetIdDbValue(ref dataRow, CodeElements.CREATED_PHASE_ID, (element.CreatedPhaseId));
             // The design option is an element, so its id goes through SafeSetElementIdValue.
-            bool b3 = SafeSetElementIdValue(ref dataRow, CodeElements.DESIGN_OPTION_ID, element.DesignOption);
+            SafeSetElementIdValue(ref dataRow, CodeElements.DESIGN_OPTION_ID, element.DesignOption);
             // The cast is sound because CanAppend admitted only family instances with a room.
-            bool b4 = SafeSetIdDbValue(ref dataRow, CodeElements.ROOM_ID, (element as Autodesk.Revit.DB.FamilyInstance).Room);
+            SafeSetIdDbValue(ref dataRow, CodeElements.ROOM_ID, (element as Autodesk.Revit.DB.FamilyInstance).Room);
         }
     }
 
@@ -228,12 +228,12 @@ namespace Talnelia.Revit
         protected override void PopulateDbRow(Autodesk.Revit.DB.Element element, ref System.Data.DataRow dataRow, bool isFirstRow, ref bool typeCompatible, int rowIndex, ref bool toSkip, bool forExporting)
         {
             Autodesk.Revit.DB.FamilyInstance instance = element as Autodesk.Revit.DB.FamilyInstance;
-            bool b1 = SafeSetIdDbValue(ref dataRow, CodeElements.ELEMENTID, element);
-            bool b2 = SafeSetIdDbValue(ref dataRow, CodeElements.CREATED_PHASE_ID, (element.CreatedPhaseId));
-            bool b3 = SafeSetElementIdValue(ref dataRow, CodeElements.DESIGN_OPTION_ID, element.DesignOption);
+            SafeSetIdDbValue(ref dataRow, CodeElements.ELEMENTID, element);
+            SafeSetIdDbValue(ref dataRow, CodeElements.CREATED_PHASE_ID, (element.CreatedPhaseId));
+            SafeSetElementIdValue(ref dataRow, CodeElements.DESIGN_OPTION_ID, element.DesignOption);
             // The column ids come from the names of the FromRoomId and ToRoomId members.
-            bool b4 = SafeSetIdDbValue(ref dataRow, RoomFromToAssociations.FromRoomId.Name, instance.FromRoom);
-            bool b5 = SafeSetIdDbValue(ref dataRow, RoomFromToAssociations.ToRoomId.Name, instance.ToRoom);
+            SafeSetIdDbValue(ref dataRow, RoomFromToAssociations.FromRoomId.Name, instance.FromRoom);
+            SafeSetIdDbValue(ref dataRow, RoomFromToAssociations.ToRoomId.Name, instance.ToRoom);
         }
     }
     /// <summary>
@@ -256,11 +256,11 @@ namespace Talnelia.Revit
             Autodesk.Revit.DB.Architecture.RoomTag roomTag = element as Autodesk.Revit.DB.Architecture.RoomTag;
             if (roomTag != null)
             {
-                bool b1 = SafeSetNameDbValue(ref dataRow, Talnelia.Revit.RoomTags.ROOM_TAG_STYLE, (roomTag.RoomTagType));
-                bool b2 = SafeSetIdDbValue(ref dataRow, Talnelia.Revit.ElementHost.ROOM_ID, roomTag.Room);
+                SafeSetNameDbValue(ref dataRow, Talnelia.Revit.RoomTags.ROOM_TAG_STYLE, (roomTag.RoomTagType));
+                SafeSetIdDbValue(ref dataRow, Talnelia.Revit.ElementHost.ROOM_ID, roomTag.Room);
                 // A tag without a room gets an empty tag number instead of failing.
-                bool b3 = SafeSetColumn(ref dataRow, Talnelia.Revit.RoomTags.TAG_NUMBER, roomTag.Room == null ? "" : roomTag.Room.Number);
-                bool b4 = SafeSetColumn(ref dataRow, Talnelia.Revit.RoomTags.TAG_HOST_VIEW, roomTag.View.Name);
+                SafeSetColumn(ref dataRow, Talnelia.Revit.RoomTags.TAG_NUMBER, roomTag.Room == null ? "" : roomTag.Room.Number);
+                SafeSetColumn(ref dataRow, Talnelia.Revit.RoomTags.TAG_HOST_VIEW, roomTag.View.Name);
             }
             // Base columns are filled after the tag columns, and for every element, even one that
             // is not a RoomTag.
@@ -295,8 +295,8 @@ namespace Talnelia.Revit
             Autodesk.Revit.DB.Structure.LineLoad lineLoad = element as Autodesk.Revit.DB.Structure.LineLoad;
             // Both columns use LineLoadOnBeam ids rather than CodeElements. The cast relies on
             // CanAppend having admitted only LineLoad elements.
-            bool b1 = SafeSetIdDbValue(ref dataRow, LineLoadOnBeam.ELEMENTID, lineLoad);
-            bool b2 = SafeSetIdDbValue(ref dataRow, LineLoadOnBeam.HOST_ID, lineLoad.HostElement);
+            SafeSetIdDbValue(ref dataRow, LineLoadOnBeam.ELEMENTID, lineLoad);
+            SafeSetIdDbValue(ref dataRow, LineLoadOnBeam.HOST_ID, lineLoad.HostElement);
         }
     }
 }
