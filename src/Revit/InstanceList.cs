@@ -47,7 +47,7 @@ namespace Talnelia.Revit
             base.PopulateDbRow(element, ref row, isFirstRow, ref typeCompatible, rowIndex, ref toSkip, forExporting);
 
             // The element-name column is filled from the type name, not from the instance name.
-            bool b1 = AssignElementPropertyToColumn(ref row, "TalneLia_ELEMENT_NAME", GetTypeName, element);
+            AssignElementPropertyToColumn(ref row, "TalneLia_ELEMENT_NAME", GetTypeName, element);
         }
     }
 
@@ -66,7 +66,7 @@ namespace Talnelia.Revit
             base.PopulateDbRow(element, ref row, isFirstRow, ref typeCompatible, rowIndex, ref toSkip, forExporting);
 
             //Name
-            bool b1 = AssignElementPropertyToColumn(ref row, "TalneLia_ELEMENT_NAME", GetTypeName, element);
+            AssignElementPropertyToColumn(ref row, "TalneLia_ELEMENT_NAME", GetTypeName, element);
         }
     }
 

@@ -21,7 +21,7 @@ namespace Talnelia.Revit
 
         public override void Export(DataTable dataTable, bool separateProgressBar, bool forExporting)
 		{
-			int num = ExportToDataTable(dataTable);
+			ExportToDataTable(dataTable);
 		}
 
 		internal override int ExportToExcel(DataTable dataTable, MyExcel myExcel, ProgressForm progressForm, int referenceTreeDepth)
@@ -41,8 +41,8 @@ namespace Talnelia.Revit
 			}
 			// Resets the list so a repeated export does not append duplicates onto earlier data.
 			NameAndIdArray = new List<IdNamePair>();
-			bool flag = MyLoadData();
-			bool flag2 = SetTablePopulatedByName(dataTable.TableName, bPopulated: true);
+			MyLoadData();
+			SetTablePopulatedByName(dataTable.TableName, bPopulated: true);
 			return result;
 		}
 
@@ -89,7 +89,7 @@ namespace Talnelia.Revit
 			if (NameAndIdArray == null)
 			{
 				NameAndIdArray = new List<IdNamePair>();
-				bool flag = MyLoadData();
+				MyLoadData();
 			}
 			return NameAndIdArray;
 		}
