@@ -155,9 +155,9 @@ namespace Talnelia.Revit
 			NameAndIdArray.AddRange(idNameList);
 		}
 
-		private bool IsBuiltInCategory(ElementId id1)
+		private bool IsBuiltInCategory(ElementId categoryId)
 		{
-			object value = id1.IntegerValue;
+			object value = categoryId.IntegerValue;
 			// Boxing the int lets Enum.IsDefined test it against BuiltInCategory's underlying
 			// values.
 			return Enum.IsDefined(typeof(BuiltInCategory), value);
