@@ -68,28 +68,28 @@ namespace Talnelia.Revit
         /// Resets both caches. Must run before any lookup that adds to theTables, which stays null
         /// until then.
         /// </summary>
-        internal static void Init(MyExcel excel1, DataSet dataSet, Document document)
+        internal static void Init(MyExcel excel, DataSet dataSet, Document document)
         {
             theTables = new List<RetrievedTable>();
             m_ValidationWrittenToExcel = new List<string>();
-            m_Excel = excel1;
+            m_Excel = excel;
             m_DataSet = dataSet;
             m_Document = document;
         }
 
-        private static bool TableExists(string table1)
+        private static bool TableExists(string tableName)
         {
-            return TableIndex(table1) >= 0;
+            return TableIndex(tableName) >= 0;
         }
 
         /// <summary>
         /// Returns -1 before Init and for unknown names; with duplicate names the first entry wins.
         /// </summary>
-        private static int TableIndex(string table1)
+        private static int TableIndex(string tableName)
         {
             if (theTables != null)
             {
-                return theTables.FindIndex(x => x.Name == table1);
+                return theTables.FindIndex(x => x.Name == tableName);
             }
             else
             {
@@ -102,11 +102,11 @@ namespace Talnelia.Revit
         /// </summary>
         internal static void EnsureRequiredColumn(TableInfo referredTableInfo, bool toExcel)
         {
-            var table1 = referredTableInfo.TableName;
+            var tableName = referredTableInfo.TableName;
 
             if (toExcel && m_Excel != null)
             {
-                if (!m_ValidationWrittenToExcel.Contains(table1))
+                if (!m_ValidationWrittenToExcel.Contains(tableName))
                 {
                     ColumnInfo columnInfoName = referredTableInfo.Find(x => x.Name == /* NOXLAT */"Name");
                     if (columnInfoName != null) columnInfoName.SetRequired();
@@ -122,31 +122,31 @@ namespace Talnelia.Revit
         /// </summary>
         internal static void AddIfNotYet(TableInfo referredTableInfo, bool toExcel)
         {
-            var table1 = referredTableInfo.TableName;
+            var tableName = referredTableInfo.TableName;
 
-            int index1 = 0;
-            var idNameList = GetIdNameList(referredTableInfo, ref index1, false);
+            int tableIndex = 0;
+            var idNameList = GetIdNameList(referredTableInfo, ref tableIndex, false);
 
             IEnumerable<string> shortNames = null;
             IEnumerable<string> longNames = null;
 
             if (toExcel && m_Excel != null && idNameList != null)
             {
-                if (!m_ValidationWrittenToExcel.Contains(table1))
+                if (!m_ValidationWrittenToExcel.Contains(tableName))
                 {
                     shortNames = idNameList.Select(anObj => anObj.Name);
                     longNames = idNameList.Select(anObj => anObj.FamilyAndName);
-                    m_Excel.CreateValidation(index1 + 1, table1, shortNames.ToArray(), longNames.ToArray());
+                    m_Excel.CreateValidation(tableIndex + 1, tableName, shortNames.ToArray(), longNames.ToArray());
 
-                    m_ValidationWrittenToExcel.Add(table1);
+                    m_ValidationWrittenToExcel.Add(tableName);
                 }
             }
         }
 
         internal static IEnumerable<string> GetNameListOfTable(TableInfo referredTableInfo, bool combineFamilyName)
         {
-            int index1 = 0;
-            var idNameList = GetIdNameList(referredTableInfo, ref index1, combineFamilyName);
+            int tableIndex = 0;
+            var idNameList = GetIdNameList(referredTableInfo, ref tableIndex, combineFamilyName);
 
             return (idNameList ?? new List<IdNamePair>()).Select(anObj => combineFamilyName ? anObj.FamilyAndName : anObj.Name);
         }
@@ -202,22 +202,22 @@ namespace Talnelia.Revit
         /// Returns an empty list, never null, when the table is missing or, with combining
         /// requested, lacks either the name or the family-name column.
         /// </summary>
-        private static List<IdNamePair> GetIdNameList(DataTable table1, bool combineFamilyNameInDisplay)
+        private static List<IdNamePair> GetIdNameList(DataTable table, bool combineFamilyNameInDisplay)
         {
             var idNameList = new List<IdNamePair>();
 
-            if (table1 != null)
+            if (table != null)
             {
                 string idString = "";
                 int idValue = -1;
                 string nameFieldName = "";
 
-                var hadFamilyName = table1.Columns.Contains(/* NOXLAT */StringResources.IDS_RME_COL_FAMILY_NAME);
-                var hasName = GetNameColumnName(table1.Columns, ref nameFieldName);
+                var hadFamilyName = table.Columns.Contains(/* NOXLAT */StringResources.IDS_RME_COL_FAMILY_NAME);
+                var hasName = GetNameColumnName(table.Columns, ref nameFieldName);
 
                 if (!combineFamilyNameInDisplay || (hadFamilyName & hasName))
                 {
-                    foreach (DataRow row in table1.Rows)
+                    foreach (DataRow row in table.Rows)
                     {
                         idString = row[/* NOXLAT */StringResources.IDS_RME_COL_ID].ToString();
 
@@ -278,19 +278,19 @@ namespace Talnelia.Revit
             List<IdNamePair> returnList = new List<IdNamePair>();
 
             ElementType elementType = null;
-            foreach (Element element1 in elementCollector)
+            foreach (Element element in elementCollector)
             {
-                if (element1 != null)
+                if (element != null)
                 {
-                    elementType = element1 as ElementType;
+                    elementType = element as ElementType;
                     if (elementType != null)
                     {
 
-                        returnList.Add(new IdNamePair(element1.Id.IntegerValue, element1.Name, elementType.FamilyName));
+                        returnList.Add(new IdNamePair(element.Id.IntegerValue, element.Name, elementType.FamilyName));
                     }
                     else
                     {
-                        returnList.Add(new IdNamePair(element1.Id.IntegerValue, element1.Name, ""));
+                        returnList.Add(new IdNamePair(element.Id.IntegerValue, element.Name, ""));
                     }
 
                 }
@@ -318,7 +318,7 @@ namespace Talnelia.Revit
             return "";
         }
 
-        public static int GetElementIdFromName(string name1, ColumnInfo columnInfo, TableInfo tableInfo)
+        public static int GetElementIdFromName(string name, ColumnInfo columnInfo, TableInfo tableInfo)
         {
             //Find out the exact table to find. Use ForeignTableName if available, 
             // otherwise choose tableInfo.TableName
@@ -326,12 +326,12 @@ namespace Talnelia.Revit
             List<IdNamePair> idNameList = null;
             // When the foreign table is not cached, the list is built from tableInfo and cached
             // under tableInfo.TableName.
-            var index1 = TableIndex(columnInfo.m_ForeignTableName);
+            var tableIndex = TableIndex(columnInfo.m_ForeignTableName);
 
-            if (index1 >= 0)
+            if (tableIndex >= 0)
             {
                 //If found, use the ForeignTableName to find in theTables
-                RetrievedTable refTable = theTables[index1];
+                RetrievedTable refTable = theTables[tableIndex];
                 idNameList = refTable.IdNameList;
             }
             else
@@ -363,7 +363,7 @@ namespace Talnelia.Revit
             if (idNameList != null)
             {
                 // The first match wins when several entries share a name; -1 means no match.
-                var matched = idNameList.Find(x => (columnInfo.CombineFamilyNameInDisplay ? x.FamilyAndName : x.Name) == name1);
+                var matched = idNameList.Find(x => (columnInfo.CombineFamilyNameInDisplay ? x.FamilyAndName : x.Name) == name);
                 if (matched != null)
                 {
                     return matched.Id;
