@@ -204,7 +204,7 @@ namespace Talnelia.Revit
         /// <summary>
         /// Whether it should be readonly when a value is edited.
         /// </summary>
-        public virtual bool AllowEdit(Element element1, string propertyName)
+        public virtual bool AllowEdit(Element element, string propertyName)
         {
             return true;
         }
@@ -349,18 +349,18 @@ namespace Talnelia.Revit
         /// <summary>
         /// It's case insensitive.
         /// </summary>
-        public bool ColumnNameExists(string name1)
+        public bool ColumnNameExists(string name)
         {
-            return FindIndex(delegate (ColumnInfo x) { return (null == x) ? false : (0 == string.Compare(x.Name, name1, true)); }) >= 0;
+            return FindIndex(delegate (ColumnInfo x) { return (null == x) ? false : (0 == string.Compare(x.Name, name, true)); }) >= 0;
         }
 
         /// <summary>
         /// Camel case, case-insensitive.
         /// </summary>
-        public bool CamelCaseColumnNameExistsInId(string name1)
+        public bool CamelCaseColumnNameExistsInId(string name)
         {
-            if (FindIndex(delegate (ColumnInfo x) { return (null == x) ? false : (0 == string.Compare(x.ColumnId, name1, true)); }) >= 0) return true;
-            var multiWords = MyExtension.SplitCamelCaseString(name1);
+            if (FindIndex(delegate (ColumnInfo x) { return (null == x) ? false : (0 == string.Compare(x.ColumnId, name, true)); }) >= 0) return true;
+            var multiWords = MyExtension.SplitCamelCaseString(name);
             // A single-word name has already had its exact id check, so no substring search is
             // done.
             if (null == multiWords || multiWords.Length <= 1) return false;
@@ -385,9 +385,9 @@ namespace Talnelia.Revit
             return true;
         }
 
-        public bool ColumnIdExists(string id1)
+        public bool ColumnIdExists(string id)
         {
-            return FindIndex(delegate (ColumnInfo x) { return (null == x) ? false : (0 == string.Compare(x.ColumnId, id1, true)); }) >= 0;
+            return FindIndex(delegate (ColumnInfo x) { return (null == x) ? false : (0 == string.Compare(x.ColumnId, id, true)); }) >= 0;
         }
 
         /// <summary>
@@ -534,14 +534,14 @@ namespace Talnelia.Revit
             return false;
         }
 
-        private bool IsElementType(Type type1)
+        private bool IsElementType(Type type)
         {
-            if(null != type1)
+            if(null != type)
             {
                 var elementType = typeof(ElementType);
                 //[Return Value] Type: System.Boolean true if the current Type represents a class that derives from the class represented by c; otherwise, false. 
                 //This method also returns false if c and the current Type represent the same class.
-                return type1.IsSubclassOf(elementType) || (type1.FullName == elementType.FullName); 
+                return type.IsSubclassOf(elementType) || (type.FullName == elementType.FullName); 
             }
             return false;
         }
@@ -577,13 +577,13 @@ namespace Talnelia.Revit
         /// </summary>
         public void ReInitColumns()
         {
-            foreach (var column1 in this)
+            foreach (var column in this)
             {
-                column1.ReInit();
+                column.ReInit();
             }
         }
 
-        public void ValidateColumnReadonlyInReality(Element element1, bool needTransaction = true)
+        public void ValidateColumnReadonlyInReality(Element element, bool needTransaction = true)
         {
             // Evaluated once per table; later calls return at once even with a different element,
             // so the first element passed decides readonly state for all columns.
@@ -611,20 +611,20 @@ namespace Talnelia.Revit
                     var currentColumn = this[columnNo];
                     parameter = null;
                     editable = false;
-                    if(null != element1)
+                    if(null != element)
                     {
                         if(BuiltInParameter.ELEM_TYPE_PARAM == currentColumn.BuiltInParameter)
                         {
-                            editable = element1.CanHaveTypeAssigned();
+                            editable = element.CanHaveTypeAssigned();
                         }
                         else if (BuiltInParameter.INVALID == currentColumn.BuiltInParameter)
                         {
                             // For IFC 2x3 type parameter. It takes time 2019-07-17
-                            parameter = ElementList.GetParameterByDefinitionName(element1, currentColumn.Name);
+                            parameter = ElementList.GetParameterByDefinitionName(element, currentColumn.Name);
                         }
                         else
                         {
-                            parameter = element1.get_Parameter(currentColumn.BuiltInParameter);
+                            parameter = element.get_Parameter(currentColumn.BuiltInParameter);
                         }
                     }
 
@@ -645,9 +645,9 @@ namespace Talnelia.Revit
         /// If this instance is intance symbol.
         /// 2017-08-09
         /// </summary>
-        bool IsElementTypeIdEditable(Element element1)
+        bool IsElementTypeIdEditable(Element element)
         {
-            return element1.CanHaveTypeAssigned();
+            return element.CanHaveTypeAssigned();
         }
     }
 
@@ -923,16 +923,16 @@ namespace Talnelia.Revit
         /// <summary>
         /// Whether it should be shaded when a value is edited.
         /// </summary>
-        public override bool AllowEdit(Element element1, string propertyName)
+        public override bool AllowEdit(Element element, string propertyName)
         {
-            AreaScheme areaScheme = element1 as AreaScheme;
+            AreaScheme areaScheme = element as AreaScheme;
             // The Id of the gross building area scheme cannot be edited; all other cells use the
             // base rule.
             if(null != areaScheme && areaScheme.IsGrossBuildingArea && propertyName == "Id")
             {
                 return false;
             }
-            return base.AllowEdit(element1, propertyName);
+            return base.AllowEdit(element, propertyName);
         }
     }
 }
