@@ -817,7 +817,7 @@ namespace Talnelia.Revit
         {
             // Family is kept at position 1, next to the first column, unless parameters must stay
             // in added order; with fewer than 2 columns it is simply appended.
-            if ((int)columnInfo.BuiltInParameter == (int)BuiltInParameter.SYMBOL_FAMILY_NAME_PARAM || columnInfo.Name == "Family")
+            if (columnInfo.BuiltInParameter == BuiltInParameter.SYMBOL_FAMILY_NAME_PARAM || columnInfo.Name == "Family")
             {
                 columnInfo.EditableAtNew = true;
                 if (!m_ParameterInOrder)
@@ -866,7 +866,7 @@ namespace Talnelia.Revit
                 // current position, so index is not advanced; the next column has shifted into it.
                 while (index < Count && (!indexFound))
                 {
-                    if ( (int)this[index].BuiltInParameter == (int)BuiltInParameter.PHASE_CREATED && !phaseCreatedFound)
+                    if ( this[index].BuiltInParameter == BuiltInParameter.PHASE_CREATED && !phaseCreatedFound)
                     {
                         var column = this[index];
                         // Add is the overridden one, so a moved column named Family or Type may be
@@ -875,7 +875,7 @@ namespace Talnelia.Revit
                         RemoveAt(index);
                         phaseCreatedFound = true;
                     }
-                    else if ((int)this[index].BuiltInParameter == (int)BuiltInParameter.PHASE_DEMOLISHED && !phaseDemolishedFound)
+                    else if (this[index].BuiltInParameter == BuiltInParameter.PHASE_DEMOLISHED && !phaseDemolishedFound)
                     {
                         var column = this[index];
                         Add(column);
