@@ -55,23 +55,23 @@ namespace Talnelia.Revit
     /// </summary>
     private string GetTypeNameColumn(DataRow dataRow)
     {
-      string typeColoumn = APIObjectList.ColumnRes("ColN_BP_ALL_MODEL_TYPE_NAME");
-      string typeColoumn2 = "";
+      string typeNameColumn = APIObjectList.ColumnRes("ColN_BP_ALL_MODEL_TYPE_NAME");
+      string nameColumn = "";
 
-      if (dataRow.SafeColumnIndex(typeColoumn) > -1)
+      if (dataRow.SafeColumnIndex(typeNameColumn) > -1)
       {
-        return typeColoumn;
+        return typeNameColumn;
       }
       else
       {
-        typeColoumn2 = APIObjectList.ColumnRes("ColN_Net_Name");
-        if (dataRow.SafeColumnIndex(typeColoumn2) > -1)
+        nameColumn = APIObjectList.ColumnRes("ColN_Net_Name");
+        if (dataRow.SafeColumnIndex(nameColumn) > -1)
         {
-          return typeColoumn2;
+          return nameColumn;
 
         }
       }
-      MessageBox.Show(string.Format("Neither {0} nor {1} column exists in current {2} table.", typeColoumn, typeColoumn2, dataRow.Table.TableName));
+      MessageBox.Show(string.Format("Neither {0} nor {1} column exists in current {2} table.", typeNameColumn, nameColumn, dataRow.Table.TableName));
       return "";
     }
 
@@ -193,21 +193,21 @@ namespace Talnelia.Revit
     private DataGridViewCell GetTypeNameCell(DataGridViewRow dataRow, out string typeNameColumn)
     {
       // Grid columns go by id, table columns by name: the out column is the name.
-      string typeColoumn = "ColN_BP_ALL_MODEL_TYPE_NAME";
-      DataGridViewCell cell = dataRow.SafeCellByColumn(typeColoumn);
+      string columnId = "ColN_BP_ALL_MODEL_TYPE_NAME";
+      DataGridViewCell cell = dataRow.SafeCellByColumn(columnId);
 
       if (cell != null)
       {
-        typeNameColumn = APIObjectList.ColumnRes(typeColoumn);
+        typeNameColumn = APIObjectList.ColumnRes(columnId);
         return cell;
       }
       else
       {
         // The out column is set to the name column even when that cell is missing too and null is
         // returned.
-        typeColoumn = "ColN_Net_Name";
-        typeNameColumn = APIObjectList.ColumnRes(typeColoumn);
-        return dataRow.SafeCellByColumn(typeColoumn);
+        columnId = "ColN_Net_Name";
+        typeNameColumn = APIObjectList.ColumnRes(columnId);
+        return dataRow.SafeCellByColumn(columnId);
       }
     }
 
@@ -221,8 +221,8 @@ namespace Talnelia.Revit
       string familyName = null;
       string typeName = null;
       string familyId = "";
-      string tempColumnName = APIObjectList.ColumnRes("ColN_BP_ALL_MODEL_FAMILY_NAME");
-      string temp2 = "";
+      string familyNameColumn = APIObjectList.ColumnRes("ColN_BP_ALL_MODEL_FAMILY_NAME");
+      string typeNameColumn = "";
       string colId = APIObjectList.ColumnRes("ColN_BP_ID_PARAM");
       DataGridViewCell cellId = dataRow.SafeCellByColumn("ColN_BP_ID_PARAM");
       DataGridViewCell cellFamilyName = dataRow.SafeCellByColumn("ColN_BP_ALL_MODEL_FAMILY_NAME");
@@ -238,13 +238,13 @@ namespace Talnelia.Revit
         familyName = cellFamilyName.EditedFormattedValue.ToString();
       }
 
-      DataGridViewCell cellTypeName = GetTypeNameCell(dataRow, out temp2);
+      DataGridViewCell cellTypeName = GetTypeNameCell(dataRow, out typeNameColumn);
       if (cellTypeName != null)
       {
         typeName = cellTypeName.EditedFormattedValue.ToString();
       }
 
-      bool colFamilyNameExist = dataTable.Columns.Contains(tempColumnName);
+      bool colFamilyNameExist = dataTable.Columns.Contains(familyNameColumn);
       // The family name is required only when the table has a family-name column; the type name is
       // always required.
       if ((colFamilyNameExist && string.IsNullOrEmpty(familyName)) || string.IsNullOrEmpty(typeName))
@@ -269,11 +269,11 @@ namespace Talnelia.Revit
       string select = "";
       if (colFamilyNameExist)
       {
-        select = string.Format("[{0}]='{1}' and [{2}]='{3}'", tempColumnName, familyName.Replace("'", "''"), temp2, type);
+        select = string.Format("[{0}]='{1}' and [{2}]='{3}'", familyNameColumn, familyName.Replace("'", "''"), typeNameColumn, type);
       }
       else
       {
-        select = string.Format("[{0}]='{1}'", temp2, type);
+        select = string.Format("[{0}]='{1}'", typeNameColumn, type);
       }
 
       if (familyId != "")
@@ -315,8 +315,8 @@ namespace Talnelia.Revit
 
       try
       {
-        string familyName1 = APIObjectList.ColumnRes("ColN_BP_ALL_MODEL_FAMILY_NAME");
-        string typeName = GetTypeNameColumn(rowLast);
+        string familyNameColumn = APIObjectList.ColumnRes("ColN_BP_ALL_MODEL_FAMILY_NAME");
+        string typeNameColumn = GetTypeNameColumn(rowLast);
         string newTypeName = "";
         string familyName = "";
         if (!GetSelectedOrFirstFamilyAndTypeFromBack(ref familyName, ref newTypeName))
@@ -326,29 +326,29 @@ namespace Talnelia.Revit
           return;
         }
 
-        bool colFamilyNameExist = ColumnExists(familyName1);
+        bool colFamilyNameExist = ColumnExists(familyNameColumn);
         if (familyName != null && colFamilyNameExist)
         {
-          row[familyName1] = familyName;
+          row[familyNameColumn] = familyName;
         }
 
         string newTypeNameBase = newTypeName;
 
-        string familyName2 = colFamilyNameExist ? familyName.Replace("'", "''") : "";
+        string familyNameForSelect = colFamilyNameExist ? familyName.Replace("'", "''") : "";
 
         string select = "";
         // If no base type name was found the loop is skipped and the copied type name stays.
         while (newTypeName != null)
         {
           newTypeName = newTypeNameBase + "_" + numberSuffix;
-          string typeName2 = newTypeName.Replace("'", "''");
+          string typeNameForSelect = newTypeName.Replace("'", "''");
           if (colFamilyNameExist)
           {
-            select = string.Format("[{0}]='{1}' and [{2}]='{3}'", familyName1, familyName2, typeName, typeName2);
+            select = string.Format("[{0}]='{1}' and [{2}]='{3}'", familyNameColumn, familyNameForSelect, typeNameColumn, typeNameForSelect);
           }
           else
           {
-            select = string.Format("[{0}]='{1}'", typeName, typeName2);
+            select = string.Format("[{0}]='{1}'", typeNameColumn, typeNameForSelect);
           }
 
           if (row.Table.Select(select).Length > 0)
@@ -363,7 +363,7 @@ namespace Talnelia.Revit
 
         if (newTypeName != null)
         {
-          row[typeName] = newTypeName;
+          row[typeNameColumn] = newTypeName;
         }
       }
       catch (Exception ex)
@@ -407,7 +407,7 @@ namespace Talnelia.Revit
       return null;
     }
 
-    private ElementType GetFirstNamedElementTypeFromTableReverse(string familyName0, DataTable dataTable, int firstNewRowIndex)
+    private ElementType GetFirstNamedElementTypeFromTableReverse(string familyName, DataTable dataTable, int firstNewRowIndex)
     {
       if (dataTable == null)
       {
@@ -415,24 +415,24 @@ namespace Talnelia.Revit
       }
 
       int rowCount = dataTable.Rows.Count;
-      string familyName = APIObjectList.ColumnRes("ColN_BP_ALL_MODEL_FAMILY_NAME");
+      string familyNameColumn = APIObjectList.ColumnRes("ColN_BP_ALL_MODEL_FAMILY_NAME");
       string rowFamilyName = "";
 
       // Only rows before the first imported row are searched; an index of 0 or below searches the
       // whole table from the last row.
       int iRow = firstNewRowIndex > 0 ? firstNewRowIndex - 1 : rowCount - 1;
-      bool hasFamilyName = dataTable.Columns.Contains(familyName);
+      bool hasFamilyName = dataTable.Columns.Contains(familyNameColumn);
 
       for (; iRow >= 0; iRow--)
       {
         if (hasFamilyName)
         {
-          rowFamilyName = dataTable.Rows[iRow][familyName].ToString();
+          rowFamilyName = dataTable.Rows[iRow][familyNameColumn].ToString();
         }
 
         // Without a family-name column every row qualifies. Column 0 must hold the element id, and
         // -1 marks a row that has no element.
-        if (!hasFamilyName || familyName0 == rowFamilyName)
+        if (!hasFamilyName || familyName == rowFamilyName)
         {
           int id = Convert.ToInt32(dataTable.Rows[iRow][0]);
           if (id != -1)
