@@ -18,10 +18,10 @@ namespace Talnelia.Revit
       public string ElementTypeName;
       public string PropertyName;
 
-      public StrPair(string typeName, string propertyName1)
+      public StrPair(string typeName, string propertyName)
       {
         ElementTypeName = typeName;
-        PropertyName = propertyName1;
+        PropertyName = propertyName;
       }
     }
 
@@ -43,10 +43,10 @@ namespace Talnelia.Revit
       }
     }
 
-    internal override DataGridViewCell GetCellToStart(DataGridViewRow row1)
+    internal override DataGridViewCell GetCellToStart(DataGridViewRow row)
     {
       string ignored = "";
-      return GetTypeNameCell(row1, out ignored);
+      return GetTypeNameCell(row, out ignored);
     }
 
     /// <summary>
@@ -294,9 +294,9 @@ namespace Talnelia.Revit
       return true;
     }
 
-    private bool WarnAndCancel(string message1)
+    private bool WarnAndCancel(string message)
     {
-      DialogResult returned = MessageBox.Show(message1, MessageTitle, MessageBoxButtons.OKCancel);
+      DialogResult returned = MessageBox.Show(message, MessageTitle, MessageBoxButtons.OKCancel);
       // OK means keep editing, so only Cancel asks the caller to roll back.
       return returned == DialogResult.Cancel;
     }
@@ -555,12 +555,12 @@ namespace Talnelia.Revit
       Parameter parameter = null;
       Parameter parameterTypeName = null;
 
-      ElementSetIterator elindSetIterator = Elements.ReverseIterator();
+      ElementSetIterator elementIterator = Elements.ReverseIterator();
       // since some missing parameters like ELEM_FAMILY_AND_TYPE are not for all element, each missing one will cause
       // the failing for adding new family symbol. Actually, first try to find selected family symbol's base
-      if (elindSetIterator.MoveNext())
+      if (elementIterator.MoveNext())
       {
-        element = elindSetIterator.Current as Element;
+        element = elementIterator.Current as Element;
         if (element != null)
         {
           parameter = element.get_Parameter(BuiltInParameter.SYMBOL_FAMILY_NAME_PARAM);
