@@ -39,7 +39,7 @@ namespace Talnelia.Revit
       {
         // Creating is only offered when at least one listed element exists, because every new type
         // is a copy of an existing one.
-        return !Elements.IsEmpty ? true : false;
+        return !Elements.IsEmpty;
       }
     }
 
