@@ -691,11 +691,11 @@ namespace Talnelia.Revit
         /// <summary>
         /// Only ViewSheet elements become rows; anything else is marked to skip.
         /// </summary>
-        protected override void PopulateDbRow(Element element, ref DataRow row, bool isFirstRow, ref bool returnCode, int rowIndex, ref bool toSkip, bool forExporting)
+        protected override void PopulateDbRow(Element element, ref DataRow row, bool isFirstRow, ref bool typeCompatible, int rowIndex, ref bool toSkip, bool forExporting)
         {
             if (element is ViewSheet)
             {
-                base.PopulateDbRow(element, ref row, isFirstRow, ref returnCode, rowIndex, ref toSkip, forExporting);
+                base.PopulateDbRow(element, ref row, isFirstRow, ref typeCompatible, rowIndex, ref toSkip, forExporting);
             }
             else
             {

@@ -84,12 +84,12 @@ namespace Talnelia.Revit
         /// Rows for anything that is not a View are skipped, and the base columns are filled only
         /// for views.
         /// </summary>
-        protected override void PopulateDbRow(Autodesk.Revit.DB.Element element, ref System.Data.DataRow row, bool isFirstRow, ref bool returnCode, int rowIndex, ref bool toSkip, bool forExporting)
+        protected override void PopulateDbRow(Autodesk.Revit.DB.Element element, ref System.Data.DataRow row, bool isFirstRow, ref bool typeCompatible, int rowIndex, ref bool toSkip, bool forExporting)
         {
             Autodesk.Revit.DB.View theView = element as Autodesk.Revit.DB.View;
             if (theView != null)
             {
-                base.PopulateDbRow(element, ref row, isFirstRow, ref returnCode, rowIndex, ref toSkip, forExporting);
+                base.PopulateDbRow(element, ref row, isFirstRow, ref typeCompatible, rowIndex, ref toSkip, forExporting);
                 // The template name is written only when a template is assigned, it resolves in
                 // the active document, and the table has a VIEW_TEMPLATE column; otherwise the
                 // column keeps the base value.
