@@ -355,16 +355,16 @@ namespace Talnelia.Revit
         /// <summary>
         /// The cell the grid puts the caret in on a new row: the first visible editable one.
         /// </summary>
-        internal virtual System.Windows.Forms.DataGridViewCell GetCellToStart(System.Windows.Forms.DataGridViewRow row1)
+        internal virtual System.Windows.Forms.DataGridViewCell GetCellToStart(System.Windows.Forms.DataGridViewRow row)
         {
-            foreach (System.Windows.Forms.DataGridViewCell cell in row1.Cells)
+            foreach (System.Windows.Forms.DataGridViewCell cell in row.Cells)
             {
                 if (cell.Visible && !cell.ReadOnly)
                 {
                     return cell;
                 }
             }
-            return row1.Cells[0];
+            return row.Cells[0];
         }
 
         /// <summary>

@@ -623,10 +623,10 @@ namespace Talnelia.Revit
         public string ElementTypeName;
         public string PropertyName;
 
-        public StrPair(string typeName, string propertyName1)
+        public StrPair(string typeName, string propertyName)
         {
             ElementTypeName = typeName;
-            PropertyName = propertyName1;
+            PropertyName = propertyName;
         }
     }
 
