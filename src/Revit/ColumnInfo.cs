@@ -76,7 +76,7 @@ namespace Talnelia.Revit
                 parameterId, dataType, editableAtNew);
         }
 
-        public ColumnInfo(PropertyInfo propertyInfo1, string columnId, bool forcedReadonly)
+        public ColumnInfo(PropertyInfo propertyInfo, string columnId, bool forcedReadonly)
             :this()
         {
             m_builtInParameter = BuiltInParameter.INVALID;
@@ -87,12 +87,12 @@ namespace Talnelia.Revit
             }
             else
             {
-                m_columnId = "ColN_Net_" + propertyInfo1.Name;
+                m_columnId = "ColN_Net_" + propertyInfo.Name;
                 m_name = OurResources.TestColumnName(m_columnId);
-                if (m_name == null) m_name = propertyInfo1.Name;
+                if (m_name == null) m_name = propertyInfo.Name;
             }
             m_ForcedReadonly = forcedReadonly;
-            m_PropertyInfo = propertyInfo1;
+            m_PropertyInfo = propertyInfo;
             bool r = SetDataType(m_PropertyInfo.PropertyType.Name);
             SetDefaultRequired();
         }
@@ -209,9 +209,9 @@ namespace Talnelia.Revit
         public bool IsBoolean { get => m_IsBoolean; }
         public int DefaultValue { get => defaultValue; }
 
-        public void SetReadonlyFinal( bool readonly1)
+        public void SetReadonlyFinal( bool readonlyFinal)
         {
-            m_ReadonlyFinal = readonly1;
+            m_ReadonlyFinal = readonlyFinal;
         }
 
         public bool ReadonlyFinal
@@ -424,15 +424,15 @@ namespace Talnelia.Revit
 
     public class CustomColumnInfo : ColumnInfo
     {
-        public CustomColumnInfo(string columnId, DataType dataType, bool forcedReadonly1 = false)
+        public CustomColumnInfo(string columnId, DataType dataType, bool forcedReadonly = false)
         {
             ColumnId = columnId;
             StorageAndFormattedType(dataType);
             BuiltInParameter = BuiltInParameter.INVALID;
             Name = columnId;
 
-            ParameterIsReadonly = forcedReadonly1;
-            m_ForcedReadonly = forcedReadonly1;
+            ParameterIsReadonly = forcedReadonly;
+            m_ForcedReadonly = forcedReadonly;
         }
     }
 
