@@ -6,10 +6,10 @@ namespace Talnelia.Revit
 {
     public class ForeignColumn : ColumnInfo
     {
-        public ForeignColumn(BuiltInParameter parameterId, DataType dataType, bool editableAtNew = false, bool forcedReadOnly = false, bool allowInitialEditing = false, bool useValueString = false, bool alwaysCombineFamilyNameInDisplay0 = false,
-    int defaultValue0 = 0, bool required = false)
-            : base( parameterId, dataType, editableAtNew, forcedReadOnly, allowInitialEditing, useValueString, alwaysCombineFamilyNameInDisplay0, 
-                  defaultValue0, required)
+        public ForeignColumn(BuiltInParameter parameterId, DataType dataType, bool editableAtNew = false, bool forcedReadOnly = false, bool allowInitialEditing = false, bool useValueString = false, bool alwaysCombineFamilyNameInDisplay = false,
+    int defaultValue = 0, bool required = false)
+            : base( parameterId, dataType, editableAtNew, forcedReadOnly, allowInitialEditing, useValueString, alwaysCombineFamilyNameInDisplay, 
+                  defaultValue, required)
         {
             m_Foreign = true;
         }
@@ -41,8 +41,8 @@ namespace Talnelia.Revit
         public string m_ForeignNameFieldId;
         protected bool m_UseValueString = false;
 
-        private bool alwaysCombineFamilyNameInDisplay = false;
-        private int defaultValue = 0;
+        private bool m_AlwaysCombineFamilyNameInDisplay = false;
+        private int m_DefaultValue = 0;
 
 
         protected ColumnInfo()
@@ -58,19 +58,19 @@ namespace Talnelia.Revit
             m_Hidden = true;
             m_Required = false;
             m_AllowInitialEditing = false;
-            alwaysCombineFamilyNameInDisplay = false;
-            defaultValue = 0;
+            m_AlwaysCombineFamilyNameInDisplay = false;
+            m_DefaultValue = 0;
         }
 
-        public ColumnInfo(BuiltInParameter parameterId, DataType dataType, bool editableAtNew = false, bool forcedReadOnly = false, bool allowInitialEditing = false, bool useValueString = false, bool alwaysCombineFamilyNameInDisplay0 = false,
-            int defaultValue0 = 0, bool required = false)
+        public ColumnInfo(BuiltInParameter parameterId, DataType dataType, bool editableAtNew = false, bool forcedReadOnly = false, bool allowInitialEditing = false, bool useValueString = false, bool alwaysCombineFamilyNameInDisplay = false,
+            int defaultValue = 0, bool required = false)
             :this()
         {
             m_ForcedReadonly = forcedReadOnly;
             m_AllowInitialEditing = allowInitialEditing;
             m_UseValueString = useValueString;
-            alwaysCombineFamilyNameInDisplay = alwaysCombineFamilyNameInDisplay0;
-            defaultValue = defaultValue0;
+            m_AlwaysCombineFamilyNameInDisplay = alwaysCombineFamilyNameInDisplay;
+            m_DefaultValue = defaultValue;
             m_Required = required;
             MyConstructor("ColN_BP_" + Enum.GetName(typeof(BuiltInParameter), parameterId),
                 parameterId, dataType, editableAtNew);
@@ -207,7 +207,7 @@ namespace Talnelia.Revit
 
         public bool AllowInitialEditing { get => m_AllowInitialEditing; }
         public bool IsBoolean { get => m_IsBoolean; }
-        public int DefaultValue { get => defaultValue; }
+        public int DefaultValue { get => m_DefaultValue; }
 
         public void SetReadonlyFinal( bool readonlyFinal)
         {
@@ -282,7 +282,7 @@ namespace Talnelia.Revit
         {
             get
             {
-                return m_Foreign && ( m_builtInParameter == BuiltInParameter.SYMBOL_FAMILY_AND_TYPE_NAMES_PARAM || alwaysCombineFamilyNameInDisplay);
+                return m_Foreign && ( m_builtInParameter == BuiltInParameter.SYMBOL_FAMILY_AND_TYPE_NAMES_PARAM || m_AlwaysCombineFamilyNameInDisplay);
             }
         }
 
