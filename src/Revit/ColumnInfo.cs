@@ -22,7 +22,7 @@ namespace Talnelia.Revit
         private string m_name;
         private bool m_parameterIsReadonly;
         private PropertyInfo m_PropertyInfo;
-        private bool m_ReadbleInReality;
+        private bool m_ReadableInReality;
         private BuiltInParameter m_builtInParameter;
         private DataType m_FormattedDataType;
         private DataType m_StorageType;
@@ -49,7 +49,7 @@ namespace Talnelia.Revit
         {
             m_PropertyInfo = null;
             m_parameterIsReadonly = true;
-            m_ReadbleInReality = true;
+            m_ReadableInReality = true;
             m_ForcedReadonly = false;
             m_IsBoolean = false;
             m_ReadonlyFinal = true;
@@ -201,8 +201,8 @@ namespace Talnelia.Revit
 
         public bool ReadableInReality
         {
-            get { return m_ReadbleInReality; }
-            set { m_ReadbleInReality = value; }
+            get { return m_ReadableInReality; }
+            set { m_ReadableInReality = value; }
         }
 
         public bool AllowInitialEditing { get => m_AllowInitialEditing; }
