@@ -93,7 +93,7 @@ namespace Talnelia.Revit
             }
             m_ForcedReadonly = forcedReadonly;
             m_PropertyInfo = propertyInfo;
-            bool r = SetDataType(m_PropertyInfo.PropertyType.Name);
+            SetDataType(m_PropertyInfo.PropertyType.Name);
             SetDefaultRequired();
         }
 
