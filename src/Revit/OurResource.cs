@@ -20,10 +20,8 @@ namespace Talnelia.Revit
 
         static OurNames()
         {
-            ResourceManager rm;
             Assembly assembly = Assembly.GetExecutingAssembly();
-            rm = new ResourceManager("Talnelia.BimOnly.Lib.OurNames", assembly);
-            m_Resource = rm;
+            m_Resource = new ResourceManager("Talnelia.BimOnly.Lib.OurNames", assembly);
         }
 
         public static string GetName(string key)
@@ -40,10 +38,8 @@ namespace Talnelia.Revit
 
         static OurMessages()
         {
-            ResourceManager rm;
             Assembly assembly = Assembly.GetExecutingAssembly();
-            rm = new ResourceManager("BimOnlyLib.OurMessages", assembly);
-            m_Resource = rm;
+            m_Resource = new ResourceManager("BimOnlyLib.OurMessages", assembly);
         }
 
         public static string GetString(string key)
