@@ -34,7 +34,7 @@ namespace Talnelia.Revit
             int level = 0;
             if (m_tableInfoSet.ContainsKey(tableId))
             {
-                TableInfo tableInfo = m_tableInfoSet[tableId] as TableInfo;
+                TableInfo tableInfo = m_tableInfoSet[tableId];
                 if (tableInfo.ForeignKeys.Count > 0) level++;
                 foreach (ForeignKey foreignKey in tableInfo.ForeignKeys)
                 {
