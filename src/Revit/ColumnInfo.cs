@@ -72,7 +72,7 @@ namespace Talnelia.Revit
             m_AlwaysCombineFamilyNameInDisplay = alwaysCombineFamilyNameInDisplay;
             m_DefaultValue = defaultValue;
             m_Required = required;
-            MyConstructor("ColN_BP_" + Enum.GetName(typeof(BuiltInParameter), parameterId),
+            Initialize("ColN_BP_" + Enum.GetName(typeof(BuiltInParameter), parameterId),
                 parameterId, dataType, editableAtNew);
         }
 
@@ -286,7 +286,7 @@ namespace Talnelia.Revit
             }
         }
 
-        protected void MyConstructor(string columnId, BuiltInParameter parameterId, DataType dataType, bool editableAtNew)
+        protected void Initialize(string columnId, BuiltInParameter parameterId, DataType dataType, bool editableAtNew)
         {
             m_builtInParameter = parameterId;
             m_EditableAtNew = editableAtNew;
