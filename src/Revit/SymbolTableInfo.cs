@@ -81,23 +81,23 @@ namespace Talnelia.Revit
 
         public override void ReflectType(string typeName)
         {
-            MyConstructor(typeName, null, null, null);
+            ReflectTypeIgnoringExceptions(typeName, null, null, null);
         }
 
         public override void ReflectType(string typeName, string[] columnsToIgnore, string[] columnsForcedToBeReadonly)
         {
-            MyConstructor(typeName, columnsToIgnore, columnsForcedToBeReadonly, null);
+            ReflectTypeIgnoringExceptions(typeName, columnsToIgnore, columnsForcedToBeReadonly, null);
         }
 
         public override void ReflectType2(string typeName, string[] columnsToIgnore)
         {
-            MyConstructor(typeName, columnsToIgnore, null, new Dictionary<string, string>()
+            ReflectTypeIgnoringExceptions(typeName, columnsToIgnore, null, new Dictionary<string, string>()
             {
                 { Talnelia.Revit.Names.Type_Mark, Talnelia.Revit.Names.Mark_TypeId }
             });
         }
 
-        private void MyConstructor(string typeName, string[] columnsToIgnore, string[] columnsForcedToBeReadonly, Dictionary<string, string> propertyNameAndColumnIdMap)
+        private void ReflectTypeIgnoringExceptions(string typeName, string[] columnsToIgnore, string[] columnsForcedToBeReadonly, Dictionary<string, string> propertyNameAndColumnIdMap)
         {
             string[] exceptions = { "BimOnlyLib", "Revit", "Record", "OverrideGraphicSettingsCollection" };
             if (columnsToIgnore == null)
