@@ -846,7 +846,7 @@ namespace Talnelia.Revit
 
         public override void ReflectType(string typeName)
         {
-            ReflecTypeWithDefaultNameMap(typeName, null);
+            ReflectTypeWithDefaultNameMap(typeName, null);
         }
 
         /// <summary>
@@ -906,7 +906,7 @@ namespace Talnelia.Revit
             AddColumnsAccordingToType(typeName, columnsToIgnore, columnsForcedToBeReadonly, null);
         }
 
-        private void ReflecTypeWithDefaultNameMap(string typeName, string[] columnsToIgnore)
+        private void ReflectTypeWithDefaultNameMap(string typeName, string[] columnsToIgnore)
         {
             base.ReflectType(typeName, columnsToIgnore, (Dictionary<string, string>)null);
         }
