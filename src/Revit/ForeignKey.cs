@@ -66,7 +66,7 @@ namespace Talnelia.Revit
                 string value = "";
                 // Falls back to the plain column name when readable fields are turned off or the
                 // referenced table has no entry in the map.
-                if (!m_ToReadableField || !GetForeignKeyReadbleCol(RefTableName, ref value))
+                if (!m_ToReadableField || !GetForeignKeyReadableCol(RefTableName, ref value))
                 {
                     value = OurResources.GetColumnName(m_refColumnId);
                 }
@@ -92,7 +92,7 @@ namespace Talnelia.Revit
             m_PropertyReadable.Add(DebugGuard.StringTable.Get(21713), DebugGuard.StringTable.Get(441));
         }
 
-        private static bool GetForeignKeyReadbleCol(string tableName, ref string value)
+        private static bool GetForeignKeyReadableCol(string tableName, ref string value)
         {
             if (m_PropertyReadable.ContainsKey(tableName))
             {
