@@ -442,7 +442,7 @@ namespace Talnelia.Revit
                     if (isElementType)
                     {
                         // On element-type tables Symbol and SymbolId are ignored, which also makes
-                        // the Symbol exception in CanRead2 and the required flag below have no
+                        // the Symbol exception in CanReadProperty and the required flag below have no
                         // effect on those tables.
                         m_FinalColumnListToIgnore.Add("Symbol");
                         m_FinalColumnListToIgnore.Add("SymbolId");
@@ -464,7 +464,7 @@ namespace Talnelia.Revit
                         }
                         // Only properties whose type name is in TypesToExport become columns.
                         if (CoveredType(publicProperty.PropertyType.Name)
-                            && CanRead2(publicProperty, isElementType)
+                            && CanReadProperty(publicProperty, isElementType)
                             && !m_FinalColumnListToIgnore.Contains(publicProperty.Name)
                             )
                         {
@@ -553,7 +553,7 @@ namespace Talnelia.Revit
             return m_objectList is SymbolList;
         }
 
-        private bool CanRead2(PropertyInfo propertyInfo, bool isElementType)
+        private bool CanReadProperty(PropertyInfo propertyInfo, bool isElementType)
         {
             return propertyInfo.CanRead || (isElementType && propertyInfo.Name == "Symbol");
         }
