@@ -212,10 +212,10 @@ namespace Talnelia.Revit
                 int idValue = -1;
                 string nameFieldName = "";
 
-                var hadFamilyName = table.Columns.Contains(/* NOXLAT */StringResources.IDS_RME_COL_FAMILY_NAME);
+                var hasFamilyName = table.Columns.Contains(/* NOXLAT */StringResources.IDS_RME_COL_FAMILY_NAME);
                 var hasName = GetNameColumnName(table.Columns, ref nameFieldName);
 
-                if (!combineFamilyNameInDisplay || (hadFamilyName & hasName))
+                if (!combineFamilyNameInDisplay || (hasFamilyName & hasName))
                 {
                     foreach (DataRow row in table.Rows)
                     {
@@ -224,7 +224,7 @@ namespace Talnelia.Revit
                         // A failed parse leaves idValue at 0, so rows with a non-numeric id get Id
                         // 0.
                         var convertResult = int.TryParse(idString, out idValue);
-                        idNameList.Add(new IdNamePair(idValue, hasName ? row[nameFieldName].ToString() : "", hadFamilyName ? row[/* NOXLAT */StringResources.IDS_RME_COL_FAMILY_NAME].ToString() : ""));
+                        idNameList.Add(new IdNamePair(idValue, hasName ? row[nameFieldName].ToString() : "", hasFamilyName ? row[/* NOXLAT */StringResources.IDS_RME_COL_FAMILY_NAME].ToString() : ""));
                     }
                 }
             }
