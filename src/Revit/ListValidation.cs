@@ -223,7 +223,7 @@ namespace Talnelia.Revit
 
                         // A failed parse leaves idValue at 0, so rows with a non-numeric id get Id
                         // 0.
-                        var convertResult = int.TryParse(idString, out idValue);
+                        int.TryParse(idString, out idValue);
                         idNameList.Add(new IdNamePair(idValue, hasName ? row[nameFieldName].ToString() : "", hasFamilyName ? row[/* NOXLAT */StringResources.IDS_RME_COL_FAMILY_NAME].ToString() : ""));
                     }
                 }
