@@ -368,7 +368,7 @@ namespace Talnelia.Revit
       }
       catch (Exception ex)
       {
-        DialogResult r1 = MessageBox.Show(string.Format("Creation of a new symbol of staging table {0} failed.\n{1}", row.Table.TableName, ex.Message), MessageTitle);
+        MessageBox.Show(string.Format("Creation of a new symbol of staging table {0} failed.\n{1}", row.Table.TableName, ex.Message), MessageTitle);
 
       }
     }
