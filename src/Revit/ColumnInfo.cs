@@ -6,10 +6,10 @@ namespace Talnelia.Revit
 {
     public class ForeignColumn : ColumnInfo
     {
-        public ForeignColumn(BuiltInParameter parameterId, DataType dataType, bool editableAtNew = false, bool forcedReadOnly = false, bool allowInitialEditing = false, bool useValueString = false, bool alwaysCombineFamilyNameInDisplay0 = false,
-    int defaultValue0 = 0, bool required = false)
-            : base( parameterId, dataType, editableAtNew, forcedReadOnly, allowInitialEditing, useValueString, alwaysCombineFamilyNameInDisplay0, 
-                  defaultValue0, required)
+        public ForeignColumn(BuiltInParameter parameterId, DataType dataType, bool editableAtNew = false, bool forcedReadOnly = false, bool allowInitialEditing = false, bool useValueString = false, bool alwaysCombineFamilyNameInDisplay = false,
+    int defaultValue = 0, bool required = false)
+            : base( parameterId, dataType, editableAtNew, forcedReadOnly, allowInitialEditing, useValueString, alwaysCombineFamilyNameInDisplay, 
+                  defaultValue, required)
         {
             m_Foreign = true;
         }
@@ -22,7 +22,7 @@ namespace Talnelia.Revit
         private string m_name;
         private bool m_parameterIsReadonly;
         private PropertyInfo m_PropertyInfo;
-        private bool m_ReadbleInReality;
+        private bool m_ReadableInReality;
         private BuiltInParameter m_builtInParameter;
         private DataType m_FormattedDataType;
         private DataType m_StorageType;
@@ -41,15 +41,15 @@ namespace Talnelia.Revit
         public string m_ForeignNameFieldId;
         protected bool m_UseValueString = false;
 
-        private bool alwaysCombineFamilyNameInDisplay = false;
-        private int defaultValue = 0;
+        private bool m_AlwaysCombineFamilyNameInDisplay = false;
+        private int m_DefaultValue = 0;
 
 
         protected ColumnInfo()
         {
             m_PropertyInfo = null;
             m_parameterIsReadonly = true;
-            m_ReadbleInReality = true;
+            m_ReadableInReality = true;
             m_ForcedReadonly = false;
             m_IsBoolean = false;
             m_ReadonlyFinal = true;
@@ -58,25 +58,25 @@ namespace Talnelia.Revit
             m_Hidden = true;
             m_Required = false;
             m_AllowInitialEditing = false;
-            alwaysCombineFamilyNameInDisplay = false;
-            defaultValue = 0;
+            m_AlwaysCombineFamilyNameInDisplay = false;
+            m_DefaultValue = 0;
         }
 
-        public ColumnInfo(BuiltInParameter parameterId, DataType dataType, bool editableAtNew = false, bool forcedReadOnly = false, bool allowInitialEditing = false, bool useValueString = false, bool alwaysCombineFamilyNameInDisplay0 = false,
-            int defaultValue0 = 0, bool required = false)
+        public ColumnInfo(BuiltInParameter parameterId, DataType dataType, bool editableAtNew = false, bool forcedReadOnly = false, bool allowInitialEditing = false, bool useValueString = false, bool alwaysCombineFamilyNameInDisplay = false,
+            int defaultValue = 0, bool required = false)
             :this()
         {
             m_ForcedReadonly = forcedReadOnly;
             m_AllowInitialEditing = allowInitialEditing;
             m_UseValueString = useValueString;
-            alwaysCombineFamilyNameInDisplay = alwaysCombineFamilyNameInDisplay0;
-            defaultValue = defaultValue0;
+            m_AlwaysCombineFamilyNameInDisplay = alwaysCombineFamilyNameInDisplay;
+            m_DefaultValue = defaultValue;
             m_Required = required;
-            MyConstructor("ColN_BP_" + Enum.GetName(typeof(BuiltInParameter), parameterId),
+            Initialize("ColN_BP_" + Enum.GetName(typeof(BuiltInParameter), parameterId),
                 parameterId, dataType, editableAtNew);
         }
 
-        public ColumnInfo(PropertyInfo propertyInfo1, string columnId, bool forcedReadonly)
+        public ColumnInfo(PropertyInfo propertyInfo, string columnId, bool forcedReadonly)
             :this()
         {
             m_builtInParameter = BuiltInParameter.INVALID;
@@ -87,13 +87,13 @@ namespace Talnelia.Revit
             }
             else
             {
-                m_columnId = "ColN_Net_" + propertyInfo1.Name;
+                m_columnId = "ColN_Net_" + propertyInfo.Name;
                 m_name = OurResources.TestColumnName(m_columnId);
-                if (m_name == null) m_name = propertyInfo1.Name;
+                if (m_name == null) m_name = propertyInfo.Name;
             }
             m_ForcedReadonly = forcedReadonly;
-            m_PropertyInfo = propertyInfo1;
-            bool r = SetDataType(m_PropertyInfo.PropertyType.Name);
+            m_PropertyInfo = propertyInfo;
+            SetDataType(m_PropertyInfo.PropertyType.Name);
             SetDefaultRequired();
         }
 
@@ -201,17 +201,17 @@ namespace Talnelia.Revit
 
         public bool ReadableInReality
         {
-            get { return m_ReadbleInReality; }
-            set { m_ReadbleInReality = value; }
+            get { return m_ReadableInReality; }
+            set { m_ReadableInReality = value; }
         }
 
         public bool AllowInitialEditing { get => m_AllowInitialEditing; }
         public bool IsBoolean { get => m_IsBoolean; }
-        public int DefaultValue { get => defaultValue; }
+        public int DefaultValue { get => m_DefaultValue; }
 
-        public void SetReadonlyFinal( bool readonly1)
+        public void SetReadonlyFinal( bool readonlyFinal)
         {
-            m_ReadonlyFinal = readonly1;
+            m_ReadonlyFinal = readonlyFinal;
         }
 
         public bool ReadonlyFinal
@@ -282,11 +282,11 @@ namespace Talnelia.Revit
         {
             get
             {
-                return m_Foreign && ( m_builtInParameter == BuiltInParameter.SYMBOL_FAMILY_AND_TYPE_NAMES_PARAM || alwaysCombineFamilyNameInDisplay);
+                return m_Foreign && ( m_builtInParameter == BuiltInParameter.SYMBOL_FAMILY_AND_TYPE_NAMES_PARAM || m_AlwaysCombineFamilyNameInDisplay);
             }
         }
 
-        protected void MyConstructor(string columnId, BuiltInParameter parameterId, DataType dataType, bool editableAtNew)
+        protected void Initialize(string columnId, BuiltInParameter parameterId, DataType dataType, bool editableAtNew)
         {
             m_builtInParameter = parameterId;
             m_EditableAtNew = editableAtNew;
@@ -424,15 +424,15 @@ namespace Talnelia.Revit
 
     public class CustomColumnInfo : ColumnInfo
     {
-        public CustomColumnInfo(string columnId, DataType dataType, bool forcedReadonly1 = false)
+        public CustomColumnInfo(string columnId, DataType dataType, bool forcedReadonly = false)
         {
             ColumnId = columnId;
             StorageAndFormattedType(dataType);
             BuiltInParameter = BuiltInParameter.INVALID;
             Name = columnId;
 
-            ParameterIsReadonly = forcedReadonly1;
-            m_ForcedReadonly = forcedReadonly1;
+            ParameterIsReadonly = forcedReadonly;
+            m_ForcedReadonly = forcedReadonly;
         }
     }
 

@@ -204,7 +204,7 @@ namespace Talnelia.Revit
         /// <summary>
         /// Whether it should be readonly when a value is edited.
         /// </summary>
-        public virtual bool AllowEdit(Element element1, string propertyName)
+        public virtual bool AllowEdit(Element element, string propertyName)
         {
             return true;
         }
@@ -349,18 +349,18 @@ namespace Talnelia.Revit
         /// <summary>
         /// It's case insensitive.
         /// </summary>
-        public bool ColumnNameExists(string name1)
+        public bool ColumnNameExists(string name)
         {
-            return FindIndex(delegate (ColumnInfo x) { return (null == x) ? false : (0 == string.Compare(x.Name, name1, true)); }) >= 0;
+            return FindIndex(delegate (ColumnInfo x) { return (null == x) ? false : (0 == string.Compare(x.Name, name, true)); }) >= 0;
         }
 
         /// <summary>
         /// Camel case, case-insensitive.
         /// </summary>
-        public bool CamelCaseColumnNameExistsInId(string name1)
+        public bool CamelCaseColumnNameExistsInId(string name)
         {
-            if (FindIndex(delegate (ColumnInfo x) { return (null == x) ? false : (0 == string.Compare(x.ColumnId, name1, true)); }) >= 0) return true;
-            var multiWords = MyExtension.SplitCamelCaseString(name1);
+            if (FindIndex(delegate (ColumnInfo x) { return (null == x) ? false : (0 == string.Compare(x.ColumnId, name, true)); }) >= 0) return true;
+            var multiWords = MyExtension.SplitCamelCaseString(name);
             // A single-word name has already had its exact id check, so no substring search is
             // done.
             if (null == multiWords || multiWords.Length <= 1) return false;
@@ -385,9 +385,9 @@ namespace Talnelia.Revit
             return true;
         }
 
-        public bool ColumnIdExists(string id1)
+        public bool ColumnIdExists(string id)
         {
-            return FindIndex(delegate (ColumnInfo x) { return (null == x) ? false : (0 == string.Compare(x.ColumnId, id1, true)); }) >= 0;
+            return FindIndex(delegate (ColumnInfo x) { return (null == x) ? false : (0 == string.Compare(x.ColumnId, id, true)); }) >= 0;
         }
 
         /// <summary>
@@ -442,7 +442,7 @@ namespace Talnelia.Revit
                     if (isElementType)
                     {
                         // On element-type tables Symbol and SymbolId are ignored, which also makes
-                        // the Symbol exception in CanRead2 and the required flag below have no
+                        // the Symbol exception in CanReadProperty and the required flag below have no
                         // effect on those tables.
                         m_FinalColumnListToIgnore.Add("Symbol");
                         m_FinalColumnListToIgnore.Add("SymbolId");
@@ -464,7 +464,7 @@ namespace Talnelia.Revit
                         }
                         // Only properties whose type name is in TypesToExport become columns.
                         if (CoveredType(publicProperty.PropertyType.Name)
-                            && CanRead2(publicProperty, isElementType)
+                            && CanReadProperty(publicProperty, isElementType)
                             && !m_FinalColumnListToIgnore.Contains(publicProperty.Name)
                             )
                         {
@@ -534,14 +534,14 @@ namespace Talnelia.Revit
             return false;
         }
 
-        private bool IsElementType(Type type1)
+        private bool IsElementType(Type type)
         {
-            if(null != type1)
+            if(null != type)
             {
                 var elementType = typeof(ElementType);
                 //[Return Value] Type: System.Boolean true if the current Type represents a class that derives from the class represented by c; otherwise, false. 
                 //This method also returns false if c and the current Type represent the same class.
-                return type1.IsSubclassOf(elementType) || (type1.FullName == elementType.FullName); 
+                return type.IsSubclassOf(elementType) || (type.FullName == elementType.FullName); 
             }
             return false;
         }
@@ -553,7 +553,7 @@ namespace Talnelia.Revit
             return m_objectList is SymbolList;
         }
 
-        private bool CanRead2(PropertyInfo propertyInfo, bool isElementType)
+        private bool CanReadProperty(PropertyInfo propertyInfo, bool isElementType)
         {
             return propertyInfo.CanRead || (isElementType && propertyInfo.Name == "Symbol");
         }
@@ -577,13 +577,13 @@ namespace Talnelia.Revit
         /// </summary>
         public void ReInitColumns()
         {
-            foreach (var column1 in this)
+            foreach (var column in this)
             {
-                column1.ReInit();
+                column.ReInit();
             }
         }
 
-        public void ValidateColumnReadonlyInReality(Element element1, bool needTransaction = true)
+        public void ValidateColumnReadonlyInReality(Element element, bool needTransaction = true)
         {
             // Evaluated once per table; later calls return at once even with a different element,
             // so the first element passed decides readonly state for all columns.
@@ -611,20 +611,20 @@ namespace Talnelia.Revit
                     var currentColumn = this[columnNo];
                     parameter = null;
                     editable = false;
-                    if(null != element1)
+                    if(null != element)
                     {
                         if(BuiltInParameter.ELEM_TYPE_PARAM == currentColumn.BuiltInParameter)
                         {
-                            editable = element1.CanHaveTypeAssigned();
+                            editable = element.CanHaveTypeAssigned();
                         }
                         else if (BuiltInParameter.INVALID == currentColumn.BuiltInParameter)
                         {
                             // For IFC 2x3 type parameter. It takes time 2019-07-17
-                            parameter = ElementList.GetParameterByDefinitionName(element1, currentColumn.Name);
+                            parameter = ElementList.GetParameterByDefinitionName(element, currentColumn.Name);
                         }
                         else
                         {
-                            parameter = element1.get_Parameter(currentColumn.BuiltInParameter);
+                            parameter = element.get_Parameter(currentColumn.BuiltInParameter);
                         }
                     }
 
@@ -645,9 +645,9 @@ namespace Talnelia.Revit
         /// If this instance is intance symbol.
         /// 2017-08-09
         /// </summary>
-        bool IsElementTypeIdEditable(Element element1)
+        bool IsElementTypeIdEditable(Element element)
         {
-            return element1.CanHaveTypeAssigned();
+            return element.CanHaveTypeAssigned();
         }
     }
 
@@ -817,7 +817,7 @@ namespace Talnelia.Revit
         {
             // Family is kept at position 1, next to the first column, unless parameters must stay
             // in added order; with fewer than 2 columns it is simply appended.
-            if ((int)columnInfo.BuiltInParameter == (int)BuiltInParameter.SYMBOL_FAMILY_NAME_PARAM || columnInfo.Name == "Family")
+            if (columnInfo.BuiltInParameter == BuiltInParameter.SYMBOL_FAMILY_NAME_PARAM || columnInfo.Name == "Family")
             {
                 columnInfo.EditableAtNew = true;
                 if (!m_ParameterInOrder)
@@ -846,7 +846,7 @@ namespace Talnelia.Revit
 
         public override void ReflectType(string typeName)
         {
-            ReflecTypeWithDefaultNameMap(typeName, null);
+            ReflectTypeWithDefaultNameMap(typeName, null);
         }
 
         /// <summary>
@@ -866,7 +866,7 @@ namespace Talnelia.Revit
                 // current position, so index is not advanced; the next column has shifted into it.
                 while (index < Count && (!indexFound))
                 {
-                    if ( (int)this[index].BuiltInParameter == (int)BuiltInParameter.PHASE_CREATED && !phaseCreatedFound)
+                    if ( this[index].BuiltInParameter == BuiltInParameter.PHASE_CREATED && !phaseCreatedFound)
                     {
                         var column = this[index];
                         // Add is the overridden one, so a moved column named Family or Type may be
@@ -875,7 +875,7 @@ namespace Talnelia.Revit
                         RemoveAt(index);
                         phaseCreatedFound = true;
                     }
-                    else if ((int)this[index].BuiltInParameter == (int)BuiltInParameter.PHASE_DEMOLISHED && !phaseDemolishedFound)
+                    else if (this[index].BuiltInParameter == BuiltInParameter.PHASE_DEMOLISHED && !phaseDemolishedFound)
                     {
                         var column = this[index];
                         Add(column);
@@ -906,7 +906,7 @@ namespace Talnelia.Revit
             AddColumnsAccordingToType(typeName, columnsToIgnore, columnsForcedToBeReadonly, null);
         }
 
-        private void ReflecTypeWithDefaultNameMap(string typeName, string[] columnsToIgnore)
+        private void ReflectTypeWithDefaultNameMap(string typeName, string[] columnsToIgnore)
         {
             base.ReflectType(typeName, columnsToIgnore, (Dictionary<string, string>)null);
         }
@@ -923,16 +923,16 @@ namespace Talnelia.Revit
         /// <summary>
         /// Whether it should be shaded when a value is edited.
         /// </summary>
-        public override bool AllowEdit(Element element1, string propertyName)
+        public override bool AllowEdit(Element element, string propertyName)
         {
-            AreaScheme areaScheme = element1 as AreaScheme;
+            AreaScheme areaScheme = element as AreaScheme;
             // The Id of the gross building area scheme cannot be edited; all other cells use the
             // base rule.
             if(null != areaScheme && areaScheme.IsGrossBuildingArea && propertyName == "Id")
             {
                 return false;
             }
-            return base.AllowEdit(element1, propertyName);
+            return base.AllowEdit(element, propertyName);
         }
     }
 }
