@@ -115,7 +115,7 @@ namespace Talnelia.Revit
             set { m_FormattedDataType = value; }
         }
 
-        public Type DataType2
+        public Type SystemType
         {
             get
             {
@@ -386,7 +386,7 @@ namespace Talnelia.Revit
             }
         }
 
-        public string TypeName2
+        public string StorageTypeName
         {
 
             get

@@ -640,7 +640,7 @@ namespace Talnelia.Revit
         tableInfo.Add(cci);
         if (dataTable != null)
         {
-          dataTable.Columns.Add(new DataColumn(columnName, cci.DataType2));
+          dataTable.Columns.Add(new DataColumn(columnName, cci.SystemType));
         }
         return true;
       }
@@ -1081,7 +1081,7 @@ namespace Talnelia.Revit
       {
         for (i = 0; i < tableInfo.Count; i++)
         {
-          dataTable.Columns.Add(new DataColumn(tableInfo[i].Name, tableInfo[i].DataType2));
+          dataTable.Columns.Add(new DataColumn(tableInfo[i].Name, tableInfo[i].SystemType));
         }
       }
       catch (Exception ex)

@@ -25,7 +25,7 @@ namespace Talnelia.Revit {
         TableInfoSet m_tableInfoSet;
         BindingSource m_BindingSource;
         int m_autoNegativeNewId; // New record number of negative
-        List<ElementId2> m_SelectedIdList;
+        List<ComparableElementId> m_SelectedIdList;
         TableInfo m_CurrentTableInfo;
         bool m_Importing;
         UIDocument m_UiDocument = null;
@@ -1615,17 +1615,17 @@ namespace Talnelia.Revit {
         private void tableDataGridView_CellClick(object sender, DataGridViewCellEventArgs e) {
         }
 
-        List<ElementId2> GetSelectedIds() {
+        List<ComparableElementId> GetSelectedIds() {
             if (tableDataGridView.SelectedRows != null
                 && tableDataGridView.Columns.Contains("ColN_BP_ID_PARAM")) {
                 int count = tableDataGridView.SelectedRows.Count;
-                List<ElementId2> elementIdList = new List<ElementId2>(count);
+                List<ComparableElementId> elementIdList = new List<ComparableElementId>(count);
                 int id = -1;
                 for (int i = 0; i < count; i++) {
                     // Each selected row must have a number in the Id column; new rows give
                     // negative Ids.
                     id = ToInt32(tableDataGridView.SelectedRows[i].Cells["ColN_BP_ID_PARAM"].Value);
-                    elementIdList.Add(new ElementId2(id));
+                    elementIdList.Add(new ComparableElementId(id));
                 }
                 return elementIdList;
             }
@@ -1633,7 +1633,7 @@ namespace Talnelia.Revit {
         }
 
         public void HighlightSelected() {
-            List<ElementId2> selIdList = GetSelectedIds();
+            List<ComparableElementId> selIdList = GetSelectedIds();
             // The list is sorted so the compare by position below treats the same set in any order
             // as unchanged.
             if (selIdList != null) {
@@ -1649,7 +1649,7 @@ namespace Talnelia.Revit {
             }
         }
 
-        bool SameElementIdList(List<ElementId2> list1,List<ElementId2> list2) {
+        bool SameElementIdList(List<ComparableElementId> list1,List<ComparableElementId> list2) {
             if (list1 == null && list2 == null) return true;
             else if (list1 == null || list2 == null) return false;
             else if (list1.Count != list2.Count) return false;
@@ -1662,15 +1662,15 @@ namespace Talnelia.Revit {
             }
         }
 
-        List<Autodesk.Revit.DB.ElementId> ConvertToElementIdList(ICollection<ElementId2> elementIdList2) {
+        List<Autodesk.Revit.DB.ElementId> ConvertToElementIdList(ICollection<ComparableElementId> elementIdList2) {
             List<Autodesk.Revit.DB.ElementId> elementIdList = new List<Autodesk.Revit.DB.ElementId>(elementIdList2.Count);
-            foreach (ElementId2 element2 in elementIdList2) {
+            foreach (ComparableElementId element2 in elementIdList2) {
                 elementIdList.Add(element2.ElementId);
             }
             return elementIdList;
         }
 
-        void HighlightElements(ICollection<ElementId2> elementIdList2) {
+        void HighlightElements(ICollection<ComparableElementId> elementIdList2) {
             List<Autodesk.Revit.DB.ElementId> elementIdList = ConvertToElementIdList(elementIdList2);
             if (m_UiDocument != null && m_UiDocument.Selection != null) {
                 if (elementIdList != null) {

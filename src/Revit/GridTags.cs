@@ -27,11 +27,11 @@ namespace Talnelia.Revit
     /// <summary>
     /// An element id taken from a grid cell, ordered by its integer value.
     /// </summary>
-    public class ElementId2 : IComparable<ElementId2>
+    public class ComparableElementId : IComparable<ComparableElementId>
     {
         private Autodesk.Revit.DB.ElementId m_ElementId;
 
-        public ElementId2(int id)
+        public ComparableElementId(int id)
         {
             m_ElementId = new Autodesk.Revit.DB.ElementId(id);
         }
@@ -41,7 +41,7 @@ namespace Talnelia.Revit
             get { return m_ElementId; }
         }
 
-        public int CompareTo(ElementId2 other)
+        public int CompareTo(ComparableElementId other)
         {
             return m_ElementId.IntegerValue.CompareTo(other.m_ElementId.IntegerValue);
         }

@@ -150,7 +150,7 @@ namespace Talnelia.Revit
                 if (tableInfo[i].ToDisplay || !tableInfo.ColumnSelectionEdited)
                 {
                     columnNames[j] = tableInfo[i].Name;
-                    typeNames[j] = tableInfo[i].TypeName2;
+                    typeNames[j] = tableInfo[i].StorageTypeName;
                     j++;
                 }
             }
