@@ -390,11 +390,15 @@ namespace Talnelia.Revit
         {
             return m_InstalledPath + "\\" + MyNameStr + " Workbook Template.xlsx";
         }
-        /* This function obtains the name for the export parameters file
+        /* This function obtains the name for the export parameters file, creating its folder if needed
          */
         public static string ParameterFileName()
         {
             String path = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "\\" + SettingsForm.OurCompanyName + "\\";
+            if (!Directory.Exists(path))
+            {
+                System.IO.Directory.CreateDirectory(path);
+            }
             return  path + MyNameStr + " Export Parameters.ini";
         }
 
